@@ -1,0 +1,6 @@
+public class PlayerSideAssets
+{
+	public UIAtlas graphicAssets;
+	public string adviserName;
+	public PlayerSide side;
+}

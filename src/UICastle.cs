@@ -1,0 +1,41 @@
+using UnityEngine;
+using I2.Loc;
+
+public class UICastle : MonoBehaviour {
+	public GameObject foodGridItem;
+	public GameObject silverGridItem;
+	public GameObject woodGridItem;
+	public GameObject ironGridItem;
+	public GameObject stoneGridItem;
+	public GameObject combatGridItem;
+
+	public void OnEnable() {
+		// Get the Grid items children widgets
+
+		Transform outputFood = foodGridItem.transform;
+		Utils.GetTransform ("Overal Income", outputFood).GetComponent<UILabel> ().text = ScriptLocalization.OverallHourlyIncome + ": " + Utils.FormatNumber((long)Game.Instance.getResource(4).OverallHourlyIncome);
+		Utils.GetTransform ("Upkeep", outputFood).GetComponent<UILabel> ().text = ScriptLocalization.TotalHourlyUpkeep + ": [CC0000] " + Utils.FormatNumber((long)Game.Instance.getResource(4).Upkeep);
+		Utils.GetTransform ("You Own", outputFood).GetComponent<UILabel> ().text = ScriptLocalization.OwnItems + ": " + Utils.FormatNumber(Game.Instance.getResource(4).Amount);
+		Utils.GetTransform ("City Capacity", outputFood).GetComponent<UILabel> ().text = ScriptLocalization.CityFoodCapacity + ": " + Utils.FormatNumber((long)Game.Instance.getResource(4).Capacity);
+
+		Transform outputSilver = silverGridItem.transform;
+		Utils.GetTransform ("Overal Income", outputSilver).GetComponent<UILabel> ().text = ScriptLocalization.OverallHourlyIncome + ": " + Utils.FormatNumber((long)Game.Instance.getResource(5).OverallHourlyIncome);
+		Utils.GetTransform ("You Own", outputSilver).GetComponent<UILabel> ().text = ScriptLocalization.OwnItems + ": " + Utils.FormatNumber(Game.Instance.getResource(5).Amount);
+		Utils.GetTransform ("City Capacity", outputSilver).GetComponent<UILabel> ().text = ScriptLocalization.CitySilverCapacity + ": " + Utils.FormatNumber((long)Game.Instance.getResource(5).Capacity);
+
+		Transform outputWood = woodGridItem.transform;
+		Utils.GetTransform ("Overal Income", outputWood).GetComponent<UILabel> ().text = ScriptLocalization.OverallHourlyIncome + ": " + Utils.FormatNumber((long)Game.Instance.getResource(2).OverallHourlyIncome);
+		Utils.GetTransform ("You Own", outputWood).GetComponent<UILabel> ().text = ScriptLocalization.OwnItems + ": " + Utils.FormatNumber(Game.Instance.getResource(2).Amount);
+		Utils.GetTransform ("City Capacity", outputWood).GetComponent<UILabel> ().text = ScriptLocalization.CityWoodCapacity + ": " + Utils.FormatNumber((long)Game.Instance.getResource(2).Capacity);
+
+		Transform outputIron = ironGridItem.transform;
+		Utils.GetTransform ("Overal Income", outputIron).GetComponent<UILabel> ().text = ScriptLocalization.OverallHourlyIncome + ": " + Utils.FormatNumber((long)Game.Instance.getResource(3).OverallHourlyIncome);
+		Utils.GetTransform ("You Own", outputIron).GetComponent<UILabel> ().text = ScriptLocalization.OwnItems + ": " + Utils.FormatNumber(Game.Instance.getResource(3).Amount);
+		Utils.GetTransform ("City Capacity", outputIron).GetComponent<UILabel> ().text = ScriptLocalization.CityOreCapacity + ": " + Utils.FormatNumber((long)Game.Instance.getResource(3).Capacity);
+
+		Transform outputStone = stoneGridItem.transform;
+		Utils.GetTransform ("Overal Income", outputStone).GetComponent<UILabel> ().text = ScriptLocalization.OverallHourlyIncome + ": " + Utils.FormatNumber((long)Game.Instance.getResource(1).OverallHourlyIncome);
+		Utils.GetTransform ("You Own", outputStone).GetComponent<UILabel> ().text = ScriptLocalization.OwnItems + ": " + Utils.FormatNumber(Game.Instance.getResource(1).Amount);
+		Utils.GetTransform ("City Capacity", outputStone).GetComponent<UILabel> ().text = ScriptLocalization.CityStoneCapacity + ": " + Utils.FormatNumber((long)Game.Instance.getResource(1).Capacity);
+	}
+}

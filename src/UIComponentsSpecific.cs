@@ -1,0 +1,10 @@
+using System.Security.Cryptography;
+using System;
+using UnityEngine;
+
+[Serializable]
+public class UIComponentsSpecific{
+
+	public CountryDetection countryDetection;
+	public UIPanel changeCountryFlag;
+}

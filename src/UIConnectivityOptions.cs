@@ -1,0 +1,72 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FacebookOption
+{
+    public GameObject loggedInState;
+    public GameObject loggedOutState;
+    public UILabel loggedInUserName;
+}
+
+[Serializable]
+public class GooglePlayOptions
+{
+    public GameObject loggedInState;
+    public GameObject loggedOutState;
+}
+
+public class UIConnectivityOptions : MonoBehaviour
+{
+    public FacebookOption facebookOptions;
+    public GooglePlayOptions googlePlayOptions;
+    bool? initialGoogleSignInState;
+
+    public void RefreshGooglePlayOptions()
+    {
+        initialGoogleSignInState = GameManager.Instance.isSocialAuthenticated;
+        NGUITools.SetActive(googlePlayOptions.loggedInState, AccountManager.IsGPAuthentificated);
+        NGUITools.SetActive(googlePlayOptions.loggedOutState, !AccountManager.IsGPAuthentificated);
+        GameManager.Instance.uiScripts.uiConnectivityButton.HandleConnectivity();
+    }
+
+    public void RefreshFacebookOptions()
+    {
+        NGUITools.SetActive(facebookOptions.loggedInState, AccountManager.IsFbAuthentificated);
+        NGUITools.SetActive(facebookOptions.loggedOutState, !AccountManager.IsFbAuthentificated);
+        GameManager.Instance.uiScripts.uiConnectivityButton.HandleConnectivity();
+        if (AccountManager.IsFbAuthentificated && !string.IsNullOrEmpty(Game.Instance.FBUserName))
+        {
+            facebookOptions.loggedInUserName.text = "You are logged in as " + Game.Instance.FBUserName;
+        }
+    }
+
+    void Repeat()
+    {
+        if (initialGoogleSignInState != null && initialGoogleSignInState != GameManager.Instance.isSocialAuthenticated)
+        {
+            if (initialGoogleSignInState == true)
+            {
+                Debug.Log("signout");
+
+                PlayerPrefs.SetInt("signOutGooglePlayConnect", 1);
+                PlayerPrefs.DeleteKey("googlePlayConnected");
+                PlayerPrefs.DeleteKey("googleProgressSaved");
+                PlayerPrefs.Save();
+            }
+        }
+    }
+
+    void OnEnable()
+    {
+        RefreshFacebookOptions();
+        RefreshGooglePlayOptions();
+        initialGoogleSignInState = GameManager.Instance.isSocialAuthenticated;
+        InvokeRepeating("Repeat", 0.001f, 1.0f);
+    }
+
+    void OnDisable()
+    {
+        CancelInvoke("Repeat");
+    }
+}

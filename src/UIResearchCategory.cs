@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UIResearchCategory : MonoBehaviour {
+
+	//Set in inspector
+	public ResearchTypes.Category category;
+}

@@ -14,8 +14,6 @@ using System.Collections;
 using System.Collections.Generic;
 using SimpleJson;
 using System.Linq;
-using ExtensionMethods;
-using P31RestKit;
 using I2.Loc;
 
 public partial class GameManager : MonoBehaviour 

@@ -635,6 +635,119 @@ public partial class GameManager : MonoBehaviour
 	}
 	#endregion
 
+	#region Events.Timers
+
+	// Timer pushes (payload keys): onRefreshUpgradeTimer {tile_id, type, level, time_left, real_time, helps_requested},
+	// onFinishUpgrade {tile_id, type, level}, onRefreshTrainTimer {time_left, real_time}, onFinishTrain {},
+	// onRefreshResearchTimer {type, level, time_left, real_time, helps_requested, helps_received}, onFinishResearch {type, level},
+	// onRefreshHealTroopsTimer {time_left, real_time, helps_requested}, onFinishHealTroops {}.
+	public void DefineGameEventDelegatesTimers () {
+		m_RequestManager.On ("onRefreshUpgradeTimer", data => {
+			ScheduleTask (new Task (delegate {
+				StartUpgradeTimer (new UpgradeBuildingTimer (data));
+			}));
+		});
+		m_RequestManager.On ("onFinishUpgrade", data => {
+			int tileId = ConvertJson.ToInt32 (data.GetValue ("tile_id"));
+			int buildingType = ConvertJson.ToInt32 (data.GetValue ("type"));
+			int level = ConvertJson.ToInt32 (data.GetValue ("level"));
+
+			ScheduleTask (new Task (delegate {
+				isBuildingInProgress = false;
+				isBuildingType = BuildingsTypes.NONE;
+				currentlyBuildingTileId = -1;
+				m_GameInstance.UpgradeTimer = null;
+				RemoveOwnHelpRequest ("upgrade");
+				PlaceBuilding (tileId, buildingType, level);
+				uiScripts.uiQueue.SetBuildingAvailable ();
+				UINotification.Instance.Show (I2.Loc.ScriptLocalization.BuildingCompleted, BuildingsTypes.names [buildingType] + " " + I2.Loc.ScriptLocalization.Level + " " + level, "construction_icon");
+			}));
+		});
+		m_RequestManager.On ("onRefreshTrainTimer", data => {
+			ScheduleTask (new Task (delegate {
+				SetTrainTimer (new TrainTroopsTimer (data));
+				isTrainingTroopsInProgress = m_GameInstance.TrainTimer.TimeLeft > 0;
+			}));
+		});
+		m_RequestManager.On ("onFinishTrain", data => {
+			ScheduleTask (new Task (delegate {
+				isTrainingTroopsInProgress = false;
+				m_GameInstance.TrainTimer = null;
+				UINotification.Instance.Show (I2.Loc.ScriptLocalization.TrainCompleted, I2.Loc.ScriptLocalization.TrainCompletedPushNotificationSubtitle, "train_icon");
+			}));
+		});
+		m_RequestManager.On ("onRefreshResearchTimer", data => {
+			ScheduleTask (new Task (delegate {
+				SetResearchTimer (new ResearchTimer (data));
+				isResearchInProgress = m_GameInstance.ResearchTimer.TimeLeft > 0;
+				SetResearchIndicatorForAvailableResearch ();
+			}));
+		});
+		m_RequestManager.On ("onFinishResearch", data => {
+			int researchType = ConvertJson.ToInt32 (data.GetValue ("type"));
+			int level = ConvertJson.ToInt32 (data.GetValue ("level"));
+
+			ScheduleTask (new Task (delegate {
+				isResearchInProgress = false;
+				m_GameInstance.Researches [researchType].CurrentLevel = (byte)level;
+				m_GameInstance.ResearchTimer = null;
+				RemoveOwnHelpRequest ("research");
+				uiScripts.uiQueue.SetResearchAvailable ();
+				SetResearchIndicatorForAvailableResearch ();
+				UINotification.Instance.Show (I2.Loc.ScriptLocalization.ResearchCompleted, ResearchTypes.names [researchType] + " " + I2.Loc.ScriptLocalization.Level + " " + level, "research_icon");
+			}));
+		});
+		m_RequestManager.On ("onRefreshHealTroopsTimer", data => {
+			ScheduleTask (new Task (delegate {
+				SetHealTroopsTimer (new HealTroopsTimer (data));
+				isHealingTroopsInProgress = m_GameInstance.HealTimer.TimeLeft > 0;
+				SetHospitalIndicatorForInjuredTroops ();
+			}));
+		});
+		m_RequestManager.On ("onFinishHealTroops", data => {
+			ScheduleTask (new Task (delegate {
+				isHealingTroopsInProgress = false;
+				m_GameInstance.HealTimer = null;
+				RemoveOwnHelpRequest ("heal");
+				SetHospitalIndicatorForInjuredTroops ();
+				if (UpdateInjuredTroops != null) {
+					UpdateInjuredTroops ();
+				}
+				UINotification.Instance.Show (I2.Loc.ScriptLocalization.Heal, I2.Loc.ScriptLocalization.Get ("HealCompleted"), "heal_icon");
+			}));
+		});
+	}
+
+	// Installs a building timer (initGame "upgradeTimer" node), or refreshes the one in progress.
+	private void StartUpgradeTimer (UpgradeBuildingTimer timer) {
+		if (isBuildingInProgress && m_GameInstance.UpgradeTimer != null) {
+			m_GameInstance.UpgradeTimer.TimeLeft = timer.TimeLeft;
+			m_GameInstance.UpgradeTimer.RealTime = timer.RealTime;
+			return;
+		}
+		activeTileId = timer.TileId;
+		SetUpgradeTimer (timer);
+		uiScripts.uiQueue.DestroyBuildingAvailable ();
+		isBuildingInProgress = true;
+		isBuildingType = timer.TypeId;
+	}
+
+	private void RemoveOwnHelpRequest (string type) {
+		JSONArray helpRequests = m_GameInstance.UserHelpRequests;
+		for (int i = 0; i < helpRequests.Count; i++) {
+			JSONNode helpRequest = helpRequests [i];
+			if (ConvertJson.ToInt32 (helpRequest ["userId"]) == Game.Instance.User.Id && ConvertJson.ToString (helpRequest ["type"]) == type) {
+				m_GameInstance.RemoveUserHelpRequest (helpRequest);
+				if (UpdateHelpRequestsView != null) {
+					UpdateHelpRequestsView ();
+				}
+				break;
+			}
+		}
+	}
+
+	#endregion
+
 	#region Events.HeroEquipment
 
 	/// <summary>

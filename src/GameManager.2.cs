@@ -180,7 +180,7 @@ public partial class GameManager : MonoBehaviour
             uiScripts.uiOnboardingHolder.SetCurrentOnboarding();
 
             if (
-                Game.Instance.User.PlayerSide == GameConstants.PlayerSide.NEUTRAL &&
+                Game.Instance.User.PlayerSide == PlayerSide.None &&
                 !PlayerPrefs.HasKey("playerSideSelectionDisplayed")
             )
             {

@@ -3,19 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Mail;
-using Mellelin.QuestCore.DataContracts;
-using Mellelin.QuestCore.DataContracts.Quests;
-using Mellelin.QuestCore.DataContracts.Shared;
 using System.Threading;
-using InAppPurchaseData;
 using SimpleJson;
-using AbilityCardManagement;
 using System.Globalization;
-using AssetBundleDownloader;
 using UnityEngine;
 
-public class GameManager : MonoBehaviour 
+public partial class GameManager : MonoBehaviour 
 {
 	IEnumerator GetInitData()
 	{

@@ -64,6 +64,11 @@ public partial class GameManager : MonoBehaviour
 		UnBlockUI();
 	}
 
+	public void UseItem(Item item, uint amount, QueueTimer timer = null)
+	{
+		StartCoroutine(IUseItem(item, amount, timer));
+	}
+
 	public void BuyItem(Item item, uint amount)
 	{
 		StartCoroutine(IBuyItem(item, amount));
@@ -150,6 +155,31 @@ public partial class GameManager : MonoBehaviour
 		}
 
 		UnBlockUI();
+	}
+
+	public void CallUpdatePlayerItems()
+	{
+		if (UpdatePlayerItemsViews != null)
+		{
+			UpdatePlayerItemsViews();
+		}
+
+		refreshCycles--;
+		if (refreshCycles <= 0)
+		{
+			refreshCycles = 0;
+			UpdatePlayerItemsViews = null;
+		}
+	}
+
+	public void CallQueuedUpdates()
+	{
+		if (QueuedUpdates != null)
+		{
+			Action updates = QueuedUpdates;
+			QueuedUpdates = null;
+			updates();
+		}
 	}
 
 	public bool ResearchesMaxLevelReached()

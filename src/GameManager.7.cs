@@ -547,6 +547,14 @@ public partial class GameManager : MonoBehaviour {
 		}
 	}
 	
+	public void ShowGeneralModal( string title, string subTitle, string message, bool hideExisting = false ) {
+		if( hideExisting ) {
+			UIModal.Instance.HideAll();
+		}
+		uiModals.generalModal.SetValues( title, subTitle, message );
+		UIModal.Instance.Show( uiModals.generalModal.gameObject, 0f );
+	}
+
 	public void AddHeroSkillPoints( JSONClass skillPoints ) {
 		StartCoroutine( IAddHeroSkillPoints( skillPoints ) );
 	}

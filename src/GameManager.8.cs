@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using SimpleJson;
 using I2.Loc;
-using UnityEngine.Analytics;
 using UnityEngine.Advertisements;
 
 public partial class GameManager : MonoBehaviour
@@ -202,6 +201,31 @@ public partial class GameManager : MonoBehaviour
         );
 
         uiScripts.uiMoreMenu.OpenUrl(urlStrings.ActiveStoreText);
+    }
+
+    void GoUpdateAppNativePopup()
+    {
+        isUpdateVersionPopUpVisible = true;
+        UnBlockUI();
+
+        string message = Application.platform == RuntimePlatform.IPhonePlayer ? ScriptLocalization.UpdateAvailableDescriptioniOS : ScriptLocalization.UpdateAvailableDescription;
+
+        UIModal.Instance.HideAll();
+        uiModals.generalModalWithConfirmation.SetValues(OpenUpdateUrl, OpenUpdateUrl, ScriptLocalization.UpdateAvailableTitle, message);
+        uiModals.generalModalWithConfirmation.CustomizeButtons(ScriptLocalization.UpdateAvailableOk, ScriptLocalization.UpdateAvailableOk);
+        UIModal.Instance.Show(uiModals.generalModalWithConfirmation.gameObject, 0f);
+    }
+
+    void OnRatePopUpClose(MNDialogResult result)
+    {
+        shouldShowRateMyApp = false;
+        StartCoroutine(ITrackRateMyApp(result.ToString()));
+    }
+
+    IEnumerator ITrackRateMyApp(string option)
+    {
+        var response = new Response();
+        yield return StartCoroutine(m_RequestManager.TrackRateMyApp(response, option));
     }
 
     public void ShowDailyRewardModal(){
@@ -538,7 +562,6 @@ public partial class GameManager : MonoBehaviour
 
     #region  Handle GetAlliance Request
 
-    public static event Action<Alliance> UpdateAlliance;
 
     public void GetAlliance()
     {
@@ -641,7 +664,6 @@ public partial class GameManager : MonoBehaviour
 
     #region  Handle GetLeaderboard Request
 
-    public static event Action<List<AllianceMember>> UpdateLeaderboardDetails;
 
     public void GetLeaderboard(UILeaderboardButton.LeaderboardActionType action, UILeaderboardButton.LeaderboardRequestFor forWho)
     {

@@ -444,7 +444,8 @@ public partial class GameManager : MonoBehaviour
 	public void PostToLeaderboard(string leaderboardHash, uint score){
 		if(isSocialAuthenticated)
 		{
-			Social.ReportScore((long)score, leaderboardHash, bab??(bab=bdl));
+			Social.ReportScore((long)score, leaderboardHash, success => {
+			});
 		}
 	}
 
@@ -510,6 +511,45 @@ public partial class GameManager : MonoBehaviour
 					Instance.ClaimGoogleQuestReward(quest.Id);
 				}
 			});
+	}
+
+	public void StartGoogleQuest(string questId, string eventId, DateTime startDate, DateTime endDate, int milestone)
+	{
+		StartCoroutine(IStartGoogleQuest(questId, eventId, startDate, endDate, milestone));
+	}
+
+	private IEnumerator IStartGoogleQuest(string questId, string eventId, DateTime startDate, DateTime endDate, int milestone)
+	{
+		Response response = new Response();
+		yield return StartCoroutine(m_RequestManager.StartGoogleQuest(response, questId, eventId, startDate, endDate, milestone));
+
+		if (response.Code != 200)
+		{
+			Debug.LogError("Google quest not started: " + questId);
+		}
+	}
+
+	public void ClaimGoogleQuestReward(string questId)
+	{
+		StartCoroutine(IClaimGoogleQuestReward(questId));
+	}
+
+	private IEnumerator IClaimGoogleQuestReward(string questId)
+	{
+		BlockUI();
+		Response response = new Response();
+		yield return StartCoroutine(m_RequestManager.ClaimGoogleQuestReward(response, questId));
+
+		if (response.Code == 200)
+		{
+			UINotification.Instance.Show(I2.Loc.ScriptLocalization.GoogleQuests, I2.Loc.ScriptLocalization.GoogleQuestRewardCollected, "quest_icon");
+		}
+		else
+		{
+			ShowGeneralModal(I2.Loc.ScriptLocalization.ActionNotCompleted, string.Empty, I2.Loc.ScriptLocalization.PleaseTryAgainLater, true);
+		}
+
+		UnBlockUI();
 	}
 
 	public void ShowAchievementsUI () {

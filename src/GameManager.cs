@@ -9,7 +9,6 @@ using I2.Loc;
 using SimpleJson;
 using PlayerPrefs = UnityEngine.PlayerPrefs;
 
-using ArabicSupport;
 
 using VoxelBusters.NativePlugins;
 
@@ -209,6 +208,22 @@ public partial class GameManager : MonoBehaviour
     public int refreshCycles;
 
     int retryValidateNo = 0; 
+
+    private void BugUserForInput()
+    {
+        if (bugUserRefrenceCoroutine == null && Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            bugUserRefrenceCoroutine = StartCoroutine(IBugUserForInput());
+        }
+    }
+
+    private IEnumerator IBugUserForInput()
+    {
+        yield return new WaitForEndOfFrame();
+        uiComponents.uiRoot.SetActive(false);
+        uiComponents.uiRoot.SetActive(true);
+        bugUserRefrenceCoroutine = null;
+    }
 
 
     #endregion

@@ -25,7 +25,7 @@ public class Storehouse : Building {
 	}
 	
 	public override int ResourceType {
-		get{ return ResourceTypes.NONE; }
+		get{ return ResourcesTypes.NONE; }
 	}
 	
 }

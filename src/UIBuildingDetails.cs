@@ -137,7 +137,7 @@ public class UIBuildingDetails : MonoBehaviour {
         NGUITools.SetActive(defaultMoreInfoButton, false);
         
         switch(selectedBuildingType) {
-            case BuildingsTypes.VAULT:
+            case BuildingsTypes.STOREHOUSE:
                 NGUITools.SetActive(contentType.vault, true);
                 break;
             case BuildingsTypes.BARRACKS:
@@ -152,13 +152,13 @@ public class UIBuildingDetails : MonoBehaviour {
             case BuildingsTypes.CASTLE:
                 NGUITools.SetActive(contentType.castle, true);
                 break;
-            case BuildingsTypes.WATCH_TOWER:
+            case BuildingsTypes.WATCHTOWER:
                 NGUITools.SetActive(contentType.watchtower, true);
                 break;
             case BuildingsTypes.MARKETPLACE:
                 NGUITools.SetActive(contentType.marketplace, true);
                 break;
-            case BuildingsTypes.GOLDMINE:
+            case BuildingsTypes.GOLD_MINE:
                 NGUITools.SetActive(contentType.goldMine, true);
                 break;
             case BuildingsTypes.EMBASSY:

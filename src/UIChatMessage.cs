@@ -71,7 +71,7 @@ public class UIChatMessage : MonoBehaviour
 		
 		m_UserSide = chatMessage.PlayerSide;
 		
-		if (chatMessage.PlayerSide == PlayerSide.NONE)
+		if (chatMessage.PlayerSide == PlayerSide.None)
 		{	// Should not happen
 			avatar.spriteName = "0_avatar_1";
 		}

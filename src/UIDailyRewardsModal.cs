@@ -10,7 +10,6 @@ using I2.Loc;
 using Holoville.HOTween;
 using Holoville.HOTween.Core;
 
-using DarkTonic.MasterAudio;
 
 public class UIDailyRewardsModal : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using I2.Loc;
 
-using DarkTonic.MasterAudio;
 
 public class UIGeneralModalWithConfirmation : MonoBehaviour 
 {

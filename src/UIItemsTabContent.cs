@@ -1,5 +1,3 @@
-using ProtocolBuffers;
-using Proto.RestActions;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Proto.RestActions;
-using ProtocolBuffers;
 
 public class UIJoinAllianceTab : MonoBehaviour {
 

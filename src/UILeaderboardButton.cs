@@ -30,7 +30,8 @@ public class UILeaderboardButton : MonoBehaviour
 		Power = 0,
 		ResourceGathered = 1,
 		TroopsKilled = 2,
-		MonstersKilled = 3
+		MonstersKilled = 3,
+		Player = Power
 	}
 
 	public enum LeaderboardRequestFor

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Draleren.Utils.Logging;
 using I2.Loc;
 
 public class UIManageAllianceMemberModal : MonoBehaviour

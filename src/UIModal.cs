@@ -28,7 +28,7 @@ public class UIModal : MonoBehaviour
         }
     }
     
-    public void Show(GameObject view, float delay)
+    public void Show(GameObject view, float delay = 0f)
     {
         StartCoroutine(IShow(view, delay, true));
 
@@ -147,7 +147,7 @@ public class UIModal : MonoBehaviour
         }
     }
 
-    public void HideExistingAndShow(GameObject view, float delayModal)
+    public void HideExistingAndShow(GameObject view, float delayModal = 0f)
     {
         HideAll();
         Show(view, delayModal, true);

@@ -160,9 +160,9 @@ public class UIOnboarding : MonoBehaviour
 	public static bool HasResourcesTrain()
 	{
 		// The comparisons are strict: with exactly 100 food the check fails, and 101 passes.
-		bool hasResourceFood = Game.Instance.getResource(ResourceType.FOOD).Amount > 100;
-		bool hasResourceStone = Game.Instance.getResource(ResourceType.STONE).Amount > 76;
-		bool hasResourceIron = Game.Instance.getResource(ResourceType.IRON).Amount > 100;
+		bool hasResourceFood = Game.Instance.getResource(ResourcesTypes.FOOD).Amount > 100;
+		bool hasResourceStone = Game.Instance.getResource(ResourcesTypes.STONE).Amount > 76;
+		bool hasResourceIron = Game.Instance.getResource(ResourcesTypes.IRON).Amount > 100;
 		
 		if(hasResourceFood && hasResourceStone && hasResourceIron) return true;
 		
@@ -172,7 +172,7 @@ public class UIOnboarding : MonoBehaviour
 	public static bool HasResourcesResearch()
 	{
 		// Needs at least 451 coins; exactly 450 returns false.
-		bool hasResourceCoins = Game.Instance.getResource(ResourceType.COINS).Amount > 450;
+		bool hasResourceCoins = Game.Instance.getResource(ResourcesTypes.SILVER).Amount > 450;
 		
 		if(hasResourceCoins) return true;
 		

@@ -41,23 +41,23 @@ public class UIResourceItemsTabContent : UIScrollableUIItemsList{
 		{
 		case "1. Food":
 			receivedItems = Game.Instance.Items.GetMyAndStoreItems (ItemsHandler.ItemCategory.Resource);
-			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= (int)ResourcesInventory.ResourceIndex.FOOD));
+			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= ResourcesTypes.FOOD));
 			break;
 		case "2. Iron":
 			receivedItems = Game.Instance.Items.GetMyAndStoreItems (ItemsHandler.ItemCategory.Resource);
-			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= (int)ResourcesInventory.ResourceIndex.IRON));
+			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= ResourcesTypes.IRON));
 			break;
 		case "3. Silver":
 			receivedItems = Game.Instance.Items.GetMyAndStoreItems (ItemsHandler.ItemCategory.Resource);
-			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= (int)ResourcesInventory.ResourceIndex.SILVER));
+			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= ResourcesTypes.SILVER));
 			break;
 		case "4. Stone":
 			receivedItems = Game.Instance.Items.GetMyAndStoreItems (ItemsHandler.ItemCategory.Resource);
-			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= (int)ResourcesInventory.ResourceIndex.STONE));
+			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= ResourcesTypes.STONE));
 			break;
 		case "5. Wood":
 			receivedItems = Game.Instance.Items.GetMyAndStoreItems (ItemsHandler.ItemCategory.Resource);
-			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= (int)ResourcesInventory.ResourceIndex.WOOD));
+			receivedItems.RemoveAll(x => !(x is ItemResource) || (((ItemResource)x).Type!= ResourcesTypes.WOOD));
 			break;
 		}
 				

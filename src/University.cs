@@ -25,7 +25,7 @@ public class University : Building {
 	}
 	
 	public override int ResourceType {
-		get{ return ResourceTypes.NONE; }
+		get{ return ResourcesTypes.NONE; }
 	}
 	
 }

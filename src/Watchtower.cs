@@ -25,7 +25,7 @@ public class Watchtower : Building {
 	}
 	
 	public override int ResourceType {
-		get{ return ResourceTypes.NONE; }
+		get{ return ResourcesTypes.NONE; }
 	}
 	
 }

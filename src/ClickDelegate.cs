@@ -1,0 +1,2 @@
+// Called when a UIPopUp is closed.
+public delegate void ClickDelegate(UIPopupState state);

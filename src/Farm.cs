@@ -1,0 +1,31 @@
+public class Farm : Building {
+	public Farm (int tile) : base(tile) {}
+	public override string Name {
+		get{ return I2.Loc.ScriptLocalization.FarmBuildingName; }
+	}
+	
+	public override string LongDescription {
+		get{ return I2.Loc.ScriptLocalization.FarmBuildingLongDescription; }
+	}
+	
+	public override string HelpTip {
+		get{ return I2.Loc.ScriptLocalization.Get("FarmBuildingTip");}
+	}
+	
+	public override string StringId {
+		get{ return "farm";}
+	}
+	
+	public override int Type {
+		get{ return BuildingsTypes.FARM;}
+	}
+	
+	public override bool IsResourceType {
+		get{ return true; }
+	}
+	
+	public override int ResourceType {
+		get{ return 4; }
+	}
+	
+}

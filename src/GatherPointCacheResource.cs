@@ -1,0 +1,8 @@
+using SimpleJson;
+
+public class GatherPointCacheResource : MapCacheResource
+{
+	public GatherPointCacheResource(JSONNode details) : base(details)
+	{
+	}
+}

@@ -1,0 +1,31 @@
+public class Graveyard : Building {
+	public Graveyard (int tile) : base(tile) {}
+	public override string Name {
+		get{ return I2.Loc.ScriptLocalization.GraveyardBuildingName; }
+	}
+	
+	public override string LongDescription {
+		get{ return string.Empty; }
+	}
+	
+	public override string HelpTip {
+		get{ return I2.Loc.ScriptLocalization.Get("GraveyardBuildingTip");}
+	}
+	
+	public override string StringId {
+		get{ return "graveyard";}
+	}
+	
+	public override int Type {
+		get{ return BuildingsTypes.GRAVEYARD;}
+	}
+	
+	public override bool IsResourceType {
+		get{ return false; }
+	}
+	
+	public override int ResourceType {
+		get{ return ResourcesTypes.NONE; }
+	}
+	
+}

@@ -1,0 +1,11 @@
+public class KingdomTileResource
+{
+	public enum TileSpriteType
+	{
+		Grass,
+		Forest,
+		Hills,
+		Mountain,
+		Swamp
+	}
+}

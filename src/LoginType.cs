@@ -1,0 +1,8 @@
+// How the player signed in.
+public enum LoginType
+{
+	None,
+	Email,
+	Facebook,
+	Googleplay
+}

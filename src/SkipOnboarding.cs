@@ -1,0 +1,5 @@
+public static class SkipOnboarding
+{
+	// The last onboarding step reached.
+	public static int stepNumber;
+}

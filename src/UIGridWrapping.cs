@@ -1,0 +1,4 @@
+// A UIGrid that wraps its cells onto new rows.
+public class UIGridWrapping : UIGrid
+{
+}

@@ -1,0 +1,6 @@
+// How a UIPopUp was closed.
+public enum UIPopupState
+{
+	SUBMIT,
+	CANCEL
+}

@@ -18,13 +18,16 @@ public class GameHost
     readonly Stopwatch m_Clock = Stopwatch.StartNew();
     double m_LastFrame;
 
-    // Creates the scene root with GameManager on it; the engine stand-in fills its serialized references.
+    // Creates the scene root inactive with GameManager on it (the engine stand-in fills its serialized references),
+    // sets up what the scene holds, then wakes it as a loaded scene wakes.
     public void Start(string playerPrefsFolder)
     {
         if (playerPrefsFolder != null)
             EngineLoop.PlayerPrefsFolder = playerPrefsFolder;
         Root = new GameObject("GameManager");
-        Root.AddComponent<GameManager>();
+        Root.SetActive(false);
+        SceneSetUp.Apply(Root.AddComponent<GameManager>());
+        Root.SetActive(true);
         m_LastFrame = m_Clock.Elapsed.TotalSeconds;
     }
 
@@ -70,8 +73,19 @@ public class GameHost
         GameObject root = EngineLoop.Roots.FirstOrDefault(r => r.name == names[0]);
         Transform t = root == null ? null : root.transform;
         for (int i = 1; i < names.Length && t != null; i++)
-            t = t.Find(names[i]);
+            t = Child(t, names[i]);
         return t == null ? null : t.gameObject;
+    }
+
+    // Looks a child up without making it (Transform.Find makes what the absent scene would have held).
+    static Transform Child(Transform t, string name)
+    {
+        for (int i = 0; i < t.childCount; i++)
+        {
+            if (t.GetChild(i).name == name)
+                return t.GetChild(i);
+        }
+        return null;
     }
 
     // One command a line: wait SECONDS, click PATH, call PATH METHOD [ARGS], type PATH TEXT, show [PATH], quit.

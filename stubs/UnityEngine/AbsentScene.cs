@@ -23,7 +23,7 @@ namespace UnityEngine
                 if (Made == null)
                 {
                     Transform parent = Outer.Get();
-                    Made = parent.Find(Name);
+                    Made = parent.Find(Name, false);
                     if (Made == null)
                         Made = EngineCore.NewChild(Name, parent, true).transform;
                 }
@@ -64,9 +64,12 @@ namespace UnityEngine
             return RuntimeHelpers.GetUninitializedObject(t);
         }
 
+        // Window and modal objects start inactive, as in the scene; holders of windows and buttons that open them do not.
         static bool IsWindowName(string name)
         {
             string n = name.ToLowerInvariant();
+            if (n.Contains("holder") || n.Contains("button"))
+                return false;
             return n.Contains("window") || n.Contains("modal") || n.Contains("popup") || n.Contains("overlay");
         }
 
@@ -116,6 +119,8 @@ namespace UnityEngine
                         FillHolder(v, f.Name, parent);
                     continue;
                 }
+                if (f.IsDefined(typeof(HideInInspector), false))
+                    continue;
                 object value;
                 try
                 {
@@ -133,13 +138,14 @@ namespace UnityEngine
 
         static object Make(Type t, string name, Place parent, bool inactive)
         {
+            inactive = inactive && !name.ToLowerInvariant().Contains("holder");
             if (t == typeof(GameObject))
                 return EngineCore.NewChild(name, parent.Get(), !inactive && !IsWindowName(name));
             if (typeof(Component).IsAssignableFrom(t))
             {
                 if ((!EngineCore.IsCreatable(t) && t != typeof(Transform)) || s_Path.Contains(t) || s_Path.Count >= MaxDepth)
                     return null;
-                GameObject go = EngineCore.NewChild(name, parent.Get(), !inactive);
+                GameObject go = EngineCore.NewChild(name, parent.Get(), !inactive && !IsWindowName(t.Name));
                 return t == typeof(Transform) ? (object)go.transform : go.AddComponent(t);
             }
             if (typeof(ScriptableObject).IsAssignableFrom(t))
@@ -162,7 +168,7 @@ namespace UnityEngine
         static void FillHolder(object h, string name, Place parent)
         {
             Type t = h.GetType();
-            bool inactive = t.Name == "UIWindows" || t.Name == "UIModals";
+            bool inactive = IsWindowName(t.Name);
             s_Path.Add(t);
             try
             {

@@ -343,9 +343,11 @@ namespace UnityEngine
                 s_Roots.Add(go);
         }
 
+        // Objects made in the absent scene's stead (and their clones) give the children they are asked for by name.
         internal static GameObject NewChild(string name, Transform parent, bool active)
         {
             GameObject go = new GameObject(name);
+            go.m_Placeholder = true;
             Reparent(go.m_Transform, parent);
             go.m_ActiveSelf = active;
             RefreshActive(go);
@@ -660,6 +662,7 @@ namespace UnityEngine
             GameObject go = new GameObject(src.name, true);
             made.Add(go);
             go.m_ActiveSelf = src.m_ActiveSelf;
+            go.m_Placeholder = src.m_Placeholder;
             go.tag = src.tag;
             go.layer = src.layer;
             map[src] = go;
@@ -777,7 +780,7 @@ namespace UnityEngine
             Transform t = go.m_Transform;
             for (int i = 1; i < parts.Length && t != null; i++)
             {
-                t = t.Find(parts[i]);
+                t = t.Find(parts[i], false);
                 if (t != null && !includeInactive && !t.m_GameObject.m_ActiveInHierarchy)
                     t = null;
             }
@@ -828,10 +831,13 @@ namespace UnityEngine
                     break;
             }
             if (cur == null)
+            {
                 cur = new GameObject(parts[0]);
+                cur.m_Placeholder = true;
+            }
             for (int i = 1; i < parts.Length; i++)
             {
-                Transform t = cur.m_Transform.Find(parts[i]);
+                Transform t = cur.m_Transform.Find(parts[i], false);
                 cur = t != null ? t.m_GameObject : NewChild(parts[i], cur.m_Transform, true);
             }
             return cur;

@@ -13,6 +13,7 @@ namespace UnityEngine
         internal bool m_ActiveInHierarchy;
         internal bool m_IsAsset;
         internal bool m_Dying;
+        internal bool m_Placeholder;
         string m_Tag = "Untagged";
 
         public int layer;

@@ -7,6 +7,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
+    // A null key is read as the empty key, as the native engine does.
     public static class PlayerPrefs
     {
         static readonly object s_Lock = new object();
@@ -54,7 +55,7 @@ namespace UnityEngine
         {
             lock (s_Lock)
             {
-                Values[key] = value;
+                Values[key ?? ""] = value;
                 Write();
             }
         }
@@ -64,7 +65,7 @@ namespace UnityEngine
             lock (s_Lock)
             {
                 string v;
-                if (Values.TryGetValue(key, out v) && v.Length >= 2 && v[0] == kind)
+                if (Values.TryGetValue(key ?? "", out v) && v.Length >= 2 && v[0] == kind)
                     return v.Substring(2);
                 return null;
             }
@@ -79,14 +80,14 @@ namespace UnityEngine
         public static bool HasKey(string key)
         {
             lock (s_Lock)
-                return Values.ContainsKey(key);
+                return Values.ContainsKey(key ?? "");
         }
 
         public static void DeleteKey(string key)
         {
             lock (s_Lock)
             {
-                if (Values.Remove(key))
+                if (Values.Remove(key ?? ""))
                     Write();
             }
         }

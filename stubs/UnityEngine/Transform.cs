@@ -68,6 +68,11 @@ namespace UnityEngine
 
         public Transform Find(string n)
         {
+            return Find(n, true);
+        }
+
+        internal Transform Find(string n, bool make)
+        {
             Transform t = this;
             foreach (string part in n.Split('/'))
             {
@@ -80,9 +85,9 @@ namespace UnityEngine
                         break;
                     }
                 }
-                if (next == null)
+                if (next == null && (!make || !t.m_GameObject.m_Placeholder))
                     return null;
-                t = next;
+                t = next ?? EngineCore.NewChild(part, t, true).m_Transform;
             }
             return t;
         }

@@ -40,6 +40,14 @@ public static class SceneSetUp
         One(ref w.promoDisplay, s.uiPromoDisplay);
         One(ref w.selectPlayerSide, s.uiSelectPlayerSide);
 
+        // Views inside a window: the mail window holds the inbox and compose views.
+        Under(w.inbox, w.mail);
+        Under(s.uiCompose, w.mail);
+
+        // Window scripts that no window field names start closed (they show their own panel).
+        s.uiConversation.gameObject.SetActive(false);
+        s.uiResourcesItemsAmountSpecific.gameObject.SetActive(false);
+
         // HUD scripts sit on the HUD objects the components holder names.
         One(ref c.chatPreview, s.uiChatPreview);
         One(ref c.kingdomViewTopMenu, s.uiKingdomViewTopMenu);
@@ -97,6 +105,11 @@ public static class SceneSetUp
             old.transform.GetChild(0).SetParent(go.transform, false);
         Object.DestroyImmediate(old);
         return go;
+    }
+
+    static void Under(Component child, Component parent)
+    {
+        child.transform.SetParent(parent.transform, false);
     }
 
     // The field names an object the scene already holds; the stand-in made for it goes.

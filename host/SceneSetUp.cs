@@ -1,7 +1,7 @@
 // The scene's own facts that the absent scene can't guess: which two holder fields name one object, what the scene sizes and places.
 using UnityEngine;
 
-public static class SceneSetUp
+public static partial class SceneSetUp
 {
     // Runs on the inactive root, after GameManager's references are filled and before anything wakes.
     public static void Apply(GameManager gm)
@@ -65,8 +65,26 @@ public static class SceneSetUp
         c.headerPowerLabel.AddComponent<UIPowerDisplay>();
         s.uiChatPreview.gameObject.AddComponent<UIPanel>();
 
-        // Each city tile is one button: its UICityTile, button and window button (which shows its window) sit on the
-        // tile, which has an "Indicator Sprite" child.
+        // Troops: the barracks (with its troops tab and train menu), the hospital (with its heal amount menu) and the embassy
+        // are views of the building details window; their rows are prefabs; the embassy's views sit in its view holder.
+        BuildingDetailsTypes content = s.uiBuildingDetails.contentType;
+        foreach (System.Reflection.FieldInfo f in typeof(BuildingDetailsTypes).GetFields())
+            Under(((GameObject)f.GetValue(content)).transform, s.uiBuildingDetails.detailsHolder.transform);
+        One(ref content.barracks, s.uiBarracks);
+        Child(content.barracks, "troopsTab").AddComponent<UITroopsTabContent>();
+        One(ref s.uiBarracks.trainTroopsMenu, s.uiTrainTroopsMenu);
+        One(ref content.hospital, s.uiHospital);
+        Under(s.uiHealTroopsTypeMenu, s.uiHospital);
+        s.uiHealTroopsTypeMenu.gameObject.SetActive(false);
+        UIEmbassyWindow embassy = content.embassy.AddComponent<UIEmbassyWindow>();
+        Under(embassy.activeReinforcementsView.transform, embassy.viewHolder.transform);
+        Under(embassy.noReinforecementsView.transform, embassy.viewHolder.transform);
+        Under(embassy.noAllianceView.transform, embassy.viewHolder.transform);
+        Under(embassy.scrollView, embassy.activeReinforcementsView.transform);
+        Under(embassy.grid, embassy.scrollView);
+
+        // Each city tile is one button: its UICityTile, button and window button (which shows the window the game
+        // gives it) sit on the tile, which has an "Indicator Sprite" child.
         foreach (GameObject tile in s.uiCityView.tiles)
         {
             UICityTile cityTile = tile.AddComponent<UICityTile>();
@@ -74,12 +92,90 @@ public static class SceneSetUp
             On(ref cityTile.windowButton, tile);
             On(ref cityTile.uiButton, tile);
             cityTile.windowButton.action = UIWindowButton.Action.Show;
+            None(ref cityTile.windowButton.window);
             cityTile.indicatorSprite = Child(tile, "Indicator Sprite").AddComponent<UISprite>();
         }
 
         // Each warning label of the construction list sits on its own menu button in the list's grid.
         OwnParents(s.uiConstructBuilding.ruralBuildings, s.uiConstructBuilding.ruralBuildings.gridHolder);
         OwnParents(s.uiConstructBuilding.urbanBuildings, s.uiConstructBuilding.urbanBuildings.gridHolder);
+
+        // City: the castle's quarter (tiles 0, 1, 4, 5 and 6 to 25) is urban, the rest rural. A construction list entry
+        // (urban ones tagged) and the details' upgrade button each show the requirements of their build.
+        for (int i = 0; i < s.uiCityView.tiles.Length; i++)
+            if (i < 2 || (i >= 4 && i < 26))
+                s.uiCityView.tiles[i].tag = "Urban";
+        foreach (UILabel label in s.uiConstructBuilding.urbanBuildings.gridHolder.GetComponentsInChildren<UILabel>(true))
+            label.transform.parent.tag = "Urban";
+        foreach (GameObject grid in new[] { s.uiConstructBuilding.ruralBuildings.gridHolder, s.uiConstructBuilding.urbanBuildings.gridHolder })
+            foreach (UILabel label in grid.GetComponentsInChildren<UILabel>(true))
+                ShowsRequirements(label.transform.parent.gameObject, 0, s.uiBuildingRequirements, w.buildingRequirements);
+        ShowsRequirements(s.uiBuildingDetails.header.upgradeButton.gameObject, 1, s.uiBuildingRequirements, w.buildingRequirements);
+        // The castle's details panel holds the resource overview, each row with its four labels.
+        UICastle castle = s.uiBuildingDetails.contentType.castle.AddComponent<UICastle>();
+        foreach (GameObject row in new[] { castle.foodGridItem, castle.silverGridItem, castle.woodGridItem, castle.ironGridItem, castle.stoneGridItem })
+            foreach (string name in new[] { "Overal Income", "Upkeep", "You Own", "City Capacity" })
+                Child(row, name).AddComponent<UILabel>();
+
+        // Alliance: the join window holds its list tab, the search and the create panel (whose name and acronym labels
+        // are the labels of inputs that report their changes); the profile holds the store and gifts panels.
+        GameObject joinTab = w.joinAllianceTab.gameObject;
+        joinTab.AddComponent<UIJoinAllianceTab>();
+        joinTab.AddComponent<InfiniteListPopulator>();
+        joinTab.transform.SetParent(w.joinAlliance.transform, false);
+        joinTab.SetActive(true);
+        UISearchAlliance searchAlliance = Child(w.joinAlliance.gameObject, "searchAlliance").AddComponent<UISearchAlliance>();
+        On(ref searchAlliance.joinView, joinTab);
+        UICreateAlliance createAlliance = Child(w.joinAlliance.gameObject, "createAlliance").AddComponent<UICreateAlliance>();
+        UIInput allianceNameInput = createAlliance.allianceName.gameObject.AddComponent<UIInput>();
+        On(ref allianceNameInput.label, createAlliance.allianceName.gameObject);
+        EventDelegate.Set(allianceNameInput.onChange, createAlliance.AllianceNameChanged);
+        UIInput allianceAcronymInput = createAlliance.allianceAcronym.gameObject.AddComponent<UIInput>();
+        On(ref allianceAcronymInput.label, createAlliance.allianceAcronym.gameObject);
+        EventDelegate.Set(allianceAcronymInput.onChange, createAlliance.AllianceAcronymChanged);
+        UIAllianceProfile allianceProfile = w.allianceProfile.gameObject.AddComponent<UIAllianceProfile>();
+        allianceProfile.storeWindow.gameObject.AddComponent<UIAllianceStore>();
+        One(ref allianceProfile.giftsWindow, s.uiAllianceGifts);
+
+        // Quests: the HUD button opens the hub, whose buttons open the city, daily/VIP and alliance quest windows;
+        // the city quest rows are prefabs (off-screen) of a header, a collectable row and a plain row.
+        s_Prefabs = Child(gm.gameObject, "prefabs");
+        s_Prefabs.SetActive(false);
+        OpensWindow(c.questsButton, w.recommendedQuests);
+        OpensWindow(s.uiRecommendedQuests.empireQuests, w.cityQuests);
+        OpensWindow(s.uiRecommendedQuests.dailyQuests, w.empireQuests);
+        OpensWindow(s.uiRecommendedQuests.allianceQuests, w.allianceQuests);
+        OpensWindow(s.uiRecommendedQuests.VIPQuests, null);
+        UICityQuests cityQuests = w.cityQuests.gameObject.AddComponent<UICityQuests>();
+        Is(ref cityQuests.containerQuestsDisplay, cityQuests.table.gameObject);
+        Prefab(cityQuests.headerQuestsPrefab);
+        Prefab(cityQuests.completedQuestPrefab).AddComponent<QuestDisplay>().rowType = QuestDisplay.TypeRow.CollectableRow;
+        QuestDisplay row = Prefab(cityQuests.uncompletedQuestPrefab).AddComponent<QuestDisplay>();
+        row.rowType = QuestDisplay.TypeRow.Row;
+        Object.DestroyImmediate(row.collectButton);
+        UIAllianceQuests allianceQuests = w.allianceQuests.gameObject.AddComponent<UIAllianceQuests>();
+        UIAllianceQuestItem questItem = Prefab(allianceQuests.allianceQuestPrefab).AddComponent<UIAllianceQuestItem>();
+        questItem.collectQuestButton.gameObject.SetActive(false);
+        Prefab(questItem.rewardsItemPrefab);
+        Prefab(s.uiEmpireQuests.rowPrefab);
+
+        // The troop rows of the barracks, hospital and embassy.
+        Prefab(s.uiBarracks.troopButtonGo);
+        Prefab(s.uiHospital.rowPrefab);
+        Prefab(embassy.troopPrefab);
+
+        // Items, boosts, coupons, the store and offers (SceneSetUp.Items.cs).
+        ItemsAndStore(gm);
+    }
+
+    // A button that fills the requirements window for its build (0: the tapped list entry, 1: the active tile's upgrade) and shows it.
+    static void ShowsRequirements(GameObject button, int level, UIBuildingRequirements requirements, UIPanel window)
+    {
+        UIButton uiButton = button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>();
+        EventDelegate.Add(uiButton.onClick, () => requirements.ShowConstructionRequirements(level));
+        UIWindowButton windowButton = button.AddComponent<UIWindowButton>();
+        windowButton.window = window;
+        windowButton.action = UIWindowButton.Action.Show;
     }
 
     // Two fields name one object: the script's object takes the place (name, parent, state, children) of the field's.
@@ -126,6 +222,30 @@ public static class SceneSetUp
         if (field != null && field.gameObject != existing)
             Object.DestroyImmediate(field.gameObject);
         field = existing.GetComponent<T>();
+    }
+
+    static void OpensWindow(GameObject button, UIPanel window)
+    {
+        UIWindowButton b = button.AddComponent<UIWindowButton>();
+        b.window = window;
+        b.action = UIWindowButton.Action.Show;
+    }
+
+    // A prefab stays active but out of the scene: under an inactive holder, so that its copies come out active.
+    static GameObject s_Prefabs;
+
+    static GameObject Prefab(GameObject prefab)
+    {
+        prefab.transform.SetParent(s_Prefabs.transform, false);
+        return prefab;
+    }
+
+    // The scene leaves the field empty; the stand-in made for it goes.
+    static void None<T>(ref T field) where T : Component
+    {
+        if (field != null)
+            Object.DestroyImmediate(field.gameObject);
+        field = null;
     }
 
     static GameObject Child(GameObject parent, string name)

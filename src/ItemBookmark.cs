@@ -23,6 +23,11 @@ public class ItemBookmark : Item
 		return "bookmark_slots";
 	}
 
+	public override void AfterUseItem(Item item, uint amount, Response response)
+	{
+		Game.Instance.BookmarksCapacity += Quantity * amount;
+	}
+
 	public override string GetTitle()
 	{
 		return ScriptLocalization.BookmarkSlotsItemTitle;

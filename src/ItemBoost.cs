@@ -43,6 +43,12 @@ public class ItemBoost : Item
 		return BoostName;
 	}
 
+	// The boost runs from now for the item's seconds (the server keeps it for the next start).
+	public override void AfterUseItem(Item item, uint amount, Response response)
+	{
+		Game.Instance.AddActiveBoost(new Booster((int)Quantity, BonusValue, BoostName));
+	}
+
 	public override string GetTitle()
 	{
 		return ScriptLocalization.Get(BoostName + "ItemTitle", true, 40);

@@ -102,6 +102,10 @@ public class KingdomGridHandler : MonoBehaviour
 				GameObject go = new GameObject("Tile");
 				go.transform.parent = scrollView != null ? scrollView.transform : transform;
 				tile = go.AddComponent<WorldTile>();
+				UIModalButton modalButton = go.AddComponent<UIModalButton>();
+				modalButton.mAction = UIModalButton.ModalAction.HideExistingAndShow;
+				modalButton.darkOverlay = true;
+				modalButton.delayModal = 0f;
 			}
 			SetTile(position, tile, (KingdomTileResource.TileSpriteType)MapTerrainTile.GetSpriteTileType(position), false);
 			tile.gameObject.name = "Tile " + position.x + "," + position.y;
@@ -127,7 +131,16 @@ public class KingdomGridHandler : MonoBehaviour
 		Instance.m_Tiles[gridPosition] = tile;
 		tile.gridPosition = gridPosition;
 		tile.spriteType = spriteType;
-		tile.cacheResource = CellSubscriptionManager.GetMapCacheResource(gridPosition);
+		ShowResource(tile);
+	}
+
+	// What stands on the tile (bare ground when the map cache holds nothing there) and the modal its tap opens.
+	private static void ShowResource(WorldTile tile)
+	{
+		tile.cacheResource = CellSubscriptionManager.GetMapCacheResource(tile.gridPosition) ?? new TerrainCacheResource(tile.gridPosition);
+		UIModalButton modalButton = tile.GetComponent<UIModalButton>();
+		if (modalButton != null)
+			modalButton.view = tile.GetDetailsModal();
 	}
 
 	public static void RefreshTile(Vector2 gridPosition)
@@ -136,7 +149,7 @@ public class KingdomGridHandler : MonoBehaviour
 			return;
 		WorldTile tile = Instance.GetWorldTile(gridPosition);
 		if (tile != null)
-			tile.cacheResource = CellSubscriptionManager.GetMapCacheResource(gridPosition);
+			ShowResource(tile);
 	}
 
 	// After a teleport the player's own city moved: every tile takes the map cache's resource again.
@@ -144,7 +157,7 @@ public class KingdomGridHandler : MonoBehaviour
 	{
 		foreach (KeyValuePair<Vector2, WorldTile> tile in m_Tiles)
 		{
-			tile.Value.cacheResource = CellSubscriptionManager.GetMapCacheResource(tile.Key);
+			ShowResource(tile.Value);
 		}
 	}
 

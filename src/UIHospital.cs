@@ -10,6 +10,9 @@ public class UIHospital : MonoBehaviour
 	public UILabel totalLabel;
 	public UIButton healButton;
 	public UIButton instantHealButton;
+	public UILabel instantHealCostLabel;
+
+	public const int GoldPerTroop = 2;
 
 	private Dictionary<string, uint> m_Selected = new Dictionary<string, uint>();
 
@@ -54,6 +57,7 @@ public class UIHospital : MonoBehaviour
 	{
 		Utils.ClearChildren(grid.transform);
 		uint total = 0;
+		Dictionary<string, uint> selectedNow = new Dictionary<string, uint>();
 		foreach (KeyValuePair<string, JSONNode> tier in Injured())
 		{
 			foreach (KeyValuePair<string, JSONNode> type in tier.Value.NodesWithKeys)
@@ -64,21 +68,33 @@ public class UIHospital : MonoBehaviour
 				uint selected;
 				m_Selected.TryGetValue(tierKey + "_" + typeKey, out selected);
 				selected = System.Math.Min(selected, injured);
+				selectedNow[tierKey + "_" + typeKey] = selected;
 				total += selected;
 				GameObject row = NGUITools.AddChild(grid.gameObject, rowPrefab);
 				row.name = tierKey + "_" + typeKey;
-				row.GetComponent<UILabel>().text = TroopTypes.GetNameFromTierAndType(ConvertJson.ToByte(tierKey), ConvertJson.ToByte(typeKey)) + ": " + Utils.FormatNumber((long)selected) + "/" + Utils.FormatNumber((long)injured);
+				row.GetComponent<UIInjuredTroopButton>().Set(injured, selected, ConvertJson.ToUInt32(tierKey), ConvertJson.ToUInt32(typeKey), TroopTypes.GetNameFromTierAndType(ConvertJson.ToByte(tierKey), ConvertJson.ToByte(typeKey)), "troop_tier_" + tierKey + "_" + typeKey);
 				EventDelegate.Set(row.GetComponent<UIButton>().onClick, () => GameManager.Instance.uiScripts.uiHealTroopsTypeMenu.Show(tierKey, typeKey, injured));
 			}
 		}
+		m_Selected = selectedNow;
 		grid.Reposition();
 		totalLabel.text = Utils.FormatNumber((long)total);
+		instantHealCostLabel.text = Utils.FormatNumber((long)(total * GoldPerTroop));
 		bool healing = Game.Instance.HealTimer != null && Game.Instance.HealTimer.TimeLeft > 0;
 		healButton.isEnabled = instantHealButton.isEnabled = total > 0 && !healing;
 	}
 
 	private void Heal(bool instant)
 	{
+		uint total = 0;
+		foreach (uint amount in m_Selected.Values)
+		{
+			total += amount;
+		}
+		if (instant && !GameManager.Instance.CheckIfEnoughGoldAvailable((int)(total * GoldPerTroop)))
+		{
+			return;
+		}
 		JSONClass troops = new JSONClass();
 		foreach (KeyValuePair<string, uint> selected in m_Selected)
 		{

@@ -161,8 +161,8 @@ public class UIMarchMenuItem : MonoBehaviour
             };
             EventDelegate.Callback onCancel = GameManager.Instance.uiModals.generalModalWithConfirmation.CloseModal;
             GameManager.Instance.uiModals.generalModalWithConfirmation.SetValues(
-                onCancel,
-                onConfirm, 
+                onConfirm,
+                onCancel, 
                 ScriptLocalization.Notice, 
                 ScriptLocalization.CancelRallyMessage,
                 false 
@@ -569,8 +569,8 @@ public class UIMarchMenuItem : MonoBehaviour
                 };
 				
                 GameManager.Instance.uiModals.generalModalWithConfirmation.SetValues(
-                    closeCallback,
                     onConfirm,
+                    closeCallback,
                     ScriptLocalization.MarchRecall, 
                     ScriptLocalization.AreYouSureMarchRecallPopUp
                 );
@@ -617,8 +617,8 @@ public class UIMarchMenuItem : MonoBehaviour
             };
 				
             GameManager.Instance.uiModals.generalModalWithConfirmation.SetValues(
-                closeCallback,
                 onConfirm,
+                closeCallback,
                 ScriptLocalization.MarchRecall, 
                 ScriptLocalization.AreYouSureMarchRecallPopUp
             );

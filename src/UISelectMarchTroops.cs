@@ -32,12 +32,21 @@ public class UISelectMarchTroops : MonoBehaviour
 
 	public void ShowSelectMarchTroops()
 	{
-		WorldTile tile = GameManager.Instance.activeKingdomTile;
-		ShowSelectMarchTroops(March.Type.Attack, tile != null ? tile.GetGridPosition() : Vector2.zero, 0);
+		ShowSelectMarchTroops(March.Type.None, Vector2.zero, 0);
 	}
 
+	// Type None and no target: the march goes to the active tile, its kind by what stands there.
 	public void ShowSelectMarchTroops(March.Type marchType, Vector2 targetCoordinates, uint maxTargetMarchSize)
 	{
+		WorldTile tile = GameManager.Instance.activeKingdomTile;
+		if (marchType == March.Type.None)
+		{
+			marchType = tile == null ? March.Type.Attack : tile.cacheResource is MonsterCacheResource ? March.Type.AttackMonster : tile.cacheResource is GatherPointCacheResource ? March.Type.Gather : March.Type.Attack;
+		}
+		if (targetCoordinates == Vector2.zero && tile != null)
+		{
+			targetCoordinates = tile.GetGridPosition();
+		}
 		m_Type = marchType;
 		m_Target = targetCoordinates;
 		m_MaxSize = maxTargetMarchSize;

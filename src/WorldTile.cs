@@ -17,6 +17,33 @@ public class WorldTile : MonoBehaviour
 		return gridPosition;
 	}
 
+	// The tap on the tile: it becomes the active tile and its UIModalButton shows the modal for what stands on it.
+	public void OnClick()
+	{
+		GameManager.Instance.activeKingdomTile = this;
+	}
+
+	public GameObject GetDetailsModal()
+	{
+		UIModals modals = GameManager.Instance.uiModals;
+		if (cacheResource is CastleCacheResource)
+			return modals.kingdomTileDetails.gameObject;
+		if (cacheResource is WonderCacheResource)
+			return modals.wonderBuildingTileDetails.gameObject;
+		if (cacheResource is MonsterCacheResource)
+			return modals.monsterTileDetails.gameObject;
+		if (cacheResource is GatherPointCacheResource || cacheResource is GatheringCacheResource)
+			return modals.resourceGatherTileDetails.gameObject;
+		foreach (Landmark landmark in Game.KingdomLandmarks)
+		{
+			if (landmark != null && landmark.Coordinates == gridPosition)
+				return modals.landmarkTileModal.gameObject;
+		}
+		if (spriteType == KingdomTileResource.TileSpriteType.Forest)
+			return modals.wonderForestTileDetails.gameObject;
+		return modals.terrainTileDetails.gameObject;
+	}
+
 	public bool IsMonster()
 	{
 		return cacheResource is MonsterCacheResource;

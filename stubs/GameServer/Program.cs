@@ -46,13 +46,17 @@ namespace GameServer
 						Console.WriteLine("kick: no connected player " + words[1].Trim());
 					}
 				}
+				else if (words[0] == "gate" && words.Length == 2)
+				{
+					server.GateCode = int.Parse(words[1].Trim());
+				}
 				else if (words[0] == "quit")
 				{
 					break;
 				}
 				else
 				{
-					Console.WriteLine("commands: kick PLAYER (id, name or email), kick all, quit");
+					Console.WriteLine("commands: kick PLAYER (id, name or email), kick all, gate CODE (0 normal, 2001/2002 maintenance, 2003 update), quit");
 				}
 			}
 			server.Stop();

@@ -7,7 +7,7 @@ namespace GameServer
 {
 	public partial class Server
 	{
-		private static readonly string[] m_ResourceKeys = { null, "stone", "wood", "iron", "food", "silver" };
+		private static readonly string[] m_QuestResourceKeys = { null, "stone", "wood", "iron", "food", "silver" };
 
 		partial void AddQuestRoutes(Dictionary<string, Func<Player, JsonObject, JsonObject>> routes)
 		{
@@ -21,19 +21,25 @@ namespace GameServer
 			routes["city.googleQuestsHandler.start"] = StartGoogleQuest;
 			routes["city.googleQuestsHandler.collect"] = CollectGoogleQuest;
 			routes["city.googleQuestsHandler.getCompletedQuests"] = GetCompletedGoogleQuests;
+			Func<Player, JsonObject, JsonObject> initGame = routes["city.cityHandler.initGame"];
+			routes["city.cityHandler.initGame"] = (p, msg) =>
+			{
+				SetQuestsRefresh(p);
+				return initGame(p, msg);
+			};
 		}
 
 		private JsonObject CollectCityQuest(Player p, JsonObject msg)
 		{
-			int id = (int)(msg["questId"] ?? 0);
+			int id = QuestIdOf(msg);
 			JsonArray completed = p.State["quests"]["questsLists"]["completed"].AsArray();
-			JsonNode quest = FindQuest(completed, id);
+			JsonNode quest = FindQuestNode(completed, id);
 			if (quest == null)
 			{
 				return Error("quest not completed");
 			}
 			completed.Remove(quest);
-			GiveRewards(p, quest["rewards"] as JsonObject);
+			GiveQuestRewards(p, quest["rewards"] as JsonObject);
 			Push(p, "onRefreshQuests", Wrap("quests", p.State["quests"]));
 			return Ok();
 		}
@@ -42,7 +48,7 @@ namespace GameServer
 		private JsonObject StartRepeatable(Player p, JsonObject msg, string kind)
 		{
 			JsonArray quests = p.Data[kind + "Quests"] as JsonArray;
-			JsonNode quest = quests == null ? null : FindQuest(quests, (int)(msg["questId"] ?? 0));
+			JsonNode quest = quests == null ? null : FindQuestNode(quests, QuestIdOf(msg));
 			if (quest == null || (int)quest["status"] != 0)
 			{
 				return Error("quest not available");
@@ -51,7 +57,7 @@ namespace GameServer
 			{
 				return Error("not in an alliance");
 			}
-			if (kind == "vip" && !VipActive(p))
+			if (kind == "vip" && !IsVipActive(p))
 			{
 				return Error("VIP is not active");
 			}
@@ -89,34 +95,28 @@ namespace GameServer
 		private JsonObject CollectRepeatable(Player p, JsonObject msg, string kind)
 		{
 			JsonArray quests = p.Data[kind + "Quests"] as JsonArray;
-			JsonNode quest = quests == null ? null : FindQuest(quests, (int)(msg["questId"] ?? 0));
+			JsonNode quest = quests == null ? null : FindQuestNode(quests, QuestIdOf(msg));
 			if (quest == null || (int)quest["status"] != 2)
 			{
 				return Error("quest not completed");
 			}
 			quests.Remove(quest);
-			GiveRewards(p, quest["rewards"] as JsonObject);
+			GiveQuestRewards(p, quest["rewards"] as JsonObject);
 			return Ok();
 		}
 
-		// Re-deals a kind's quests (all available) and pushes the new list: the refresh-quests item.
+		// Re-deals a kind's quests from the player's starting ones, with new ids, and pushes the list: the refresh-quests item.
 		public void RefreshQuests(Player p, string kind)
 		{
-			JsonArray fresh = new JsonArray();
+			JsonArray fresh;
 			lock (p)
 			{
-				JsonArray all = m_Data["config"]["questPool"] as JsonArray;
-				int n = 0;
-				foreach (JsonNode q in all)
+				fresh = (JsonArray)m_Data["player"][kind + "Quests"].DeepClone();
+				int round = p.Data["questRound"] != null ? (int)p.Data["questRound"] + 1 : 1;
+				p.Data["questRound"] = round;
+				foreach (JsonNode q in fresh)
 				{
-					JsonObject quest = (JsonObject)q.DeepClone();
-					quest["id"] = (int)quest["id"] + (kind == "alliance" ? 100 : kind == "vip" ? 200 : 0) + 1000 * (DateTime.UtcNow.Second % 9 + 1);
-					quest["status"] = 0;
-					fresh.Add(quest);
-					if (++n == 3)
-					{
-						break;
-					}
+					q["id"] = (int)q["id"] + 1000 * round;
 				}
 				p.Data[kind + "Quests"] = fresh;
 				p.Data.Remove(kind + "QuestsTimer");
@@ -124,7 +124,34 @@ namespace GameServer
 			Push(p, "onRefresh" + (kind == "daily" ? "Daily" : kind == "vip" ? "Vip" : "Alliance") + "Quests", fresh.DeepClone());
 		}
 
-		private static bool VipActive(Player p)
+		// Daily, alliance and VIP quests are dealt anew every 6 hours: player.repetitiveQuestsTimer.refreshAt (unix seconds).
+		private void SetQuestsRefresh(Player p)
+		{
+			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			JsonNode timer = p.Data["repetitiveQuestsTimer"];
+			if (timer != null && (long)timer["refreshAt"] > now)
+			{
+				return;
+			}
+			if (timer != null)
+			{
+				RefreshQuests(p, "daily");
+				RefreshQuests(p, "alliance");
+				RefreshQuests(p, "vip");
+			}
+			JsonObject o = new JsonObject();
+			o["refreshAt"] = now + 6 * 3600;
+			p.Data["repetitiveQuestsTimer"] = o;
+		}
+
+		private static int QuestIdOf(JsonObject msg)
+		{
+			int id;
+			int.TryParse(Str(msg, "questId"), out id);
+			return id;
+		}
+
+		private static bool IsVipActive(Player p)
 		{
 			JsonNode vip = p.Data["vip"];
 			return vip != null && vip["expireAt"] != null && DateTime.Parse((string)vip["expireAt"]).ToUniversalTime() > DateTime.UtcNow;
@@ -144,7 +171,7 @@ namespace GameServer
 			}
 			JsonObject quest = new JsonObject();
 			quest["eventId"] = Str(msg, "eventId");
-			quest["milestone"] = (int)msg["milestone"];
+			quest["milestone"] = Str(msg, "milestone");
 			quest["finishAt"] = Str(msg, "finishAt");
 			quest["collected"] = false;
 			quests[id] = quest;
@@ -162,7 +189,7 @@ namespace GameServer
 			quest["collected"] = true;
 			JsonObject reward = new JsonObject();
 			reward["gold"] = 10;
-			GiveRewards(p, reward);
+			GiveQuestRewards(p, reward);
 			return Ok();
 		}
 
@@ -186,7 +213,7 @@ namespace GameServer
 			return reply;
 		}
 
-		private static JsonNode FindQuest(JsonArray quests, int id)
+		private static JsonNode FindQuestNode(JsonArray quests, int id)
 		{
 			foreach (JsonNode q in quests)
 			{
@@ -199,7 +226,7 @@ namespace GameServer
 		}
 
 		// Adds rewards {gold, power, alliancePoints, stone, wood, iron, food, silver} and pushes what changed.
-		private void GiveRewards(Player p, JsonObject rewards)
+		private void GiveQuestRewards(Player p, JsonObject rewards)
 		{
 			if (rewards == null)
 			{
@@ -209,7 +236,7 @@ namespace GameServer
 			foreach (KeyValuePair<string, JsonNode> r in rewards)
 			{
 				int value = (int)r.Value;
-				int type = Array.IndexOf(m_ResourceKeys, r.Key);
+				int type = Array.IndexOf(m_QuestResourceKeys, r.Key);
 				if (type > 0)
 				{
 					JsonNode res = p.State["resources"][type.ToString()];

@@ -224,6 +224,10 @@ namespace GameServer
 		{
 			if (route == "gate.gateHandler.queryEntry")
 			{
+				if (GateCode != 0)
+				{
+					return Error(null, GateCode);
+				}
 				JsonObject o = Ok();
 				o["host"] = "127.0.0.1";
 				o["port"] = ConnectorPort;
@@ -365,7 +369,7 @@ namespace GameServer
 			o["configMd5"] = m_ConfigMd5;
 			o["config"] = JsonNode.Parse(m_Config);
 			o["player"] = p.Data.DeepClone();
-			o["device"] = m_Data["device"].DeepClone();
+			o["device"] = (p.State["device"] ?? m_Data["device"]).DeepClone();
 			o["landmarks"] = new JsonObject();
 			o["storePacks"] = new JsonObject();
 			return o;

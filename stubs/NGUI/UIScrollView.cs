@@ -17,7 +17,7 @@ public class UIScrollView : MonoBehaviour
 
 	public UIPanel panel
 	{
-		get { return NGUITools.FindOn<UIPanel>(gameObject); }
+		get { return NGUITools.FindOn<UIPanel>(gameObject) ?? gameObject.AddComponent<UIPanel>(); }
 	}
 
 	// Content bounds are not measured here (nothing is drawn), so the view is always within them.

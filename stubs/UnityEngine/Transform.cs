@@ -17,6 +17,11 @@ namespace UnityEngine
         {
         }
 
+        public Transform root
+        {
+            get { return m_Parent == null ? this : m_Parent.root; }
+        }
+
         public Transform parent
         {
             get { return m_Parent; }

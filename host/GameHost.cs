@@ -93,15 +93,6 @@ public class GameHost
     public string Execute(string line)
     {
         string[] parts = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-        // A path with spaces (tab names such as "1. Special") is written in double quotes.
-        if (parts.Length > 1 && parts[1].StartsWith("\"") && line.IndexOf('"', line.IndexOf('"') + 1) > 0)
-        {
-            int q = line.IndexOf('"');
-            int end = line.IndexOf('"', q + 1);
-            string rest = line.Substring(end + 1).Trim();
-            string path = line.Substring(q + 1, end - q - 1);
-            parts = rest.Length > 0 ? new[] { parts[0], path, rest } : new[] { parts[0], path };
-        }
         if (parts.Length == 0)
             return "";
         string command = parts[0];

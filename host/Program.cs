@@ -18,6 +18,11 @@ public static class Program
         reader.IsBackground = true;
         reader.Start();
 
+        // The sign-in stand-ins answer as these test users when set (FB_TEST_USER=id[:name], GP_TEST_USER=id); off by default.
+        string fbUser = Environment.GetEnvironmentVariable("FB_TEST_USER");
+        if (!string.IsNullOrEmpty(fbUser))
+            Facebook.Unity.FB.SetTestUser(fbUser.Split(':')[0], fbUser.Contains(':') ? fbUser.Substring(fbUser.IndexOf(':') + 1) : fbUser, null, null);
+        GooglePlayGames.PlayGamesPlatform.TestUserId = Environment.GetEnvironmentVariable("GP_TEST_USER");
         GameHost host = new GameHost();
         host.Start(Environment.GetEnvironmentVariable("PLAYERPREFS_DIR"));
         while (true)

@@ -53,7 +53,9 @@ public static partial class SceneSetUp
         }
         Tabs<UIResourceItemsTabContent>(tabs, buttons, kinds);
         OpensWindow(Child(c.cityViewTopMenu, "resourcesButton"), w.resourcesItems);
-        w.resourcesItemsQuantity.gameObject.AddComponent<UIResourcesItems>();
+        UIResourcesItems amountRefresher = w.resourcesItemsQuantity.gameObject.AddComponent<UIResourcesItems>();
+        Prefab(amountRefresher.myItemPrefab);
+        Prefab(amountRefresher.storeItemPrefab);
         if (s.uiResourcesItemsAmountSpecific.GetComponent<UIPanel>() == null)
             s.uiResourcesItemsAmountSpecific.gameObject.AddComponent<UIPanel>();
 
@@ -71,6 +73,33 @@ public static partial class SceneSetUp
         Row<UIGameEventPrizeListing>(coupon.rewardPrefab);
         coupon.verifyCouponCodeStatus.gameObject.AddComponent<UIButton>();
         OpensWindow(Child(c.mainUi, "couponButton"), couponWindow.GetComponent<UIPanel>());
+
+        // The store: row prefabs by pack type, the product details view (a panel of its own, closed).
+        UIStoreProducts products = s.store.products;
+        Row<UIStoreIAPProduct>(Serialized(products, "storePackNormalPrefab"));
+        Row<UIStoreIAPProduct>(Serialized(products, "storePackSpecialPrefab"));
+        Row<UIStoreIAPProduct>(Serialized(products, "storePackSubscription"));
+        Row<UIPromoPack>(Serialized(products, "promoPackPrefab"));
+        s.store.productDetails.gameObject.AddComponent<UIPanel>();
+        s.store.productDetails.gameObject.SetActive(false);
+
+        // The promo popup shows its pack only when asked; the subscription indicator is a HUD button.
+        s.uiPromoDisplay.uiPromoPack.gameObject.SetActive(false);
+        s.uiSubscriptionIndicator.gameObject.AddComponent<UIButton>();
+
+        // The speed-up window (items and the video ad) lists item rows.
+        if (w.speedUpItems.GetComponent<UISpeedUpItems>() == null)
+        {
+            UISpeedUpItems speedUps = w.speedUpItems.gameObject.AddComponent<UISpeedUpItems>();
+            Row<UIItem>(speedUps.itemPrefab);
+            Row<UIItem>(speedUps.itemStorePrefab);
+        }
+    }
+
+    // A private serialized field the scene fills (a prefab slot).
+    static GameObject Serialized(object owner, string field)
+    {
+        return (GameObject)owner.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
     }
 
     static readonly string[] ItemTabNames = { "1. Special", "2. Resources", "3. Speed Ups", "4. War", "5. Treasures" };

@@ -65,24 +65,6 @@ public static partial class SceneSetUp
         c.headerPowerLabel.AddComponent<UIPowerDisplay>();
         s.uiChatPreview.gameObject.AddComponent<UIPanel>();
 
-        // Troops: the barracks (with its troops tab and train menu), the hospital (with its heal amount menu) and the embassy
-        // are views of the building details window; their rows are prefabs; the embassy's views sit in its view holder.
-        BuildingDetailsTypes content = s.uiBuildingDetails.contentType;
-        foreach (System.Reflection.FieldInfo f in typeof(BuildingDetailsTypes).GetFields())
-            Under(((GameObject)f.GetValue(content)).transform, s.uiBuildingDetails.detailsHolder.transform);
-        One(ref content.barracks, s.uiBarracks);
-        Child(content.barracks, "troopsTab").AddComponent<UITroopsTabContent>();
-        One(ref s.uiBarracks.trainTroopsMenu, s.uiTrainTroopsMenu);
-        One(ref content.hospital, s.uiHospital);
-        Under(s.uiHealTroopsTypeMenu, s.uiHospital);
-        s.uiHealTroopsTypeMenu.gameObject.SetActive(false);
-        UIEmbassyWindow embassy = content.embassy.AddComponent<UIEmbassyWindow>();
-        Under(embassy.activeReinforcementsView.transform, embassy.viewHolder.transform);
-        Under(embassy.noReinforecementsView.transform, embassy.viewHolder.transform);
-        Under(embassy.noAllianceView.transform, embassy.viewHolder.transform);
-        Under(embassy.scrollView, embassy.activeReinforcementsView.transform);
-        Under(embassy.grid, embassy.scrollView);
-
         // Each city tile is one button: its UICityTile, button and window button (which shows the window the game
         // gives it) sit on the tile, which has an "Indicator Sprite" child.
         foreach (GameObject tile in s.uiCityView.tiles)
@@ -100,22 +82,19 @@ public static partial class SceneSetUp
         OwnParents(s.uiConstructBuilding.ruralBuildings, s.uiConstructBuilding.ruralBuildings.gridHolder);
         OwnParents(s.uiConstructBuilding.urbanBuildings, s.uiConstructBuilding.urbanBuildings.gridHolder);
 
-        // City: the castle's quarter (tiles 0, 1, 4, 5 and 6 to 25) is urban, the rest rural. A construction list entry
-        // (urban ones tagged) and the details' upgrade button each show the requirements of their build.
-        for (int i = 0; i < s.uiCityView.tiles.Length; i++)
-            if (i < 2 || (i >= 4 && i < 26))
-                s.uiCityView.tiles[i].tag = "Urban";
-        foreach (UILabel label in s.uiConstructBuilding.urbanBuildings.gridHolder.GetComponentsInChildren<UILabel>(true))
-            label.transform.parent.tag = "Urban";
-        foreach (GameObject grid in new[] { s.uiConstructBuilding.ruralBuildings.gridHolder, s.uiConstructBuilding.urbanBuildings.gridHolder })
-            foreach (UILabel label in grid.GetComponentsInChildren<UILabel>(true))
-                ShowsRequirements(label.transform.parent.gameObject, 0, s.uiBuildingRequirements, w.buildingRequirements);
-        ShowsRequirements(s.uiBuildingDetails.header.upgradeButton.gameObject, 1, s.uiBuildingRequirements, w.buildingRequirements);
-        // The castle's details panel holds the resource overview, each row with its four labels.
-        UICastle castle = s.uiBuildingDetails.contentType.castle.AddComponent<UICastle>();
-        foreach (GameObject row in new[] { castle.foodGridItem, castle.silverGridItem, castle.woodGridItem, castle.ironGridItem, castle.stoneGridItem })
-            foreach (string name in new[] { "Overal Income", "Upkeep", "You Own", "City Capacity" })
-                Child(row, name).AddComponent<UILabel>();
+        // The kingdom map: the grid handler on the kingdom view with the map's scroll view; the tile modals' scripts on their panels;
+        // the march menu window and the HUD button that opens it.
+        KingdomGridHandler grid = w.kingdomView.gameObject.AddComponent<KingdomGridHandler>();
+        Is(ref c.kindomScrollView, grid.scrollView.gameObject);
+        gm.uiModals.kingdomTileDetails.gameObject.AddComponent<KingdomTileDetailsWindow>();
+        gm.uiModals.terrainTileDetails.gameObject.AddComponent<ForestTileDetailsWindow>();
+        gm.uiModals.wonderForestTileDetails.gameObject.AddComponent<ForestTileDetailsWindow>();
+        w.marchMenu.gameObject.AddComponent<UIMarchMenu>();
+        UIWindowButton marchMenuButton = c.marchMenuButton.AddComponent<UIWindowButton>();
+        marchMenuButton.window = w.marchMenu;
+        marchMenuButton.action = UIWindowButton.Action.Show;
+
+        SetUpCity(s, w);
 
         // Alliance: the join window holds its list tab, the search and the create panel (whose name and acronym labels
         // are the labels of inputs that report their changes); the profile holds the store and gifts panels.
@@ -134,8 +113,13 @@ public static partial class SceneSetUp
         On(ref allianceAcronymInput.label, createAlliance.allianceAcronym.gameObject);
         EventDelegate.Set(allianceAcronymInput.onChange, createAlliance.AllianceAcronymChanged);
         UIAllianceProfile allianceProfile = w.allianceProfile.gameObject.AddComponent<UIAllianceProfile>();
-        allianceProfile.storeWindow.gameObject.AddComponent<UIAllianceStore>();
+        UIAllianceStore allianceStore = allianceProfile.storeWindow.gameObject.AddComponent<UIAllianceStore>();
+        UIAllianceStoreItem allianceStoreItem = allianceStore.itemPrefab.AddComponent<UIAllianceStoreItem>();
+        On(ref allianceStoreItem.allianceStore, allianceStore.gameObject);
         One(ref allianceProfile.giftsWindow, s.uiAllianceGifts);
+        allianceProfile.storeWindow.gameObject.SetActive(false);
+        allianceProfile.giftsWindow.gameObject.SetActive(false);
+        allianceProfile.flagModal.gameObject.SetActive(false);
 
         // Quests: the HUD button opens the hub, whose buttons open the city, daily/VIP and alliance quest windows;
         // the city quest rows are prefabs (off-screen) of a header, a collectable row and a plain row.
@@ -146,6 +130,7 @@ public static partial class SceneSetUp
         OpensWindow(s.uiRecommendedQuests.dailyQuests, w.empireQuests);
         OpensWindow(s.uiRecommendedQuests.allianceQuests, w.allianceQuests);
         OpensWindow(s.uiRecommendedQuests.VIPQuests, null);
+        One(ref c.highlightRecommendedQuest, s.uiRecommendedQuestAdviser);
         UICityQuests cityQuests = w.cityQuests.gameObject.AddComponent<UICityQuests>();
         Is(ref cityQuests.containerQuestsDisplay, cityQuests.table.gameObject);
         Prefab(cityQuests.headerQuestsPrefab);
@@ -159,13 +144,78 @@ public static partial class SceneSetUp
         Prefab(questItem.rewardsItemPrefab);
         Prefab(s.uiEmpireQuests.rowPrefab);
 
-        // The troop rows of the barracks, hospital and embassy.
-        Prefab(s.uiBarracks.troopButtonGo);
-        Prefab(s.uiHospital.rowPrefab);
-        Prefab(embassy.troopPrefab);
-
         // Items, boosts, coupons, the store and offers (SceneSetUp.Items.cs).
         ItemsAndStore(gm);
+
+        // The profile, settings, the more menu's views and the sign-in overlay (SceneSetUp.Account.cs).
+        Account(gm);
+
+        // The barracks, hospital and embassy views; the hero's windows (SceneSetUp.Military.cs).
+        TroopsAndHero(gm);
+    }
+
+    static void SetUpCity(UIScripts s, UIWindows w)
+    {
+        // City: the castle's quarter (tiles 0, 1, 4, 5 and 6 to 25) is urban, the rest rural. A construction list entry
+        // (urban ones tagged) and the details' upgrade button each show the requirements of their build.
+        for (int i = 0; i < s.uiCityView.tiles.Length; i++)
+        {
+            if (i < 2 || (i >= 4 && i < 26))
+                s.uiCityView.tiles[i].tag = "Urban";
+            UICityTile cityTile = s.uiCityView.tiles[i].GetComponent<UICityTile>();
+            Under(cityTile.buildingName, cityTile.nameHolder.transform);
+        }
+        // The research trees window: each category holds an item per research of its kind, whose tap shows its requirements.
+        UIResearchTrees trees = w.researchTrees.gameObject.AddComponent<UIResearchTrees>();
+        foreach (ResearchTypes.Type type in System.Enum.GetValues(typeof(ResearchTypes.Type)))
+        {
+            string category = type.ToString().Split('_')[0];
+            System.Reflection.FieldInfo holder = typeof(ResearchCategories).GetField(category);
+            if (holder == null)
+                continue;
+            GameObject item = Child((GameObject)holder.GetValue(trees.researchCategories), type.ToString());
+            item.AddComponent<UIResearchItem>().researchType = type;
+            UIButton button = item.AddComponent<UIButton>();
+            EventDelegate.Add(button.onClick, () => s.uiBuildingRequirements.ShowResearchRequirements(type));
+            UIWindowButton windowButton = item.AddComponent<UIWindowButton>();
+            if (windowButton.window != null)
+                Object.DestroyImmediate(windowButton.window.gameObject);
+            windowButton.window = w.buildingRequirements;
+            windowButton.action = UIWindowButton.Action.Show;
+        }
+        foreach (GameObject category in new[] { trees.researchCategories.Economy, trees.researchCategories.Military, trees.researchCategories.Combat })
+            Under(category.transform, trees.content.transform);
+        // The building information overlay's table: three headings, and row prefabs (kept apart) with sized value labels.
+        InformationView table = s.buildingInformationOverlay.informationView;
+        table.columnHeadings = new UILabel[3];
+        for (int i = 0; i < 3; i++)
+            table.columnHeadings[i] = Child(table.multipleHeadingsParent, "heading" + i).AddComponent<UILabel>();
+        GameObject rows = Child(s.buildingInformationOverlay.gameObject, "rowPrefabs");
+        rows.SetActive(false);
+        GameObject[] prefabs = { table.twoValuesRowPrefab, table.threeValuesRowPrefab, table.fourValuesRowPrefab, table.fiveValuesRowPrefab };
+        for (int i = 0; i < prefabs.Length; i++)
+        {
+            UIDetailRow row = prefabs[i].AddComponent<UIDetailRow>();
+            row.rightValues = new UILabel[i + 1];
+            for (int j = 0; j <= i; j++)
+                row.rightValues[j] = Child(prefabs[i], "value" + j).AddComponent<UILabel>();
+            Under(prefabs[i].transform, rows.transform);
+        }
+        // The speed-up items window's script on its panel.
+        w.speedUpItems.gameObject.AddComponent<UISpeedUpItems>();
+        // The details window's timer bar sits in the holder that shows it while the tile is being built.
+        Under(s.uiBuildingDetails.timerDisplay, s.uiBuildingDetails.timeDisplayHolder.transform);
+        foreach (UILabel label in s.uiConstructBuilding.urbanBuildings.gridHolder.GetComponentsInChildren<UILabel>(true))
+            label.transform.parent.gameObject.tag = "Urban";
+        foreach (GameObject list in new[] { s.uiConstructBuilding.ruralBuildings.gridHolder, s.uiConstructBuilding.urbanBuildings.gridHolder })
+            foreach (UILabel label in list.GetComponentsInChildren<UILabel>(true))
+                ShowsRequirements(label.transform.parent.gameObject, 0, s.uiBuildingRequirements, w.buildingRequirements);
+        ShowsRequirements(s.uiBuildingDetails.header.upgradeButton.gameObject, 1, s.uiBuildingRequirements, w.buildingRequirements);
+        // The castle's details panel holds the resource overview, each row with its four labels.
+        UICastle castle = s.uiBuildingDetails.contentType.castle.AddComponent<UICastle>();
+        foreach (GameObject resource in new[] { castle.foodGridItem, castle.silverGridItem, castle.woodGridItem, castle.ironGridItem, castle.stoneGridItem })
+            foreach (string name in new[] { "Overal Income", "Upkeep", "You Own", "City Capacity" })
+                Child(resource, name).AddComponent<UILabel>();
     }
 
     // A button that fills the requirements window for its build (0: the tapped list entry, 1: the active tile's upgrade) and shows it.
@@ -174,6 +224,8 @@ public static partial class SceneSetUp
         UIButton uiButton = button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>();
         EventDelegate.Add(uiButton.onClick, () => requirements.ShowConstructionRequirements(level));
         UIWindowButton windowButton = button.AddComponent<UIWindowButton>();
+        if (windowButton.window != null)
+            Object.DestroyImmediate(windowButton.window.gameObject);
         windowButton.window = window;
         windowButton.action = UIWindowButton.Action.Show;
     }

@@ -479,6 +479,7 @@ public partial class GameManager : MonoBehaviour {
                 // A payload with skills builds the hero entirely from it. Otherwise the current
                 // hero's SkillCurrentLevels are carried into the new hero, so a partial push keeps
                 // the skill levels. This second path reads the existing hero.
+                Hero oldHero = m_GameInstance.HeroHandler.Hero;
                 if (data.ContainsKey("skills")) {
                     m_GameInstance.HeroHandler.SetHero(new Hero(data));
                 } else {
@@ -491,6 +492,11 @@ public partial class GameManager : MonoBehaviour {
                 }
 
                 Instance.uiComponents.heroLevelLabel.text = m_GameInstance.HeroHandler.Hero.Level.ToString();
+                Hero newHero = m_GameInstance.HeroHandler.Hero;
+                if (oldHero != null && newHero.Level > oldHero.Level) {
+                    uiModals.heroLevelUpModal.Set(newHero.Level, ConvertJson.ToInt32(data.GetValue("powerGain")), newHero.AvailableSkillPoints - oldHero.AvailableSkillPoints, newHero.AvailableSkillPoints);
+                    UIModal.Instance.Show(uiModals.heroLevelUpModal.gameObject);
+                }
                 // Progress is the XP within the current level divided by the cap of the next
                 // level. For example, 250 XP against a cap of 1000 for Level + 1 gives 0.25.
                 Instance.uiComponents.heroLevelProgressBar.value = (float)m_GameInstance.HeroHandler.Hero.CurrentLevelXP / (float)m_GameInstance.HeroHandler.GetLevelExperienceCap(m_GameInstance.HeroHandler.Hero.Level + 1);               

@@ -49,6 +49,7 @@ public partial class GameManager : MonoBehaviour {
 		bool nameUpdated	= false;
 		if( response.Code == 200 ) {
 			nameUpdated	= true;
+			m_GameInstance.User.Name = name;
         }
 		
 		if( UpdateUserName != null ) {

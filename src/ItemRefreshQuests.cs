@@ -26,6 +26,14 @@ public class ItemRefreshQuests : Item
 		Quantity = 1;
 	}
 
+	protected override bool UsesDefaultActions
+	{
+		get
+		{
+			return true;
+		}
+	}
+
 	public override bool CanUseMultiple
 	{
 		get

@@ -106,9 +106,10 @@ public class KingdomGridHandler : MonoBehaviour
 				modalButton.mAction = UIModalButton.ModalAction.HideExistingAndShow;
 				modalButton.darkOverlay = true;
 				modalButton.delayModal = 0f;
+				Destroy(modalButton.view);
 			}
 			SetTile(position, tile, (KingdomTileResource.TileSpriteType)MapTerrainTile.GetSpriteTileType(position), false);
-			tile.gameObject.name = "Tile " + position.x + "," + position.y;
+			tile.gameObject.name = "Tile_" + position.x + "_" + position.y;
 			tile.transform.localPosition = new Vector3(position.x * TILE_WIDTH, position.y * TILE_HEIGHT, 0f);
 		}
 	}
@@ -141,6 +142,7 @@ public class KingdomGridHandler : MonoBehaviour
 		UIModalButton modalButton = tile.GetComponent<UIModalButton>();
 		if (modalButton != null)
 			modalButton.view = tile.GetDetailsModal();
+		tile.ShowCaption();
 	}
 
 	public static void RefreshTile(Vector2 gridPosition)

@@ -10,8 +10,28 @@ public class UIAccountOverlay : MonoBehaviour
 
 	private void Awake()
 	{
-		EventDelegate.Set(facebookButton.onClick, () => GameManager.Instance.LoginFacebook());
-		EventDelegate.Set(googleButton.onClick, () => GameManager.Instance.LoginGoogle());
+		EventDelegate.Set(facebookButton.onClick, () =>
+		{
+			LoginParams loginParams = new LoginParams();
+			loginParams.SetForFacebookLogIn();
+			GameManager.Instance.InitGame(loginParams);
+		});
+		EventDelegate.Set(googleButton.onClick, () =>
+		{
+			LoginParams loginParams = new LoginParams();
+			GooglePlayGames.PlayGamesPlatform platform = GooglePlayGames.PlayGamesPlatform.Instance;
+			if (!platform.IsAuthenticated())
+			{
+				loginParams.SetGoogleInfo(string.Empty, string.Empty);
+				GameManager.Instance.InitGame(loginParams);
+				return;
+			}
+			platform.GetServerAuthCode((GooglePlayGames.BasicApi.CommonStatusCodes status, string token) =>
+			{
+				loginParams.SetGoogleInfo(platform.GetUserId(), token);
+				GameManager.Instance.InitGame(loginParams);
+			});
+		});
 		EventDelegate.Set(newAccountButton.onClick, () =>
 		{
 			LoginParams loginParams = new LoginParams();

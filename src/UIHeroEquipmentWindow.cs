@@ -16,8 +16,8 @@ public class UIHeroEquipmentWindow : MonoBehaviour
 
 	private void Awake()
 	{
-		EventDelegate.Set(equipButton.onClick, () => GameManager.Instance.EquipEquipment(m_Selected.EquipmentId, Slot(m_Selected)));
-		EventDelegate.Set(unequipButton.onClick, () => GameManager.Instance.UnequipEquipment(m_Selected.EquipmentId, Slot(m_Selected)));
+		EventDelegate.Set(equipButton.onClick, Equip);
+		EventDelegate.Set(unequipButton.onClick, Unequip);
 		EventDelegate.Set(upgradeButton.onClick, () => GameManager.Instance.uiScripts.uiUpgradeEquipmentOverlay.Show(m_Selected));
 	}
 
@@ -27,10 +27,20 @@ public class UIHeroEquipmentWindow : MonoBehaviour
 		UpdateView();
 	}
 
-	public static int Slot(EquipmentItemState item)
+	// The item goes to its own slot; the one there comes off (as HeroCurrentEquipment commits it).
+	private void Equip()
 	{
-		EquipmentItemDefinition definition = Game.Instance.AvailableEquipmentItems.FirstOrDefault(x => x.EquipmentId == item.EquipmentId);
-		return definition != null ? Convert.ToInt32(definition.ItemGroup) : 0;
+		GameManager.Instance.EquipEquipment(m_Selected.EquipmentId, m_Selected.Slot);
+		Game.Instance.HeroCurrentEquipment.EquipItem(m_Selected, m_Selected.Slot);
+		Game.Instance.HeroCurrentEquipment.CommitModifiedState(true);
+		UpdateView();
+	}
+
+	private void Unequip()
+	{
+		GameManager.Instance.UnequipEquipment(m_Selected.EquipmentId, m_Selected.Slot);
+		m_Selected.Unequip();
+		UpdateView();
 	}
 
 	public void UpdateView()

@@ -138,6 +138,7 @@ public class UIHeroSkillTree : MonoBehaviour
 		foreach (KeyValuePair<int, int> pending in m_Pending)
 		{
 			skillPoints.Add(pending.Key.ToString(), new JSONData(pending.Value));
+			Game.Instance.HeroHandler.Hero.UpdateSkillPoints(pending.Key, pending.Value);
 		}
 		GameManager.Instance.AddHeroSkillPoints(skillPoints);
 		m_Pending.Clear();

@@ -1,15 +1,21 @@
 using UnityEngine;
 
+// The kingdom map's top bar: full-screen toggle, the coordinates toast and the "go to coordinates" button with its modal.
 public class UIKingdomViewTopMenu : MonoBehaviour
 {
 	public UICoordinatesNotification coordinatesNotification;
 	public UIButton fullScreenButton;
+	public UIButton goToCoordinatesButton;
+	public UIModalGoToCoordinates goToCoordinatesModal;
 	public bool IsAnimatingFade;
 	public bool IsMainUiVisible = true;
 
 	private void Awake()
 	{
 		EventDelegate.Set(fullScreenButton.onClick, ToggleFullScreen);
+		EventDelegate.Set(goToCoordinatesButton.onClick, OpenGoToCoordinates);
+		NGUITools.SetActive(coordinatesNotification.gameObject, false);
+		NGUITools.SetActive(goToCoordinatesModal.gameObject, false);
 	}
 
 	public void ToggleFullScreen()
@@ -23,5 +29,10 @@ public class UIKingdomViewTopMenu : MonoBehaviour
 	{
 		IsMainUiVisible = !IsMainUiVisible;
 		NGUITools.SetActive(GameManager.Instance.uiComponents.mainUi, IsMainUiVisible);
+	}
+
+	public void OpenGoToCoordinates()
+	{
+		UIModal.Instance.HideExistingAndShow(goToCoordinatesModal.gameObject, 0f, true);
 	}
 }

@@ -31,9 +31,21 @@ public class UISpeedUpItems : UIScrollableUIItemsList
 		CancelInvoke("UpdateTimeLeft");
 	}
 
+	// The game's live timer of the pressed one's kind (a refresh push may replace it); null once that timer is done.
+	private static QueueTimer LiveTimer(QueueTimer timer)
+	{
+		if (timer is UpgradeBuildingTimer) return Game.Instance.UpgradeTimer;
+		if (timer is ResearchTimer) return Game.Instance.ResearchTimer;
+		if (timer is TrainTroopsTimer) return Game.Instance.TrainTimer;
+		if (timer is HealTroopsTimer) return Game.Instance.HealTimer;
+		if (timer is UpgradeHeroEquipmentTimer) return Game.Instance.UpgradeEquipmentTimer;
+		return timer;
+	}
+
 	private void UpdateTimeLeft()
 	{
-		if (timerPressed == null || timerPressed.TimeLeft <= 0)
+		timerPressed = timerPressed == null ? null : LiveTimer(timerPressed) ?? timerPressed;
+		if (timerPressed == null || timerPressed.TimeLeft <= 0 || LiveTimer(timerPressed) == null)
 		{
 			timeLeft.text = Utils.FormatTime(0);
 			if (gameObject.activeSelf && timerPressed != null)

@@ -55,7 +55,7 @@ public class User
 	}
 
 	public int Id { get; private set; }
-	public string Name { get; private set; }
+	public string Name { get; set; }
 	public int X { get; private set; }
 	public int Y { get; private set; }
 	public int KingdomId { get; private set; }

@@ -6,6 +6,7 @@ public class WorldTile : MonoBehaviour
 	public Vector2 gridPosition;
 	public KingdomTileResource.TileSpriteType spriteType;
 	public MapCacheResource cacheResource;
+	public UILabel nameLabel;
 
 	public uint? LandmarkAreaID
 	{
@@ -21,6 +22,18 @@ public class WorldTile : MonoBehaviour
 	public void OnClick()
 	{
 		GameManager.Instance.activeKingdomTile = this;
+	}
+
+	// The tile's caption on the map: a castle's owner, or what stands there with its level; bare ground has none.
+	public void ShowCaption()
+	{
+		CastleCacheResource castle = cacheResource as CastleCacheResource;
+		if (castle != null)
+			nameLabel.text = castle.AllianceAcronym + castle.OwnerName;
+		else if (cacheResource is MonsterCacheResource || cacheResource is WonderCacheResource || cacheResource is GatherPointCacheResource || cacheResource is GatheringCacheResource)
+			nameLabel.text = (cacheResource is WonderCacheResource ? I2.Loc.ScriptLocalization.WonderName : cacheResource is MonsterCacheResource ? GetTileDisplayLocalizedNameString() : cacheResource is GatheringCacheResource ? I2.Loc.ScriptLocalization.Gathering : I2.Loc.ScriptLocalization.Resources) + " " + I2.Loc.ScriptLocalization.Level + " " + cacheResource.Level;
+		else
+			nameLabel.text = string.Empty;
 	}
 
 	public GameObject GetDetailsModal()

@@ -14,6 +14,7 @@ namespace GameServer
 
 		partial void AddAccountRoutes(Dictionary<string, Func<Player, JsonObject, JsonObject>> routes)
 		{
+			routes["auth.authHandler.logOut"] = SignOut;
 			routes["city.cityHandler.changePlayerName"] = ChangeName;
 			routes["city.cityHandler.changePlayerAvatar"] = ChangeAvatar;
 			routes["city.cityHandler.setSide"] = SetSide;
@@ -30,6 +31,45 @@ namespace GameServer
 			routes["city.googlePlayHandler.disconnect"] = (p, msg) => Unlink(p, false);
 			routes["city.trackingHandler.logGooglePlayServices"] = (p, msg) => Ok();
 			routes["city.trackingHandler.store"] = (p, msg) => Ok();
+		}
+
+		private readonly HashSet<string> m_SignedOutDevices = new HashSet<string>();
+
+		// Called under m_Lock: the device now plays this player's game (the last account used on a device is its game).
+		private void BindDevice(Player p, string device)
+		{
+			if (string.IsNullOrEmpty(device))
+			{
+				return;
+			}
+			foreach (Player x in m_Players)
+			{
+				if (x != p && x.DeviceId == device)
+				{
+					x.DeviceId = null;
+				}
+			}
+			p.DeviceId = device;
+			m_SignedOutDevices.Remove(device);
+		}
+
+		private bool IsSignedOut(string device)
+		{
+			return m_SignedOutDevices.Contains(device);
+		}
+
+		// The device leaves the account: its next plain login is asked to sign in (1004).
+		private JsonObject SignOut(Player p, JsonObject msg)
+		{
+			lock (m_Lock)
+			{
+				if (p.DeviceId != null)
+				{
+					m_SignedOutDevices.Add(p.DeviceId);
+				}
+				p.DeviceId = null;
+			}
+			return Ok();
 		}
 
 		private JsonObject ChangeName(Player p, JsonObject msg)

@@ -84,13 +84,24 @@ namespace GameServer
 			}
 			List<JsonNode> all = new List<JsonNode>(use);
 			all.AddRange(buy);
+			int slots = 0;
 			foreach (JsonNode n in all)
 			{
 				string id = Str((JsonObject)n, "id");
-				if (ItemDetails(id) == null || ItemInt((JsonObject)n, "amount") <= 0 || (buy.Contains(n) && ItemPrice("storeItems", id) == 0))
+				JsonObject item = ItemDetails(id);
+				string category = item == null ? null : Str(item, "category");
+				if ((category != "resource" && category != "bookmarkSlots") || ItemInt((JsonObject)n, "amount") <= 0 || (buy.Contains(n) && ItemPrice("storeItems", id) == 0))
 				{
 					return Error("no such item");
 				}
+				if (category == "bookmarkSlots")
+				{
+					slots += ItemInt(item, "amount") * ItemInt((JsonObject)n, "amount");
+				}
+			}
+			if (slots > 0 && ItemInt(p.Data, "bookmarkCapacity") + slots > ItemInt(m_Data["config"] as JsonObject, "maxBookmarkSlots"))
+			{
+				return Error("bookmark slots at maximum");
 			}
 			foreach (JsonNode n in all)
 			{

@@ -23,6 +23,8 @@ namespace GameServer
 			public bool Hero;
 			public DateTime EndsAt;
 			public bool Done;
+			public int Gen;
+			public Action OnEnd;
 		}
 
 		private readonly object m_MapLock = new object();
@@ -33,6 +35,7 @@ namespace GameServer
 		private ulong m_NextMarchId = 1;
 		private int m_NextNpcId = 90001;
 		private bool m_UseItemHooked;
+		private readonly List<KeyValuePair<int, int>> m_Seeded = new List<KeyValuePair<int, int>>();
 
 		partial void AddMapRoutes(Dictionary<string, Func<Player, JsonObject, JsonObject>> routes)
 		{
@@ -120,12 +123,12 @@ namespace GameServer
 			{
 				Place(Castle(p.Id, p.Name, x, y, 1, Int(p.User["power"])), false);
 			}
-			if (p.State["mapSeeded"] != null)
+			if (m_Seeded.Exists(c => Math.Abs(c.Key - x) < 8 && Math.Abs(c.Value - y) < 8))
 			{
 				return;
 			}
-			p.State["mapSeeded"] = true;
-			Place(Castle(m_NextNpcId++, "Ulric", x + 2, y + 1, 6, 4200));
+			m_Seeded.Add(new KeyValuePair<int, int>(x, y));
+			Place(Castle(m_NextNpcId++, "Ulric", x + 2, y + 1, 6, 1500));
 			JsonObject shielded = Castle(m_NextNpcId++, "Wren", x + 1, y + 3, 9, 12000);
 			shielded["castleState"] = "shield";
 			shielded["allianceId"] = 77;
@@ -480,7 +483,8 @@ namespace GameServer
 			}
 			PushTroops(p);
 			Push(p, "onRefreshMarch", MarchNode(m));
-			After(MARCH_SECONDS, () => Arrive(m));
+			m.OnEnd = () => Arrive(m);
+			Schedule(m);
 			return Ok();
 		}
 
@@ -515,7 +519,7 @@ namespace GameServer
 			}
 			else if (m.Type == 2)
 			{
-				AddReport(p, "scout", m);
+				MapReport(p, "scout", m, target);
 			}
 			else if (m.Type == 7 && kind == "castle")
 			{
@@ -540,7 +544,7 @@ namespace GameServer
 		{
 			Player p = m.Owner;
 			int attack = TroopStrength(m.Troops);
-			int defence = target == null ? 0 : Kind(target) == "monster" ? Int(target["level"]) * 200 : Kind(target) == "castle" ? Int(target["power"]) / 10 : 1000;
+			int defence = target == null ? 0 : Kind(target) == "monster" ? Int(target["level"]) * 50 : Kind(target) == "castle" ? Int(target["power"]) / 10 : 1000;
 			bool won = target != null && attack >= defence;
 			double survivors = won ? 0.9 : 0.5;
 			int lost = TroopCount(m.Troops) - TroopCount(Scaled(m.Troops, survivors));
@@ -564,6 +568,14 @@ namespace GameServer
 					m_Tiles.Remove(Key(m.ToX, m.ToY));
 				}
 				PushTile(m.ToX, m.ToY);
+				After(5, () =>
+				{
+					lock (m_MapLock)
+					{
+						Place(NewTile("monster", m.ToX, m.ToY, Int(target["level"])));
+					}
+					PushTile(m.ToX, m.ToY);
+				});
 				Push(p, "onRefreshKilledMonster", Wrap("level", target["level"]));
 				lock (p)
 				{
@@ -583,33 +595,97 @@ namespace GameServer
 				}
 				PushTile(m.ToX, m.ToY);
 			}
-			AddReport(p, Kind(target) == "monster" ? "monster" : "attack", m);
+			MapReport(p, Kind(target) == "monster" ? "monster" : "attack", m, target, won, lost);
 			return survivors;
 		}
 
-		private void AddReport(Player p, string type, MapMarch m)
+		// The march's report in the player's mail (the keys of the client's report classes).
+		private void MapReport(Player p, string type, MapMarch m, JsonObject target, bool won = false, int lost = 0, JsonObject carried = null)
 		{
-			lock (p)
+			JsonObject d = new JsonObject();
+			JsonObject at = new JsonObject();
+			at["x"] = m.ToX;
+			at["y"] = m.ToY;
+			if (type == "gather")
 			{
-				if (!(p.State["reports"] is JsonArray reports))
-				{
-					p.State["reports"] = reports = new JsonArray();
-				}
-				JsonObject r = new JsonObject();
-				r["id"] = reports.Count + 1;
-				r["read"] = false;
-				r["timestamp"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
-				r["type"] = type;
-				JsonObject details = new JsonObject();
-				details["x"] = m.ToX;
-				details["y"] = m.ToY;
-				r["details"] = details;
-				reports.Add(r);
+				JsonObject from = new JsonObject();
+				from["resourceType"] = Int(target?["resourceType"], 4);
+				from["resourceLevel"] = Int(target?["level"], 1);
+				d["fromTile"] = from;
+				d["resources"] = carried != null ? carried.DeepClone() : new JsonObject();
+				d["items"] = new JsonObject();
 			}
-			Push(p, "onNewReport", new JsonObject());
+			else if (type == "monster")
+			{
+				JsonObject monster = new JsonObject();
+				monster["level"] = Int(target?["level"], 1);
+				d["monster"] = monster;
+				d["location"] = at;
+				d["result"] = won ? "victory" : "defeat";
+				d["isFirstKill"] = false;
+				d["troopSent"] = TroopCount(m.Troops);
+				d["troopsLost"] = lost;
+				d["troopsRemaining"] = TroopCount(m.Troops) - lost;
+				d["powerLost"] = lost * 2;
+			}
+			else
+			{
+				JsonObject attacker = new JsonObject();
+				attacker["id"] = p.Id;
+				attacker["name"] = p.Name;
+				JsonObject defender = new JsonObject();
+				defender["id"] = Int(target?["id"]);
+				defender["name"] = target != null ? (string)target["name"] ?? Kind(target) : "";
+				defender["allianceAcronym"] = target != null ? (string)target["allianceAcronym"] ?? "" : "";
+				d["attacker"] = attacker;
+				d["defender"] = defender;
+				d["battleAt"] = at;
+				d["targetType"] = Kind(target) == "wonder" ? "Wonder" : "Player";
+				d["result"] = won ? "victory" : "defeat";
+				d["troopsLost"] = lost;
+			}
+			AddReport(p, type, d);
 		}
 
 		// A new march from the target back to the city; on arrival the troops (and what they carry) are back.
+		// Runs the march's end when its time is up, unless a speed-up has rescheduled it meanwhile.
+		private void Schedule(MapMarch m)
+		{
+			int gen = m.Gen;
+			After(Math.Max(0.05, (m.EndsAt - DateTime.UtcNow).TotalSeconds), () =>
+			{
+				if (m.Gen == gen)
+				{
+					m.OnEnd();
+				}
+			});
+		}
+
+		private JsonObject SpeedUpMarch(Player p, JsonObject msg, Func<Player, JsonObject, JsonObject> items)
+		{
+			MapMarch m;
+			lock (m_MapLock)
+			{
+				if (!m_Marches.TryGetValue((ulong)Int(msg["marchId"]), out m) || m.Owner != p || m.Done)
+				{
+					return Error("No march to speed up");
+				}
+			}
+			JsonObject reply = items != null ? items(p, msg) : Error("not implemented");
+			if (Int(reply["code"]) != 200)
+			{
+				return reply;
+			}
+			lock (m_MapLock)
+			{
+				m.Gen++;
+				m.EndsAt = DateTime.UtcNow.AddSeconds(Math.Max(0, (m.EndsAt - DateTime.UtcNow).TotalSeconds) / 2);
+			}
+			Push(p, "onRefreshMarch", MarchNode(m));
+			Schedule(m);
+			return reply;
+		}
+
 		private void ReturnHome(MapMarch from, int type, JsonObject troops, JsonObject carried)
 		{
 			MapMarch back = new MapMarch();
@@ -628,7 +704,7 @@ namespace GameServer
 				m_Marches[back.Id] = back;
 			}
 			Push(back.Owner, "onRefreshMarch", MarchNode(back));
-			After(MARCH_SECONDS, () =>
+			back.OnEnd = () =>
 			{
 				Player p = back.Owner;
 				lock (m_MapLock)
@@ -662,7 +738,8 @@ namespace GameServer
 				{
 					Push(p, "onRefreshResources", p.State["resources"].DeepClone());
 				}
-			});
+			};
+			Schedule(back);
 		}
 
 		private readonly Dictionary<ulong, MapMarch> m_Gatherings = new Dictionary<ulong, MapMarch>();
@@ -699,6 +776,7 @@ namespace GameServer
 		{
 			Player p = m.Owner;
 			JsonObject carried = new JsonObject();
+			JsonObject gathered = null;
 			lock (m_MapLock)
 			{
 				if (!m_Gatherings.Remove(m.Id))
@@ -709,6 +787,7 @@ namespace GameServer
 				JsonObject tile = TileAt(m.ToX, m.ToY);
 				if (tile != null)
 				{
+					gathered = (JsonObject)tile.DeepClone();
 					carried[Int(tile["resourceType"], 4).ToString()] = (int)(Int(tile["level"]) * 1000 * share);
 					tile["kind"] = "resource";
 					tile.Remove("gatheringId");
@@ -718,7 +797,7 @@ namespace GameServer
 			}
 			PushTile(m.ToX, m.ToY);
 			Push(p, "onFinishGathering", Wrap("gatheringId", JsonValue.Create(m.Id)));
-			AddReport(p, "gather", m);
+			MapReport(p, "gather", m, gathered, false, 0, carried);
 			ReturnHome(m, 15, m.Troops, carried);
 		}
 
@@ -754,7 +833,7 @@ namespace GameServer
 				{
 					if (msg["marchId"] != null)
 					{
-						return RecallMarch(p, msg);
+						return Str(msg, "speedUpType") == "marchSpeedUp" ? SpeedUpMarch(p, msg, items) : RecallMarch(p, msg);
 					}
 					if (msg["destination"] != null)
 					{
@@ -798,6 +877,7 @@ namespace GameServer
 			lock (m_MapLock)
 			{
 				m.Done = true;
+				m.Gen++;
 			}
 			Push(p, "onRefreshMarch", MarchNode(m));
 			int back = m.Type == 7 ? 8 : m.Type == 2 ? 6 : 15;

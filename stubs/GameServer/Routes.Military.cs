@@ -130,8 +130,26 @@ namespace GameServer
 			Push(p, "onRefreshTroops", Wrap("troops", own));
 		}
 
-		// An ally's reinforcement march arrives in the player's city: its troops stay in the embassy. False when they don't fit.
-		public bool Reinforce(Player from, Player to, JsonObject troops)
+		// Troops wounded in a battle go to the player's hospital.
+		public void Injure(Player p, JsonObject troops)
+		{
+			lock (p)
+			{
+				JsonObject injured = MilTroops(p, "troopsInjured");
+				foreach (KeyValuePair<string, JsonNode> tier in troops)
+				{
+					foreach (KeyValuePair<string, JsonNode> type in (JsonObject)tier.Value)
+					{
+						MilAddTroops(injured, tier.Key, type.Key, MilInt(type.Value), true);
+					}
+				}
+				Push(p, "onRefreshTroopsInjured", Wrap("troopsInjured", injured));
+			}
+		}
+
+		// An ally's (player's or bot's id) reinforcement march arrives in the player's city: its troops stay in the embassy.
+		// False when they don't fit.
+		public bool Reinforce(int fromId, Player to, JsonObject troops)
 		{
 			lock (to)
 			{
@@ -152,7 +170,7 @@ namespace GameServer
 				JsonObject received = (JsonObject)embassy["reinforcements"]["received"];
 				JsonObject senders = to.State["reinforcementsFrom"] as JsonObject ?? new JsonObject();
 				to.State["reinforcementsFrom"] = senders;
-				string key = from.Id.ToString();
+				string key = fromId.ToString();
 				if (senders[key] == null)
 				{
 					senders[key] = new JsonObject();

@@ -21,6 +21,11 @@ namespace GameServer
 			routes["city.googleQuestsHandler.start"] = StartGoogleQuest;
 			routes["city.googleQuestsHandler.collect"] = CollectGoogleQuest;
 			routes["city.googleQuestsHandler.getCompletedQuests"] = GetCompletedGoogleQuests;
+			Func<Player, JsonObject, JsonObject> useItem;
+			if (routes.TryGetValue("city.cityHandler.useItem", out useItem))
+			{
+				routes["city.cityHandler.useItem"] = (p, msg) => UseRefreshQuestsItem(p, msg, useItem);
+			}
 			Func<Player, JsonObject, JsonObject> initGame = routes["city.cityHandler.initGame"];
 			routes["city.cityHandler.initGame"] = (p, msg) =>
 			{
@@ -49,11 +54,11 @@ namespace GameServer
 		{
 			JsonArray quests = p.Data[kind + "Quests"] as JsonArray;
 			JsonNode quest = quests == null ? null : FindQuestNode(quests, QuestIdOf(msg));
-			if (quest == null || (int)quest["status"] != 0)
+			if (quest == null || (int)QNum(quest["status"]) != 0)
 			{
 				return Error("quest not available");
 			}
-			if (kind == "alliance" && (int)p.User["allianceId"] == 0)
+			if (kind == "alliance" && (int)QNum(p.User["allianceId"]) == 0)
 			{
 				return Error("not in an alliance");
 			}
@@ -63,12 +68,12 @@ namespace GameServer
 			}
 			foreach (JsonNode q in quests)
 			{
-				if ((int)q["status"] == 1)
+				if ((int)QNum(q["status"]) == 1)
 				{
 					return Error("a quest is already in progress");
 				}
 			}
-			int seconds = quest["time"] != null ? (int)quest["time"] : 3;
+			int seconds = quest["time"] != null ? (int)QNum(quest["time"]) : 3;
 			quest["status"] = 1;
 			JsonObject timer = new JsonObject();
 			timer["time_left"] = seconds;
@@ -80,7 +85,7 @@ namespace GameServer
 			{
 				lock (p)
 				{
-					if (quest["status"] == null || (int)quest["status"] != 1)
+					if (quest["status"] == null || (int)QNum(quest["status"]) != 1)
 					{
 						return;
 					}
@@ -96,7 +101,7 @@ namespace GameServer
 		{
 			JsonArray quests = p.Data[kind + "Quests"] as JsonArray;
 			JsonNode quest = quests == null ? null : FindQuestNode(quests, QuestIdOf(msg));
-			if (quest == null || (int)quest["status"] != 2)
+			if (quest == null || (int)QNum(quest["status"]) != 2)
 			{
 				return Error("quest not completed");
 			}
@@ -112,11 +117,11 @@ namespace GameServer
 			lock (p)
 			{
 				fresh = (JsonArray)m_Data["player"][kind + "Quests"].DeepClone();
-				int round = p.Data["questRound"] != null ? (int)p.Data["questRound"] + 1 : 1;
+				int round = p.Data["questRound"] != null ? (int)QNum(p.Data["questRound"]) + 1 : 1;
 				p.Data["questRound"] = round;
 				foreach (JsonNode q in fresh)
 				{
-					q["id"] = (int)q["id"] + 1000 * round;
+					q["id"] = (int)QNum(q["id"]) + 1000 * round;
 				}
 				p.Data[kind + "Quests"] = fresh;
 				p.Data.Remove(kind + "QuestsTimer");
@@ -129,7 +134,7 @@ namespace GameServer
 		{
 			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 			JsonNode timer = p.Data["repetitiveQuestsTimer"];
-			if (timer != null && (long)timer["refreshAt"] > now)
+			if (timer != null && QNum(timer["refreshAt"]) > now)
 			{
 				return;
 			}
@@ -144,11 +149,29 @@ namespace GameServer
 			p.Data["repetitiveQuestsTimer"] = o;
 		}
 
+		private static long QNum(JsonNode n)
+		{
+			return n == null ? 0 : (long)decimal.Parse(n.ToJsonString(), System.Globalization.CultureInfo.InvariantCulture);
+		}
+
 		private static int QuestIdOf(JsonObject msg)
 		{
 			int id;
 			int.TryParse(Str(msg, "questId"), out id);
 			return id;
+		}
+
+		// A refresh-quests item (gameItems category "refreshQuests", type daily/alliance/vip) is used as any item, then re-deals.
+		private JsonObject UseRefreshQuestsItem(Player p, JsonObject msg, Func<Player, JsonObject, JsonObject> useItem)
+		{
+			string id = Str(msg, "id");
+			JsonNode item = id == null ? null : m_Data["config"]["gameItems"][id];
+			JsonObject reply = useItem(p, msg);
+			if (item != null && (string)item["category"] == "refreshQuests" && (int)QNum(reply["code"]) == 200)
+			{
+				RefreshQuests(p, (string)item["type"]);
+			}
+			return reply;
 		}
 
 		private static bool IsVipActive(Player p)
@@ -217,7 +240,7 @@ namespace GameServer
 		{
 			foreach (JsonNode q in quests)
 			{
-				if (q != null && (int)q["id"] == id)
+				if (q != null && (int)QNum(q["id"]) == id)
 				{
 					return q;
 				}
@@ -235,27 +258,27 @@ namespace GameServer
 			bool resources = false;
 			foreach (KeyValuePair<string, JsonNode> r in rewards)
 			{
-				int value = (int)r.Value;
+				int value = (int)QNum(r.Value);
 				int type = Array.IndexOf(m_QuestResourceKeys, r.Key);
 				if (type > 0)
 				{
 					JsonNode res = p.State["resources"][type.ToString()];
-					res["amount"] = (long)res["amount"] + value;
+					res["amount"] = QNum(res["amount"]) + value;
 					resources = true;
 				}
 				else if (r.Key == "gold")
 				{
-					p.Data["gold"]["amount"] = (long)p.Data["gold"]["amount"] + value;
+					p.Data["gold"]["amount"] = QNum(p.Data["gold"]["amount"]) + value;
 					Push(p, "onRefreshGold", Wrap("gold", p.Data["gold"]));
 				}
 				else if (r.Key == "power")
 				{
-					p.User["power"] = (long)p.User["power"] + value;
+					p.User["power"] = QNum(p.User["power"]) + value;
 					Push(p, "onRefreshPower", Wrap("power", p.User["power"]));
 				}
 				else if (r.Key == "alliancePoints")
 				{
-					p.Data["alliancePoints"]["total"] = (long)p.Data["alliancePoints"]["total"] + value;
+					p.Data["alliancePoints"]["total"] = QNum(p.Data["alliancePoints"]["total"]) + value;
 				}
 			}
 			if (resources)

@@ -242,6 +242,10 @@ namespace GameServer
 				return Entry(s, msg);
 			}
 			Player p = s.Player;
+			if (p == null && route == "connector.accountHandler.resetPassword")
+			{
+				return ResetPassword(null, msg);
+			}
 			if (p == null)
 			{
 				return Error("not logged in");
@@ -320,8 +324,14 @@ namespace GameServer
 					{
 						return Error("missing newUid");
 					}
-					p = m_Players.Find(x => x.DeviceId == device) ?? NewPlayer(device);
+					p = m_Players.Find(x => x.DeviceId == device);
+					if (p == null && IsSignedOut(device))
+					{
+						return Error("sign in", 1004);
+					}
+					p = p ?? NewPlayer(device);
 				}
+				BindDevice(p, device);
 				if (p.Session != null && p.Session != s)
 				{
 					old = p.Session;

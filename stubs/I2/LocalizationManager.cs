@@ -30,13 +30,49 @@ namespace I2.Loc
 			}
 		}
 
+		// As the library does, the language source shipped in Resources (I2Languages) is loaded when none is registered.
 		public static void UpdateSources()
 		{
 			Sources.RemoveAll(x => x == null);
+			m_SourcesLoaded = true;
+			string file = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "I2Languages.json");
+			if (Sources.Count > 0 || !System.IO.File.Exists(file))
+			{
+				return;
+			}
+			LanguageSource source = new LanguageSource();
+			using (System.Text.Json.JsonDocument doc = System.Text.Json.JsonDocument.Parse(System.IO.File.ReadAllText(file)))
+			{
+				foreach (System.Text.Json.JsonElement language in doc.RootElement.GetProperty("mLanguages").EnumerateArray())
+				{
+					source.mLanguages.Add(language.GetString());
+				}
+				foreach (System.Text.Json.JsonProperty term in doc.RootElement.GetProperty("mTerms").EnumerateObject())
+				{
+					List<string> translations = new List<string>();
+					foreach (System.Text.Json.JsonElement translation in term.Value.EnumerateArray())
+					{
+						translations.Add(translation.GetString());
+					}
+					source.mTerms[term.Name] = translations;
+				}
+			}
+			Sources.Add(source);
+		}
+
+		private static bool m_SourcesLoaded;
+
+		private static void EnsureSources()
+		{
+			if (!m_SourcesLoaded)
+			{
+				UpdateSources();
+			}
 		}
 
 		public static List<string> GetAllLanguages(bool SkipDisabled = true)
 		{
+			EnsureSources();
 			List<string> languages = new List<string>();
 			foreach (LanguageSource source in Sources)
 			{
@@ -65,6 +101,7 @@ namespace I2.Loc
 
 		public static string GetTermTranslation(string Term, bool FixForRTL = true, int maxLineLengthForRTL = 0, bool ignoreRTLnumbers = true)
 		{
+			EnsureSources();
 			foreach (LanguageSource source in Sources)
 			{
 				string translation = source.GetTranslation(Term, m_CurrentLanguage);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity Ads SDK (outside library that can't be had here): an ad that the player closes before its end.
+// Stand-in for the Unity Ads SDK (outside library that can't be had here): an ad that plays to its end when shown.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -25,7 +25,7 @@ namespace UnityEngine.Advertisements
         public static void Show(string placementId, ShowOptions showOptions)
         {
             if (showOptions != null && showOptions.resultCallback != null)
-                showOptions.resultCallback(ShowResult.Skipped);
+                showOptions.resultCallback(ShowResult.Finished);
         }
     }
 }

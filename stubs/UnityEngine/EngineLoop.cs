@@ -300,13 +300,29 @@ namespace UnityEngine
                 Disable(mb);
         }
 
+        // As in Unity, the whole hierarchy changes state first; then its scripts wake or sleep, parents first.
         internal static void RefreshActive(GameObject go)
+        {
+            List<GameObject> changed = new List<GameObject>();
+            MarkActive(go, changed);
+            foreach (GameObject g in changed)
+                Notify(g, g.m_ActiveInHierarchy);
+        }
+
+        static void MarkActive(GameObject go, List<GameObject> changed)
         {
             Transform p = go.m_Transform.m_Parent;
             bool now = go.m_ActiveSelf && !go.m_IsAsset && !go.m_Dying && !go.m_Destroyed && (p == null || p.m_GameObject.m_ActiveInHierarchy);
             if (now == go.m_ActiveInHierarchy)
                 return;
             go.m_ActiveInHierarchy = now;
+            changed.Add(go);
+            foreach (Transform child in go.m_Transform.m_Children.ToArray())
+                MarkActive(child.m_GameObject, changed);
+        }
+
+        static void Notify(GameObject go, bool now)
+        {
             foreach (Component c in go.m_Components.ToArray())
             {
                 if (go.m_ActiveInHierarchy != now)
@@ -325,8 +341,6 @@ namespace UnityEngine
                     StopCoroutines(mb, x => true);
                 }
             }
-            foreach (Transform child in go.m_Transform.m_Children.ToArray())
-                RefreshActive(child.m_GameObject);
         }
 
         internal static void Reparent(Transform t, Transform parent)

@@ -1,0 +1,46 @@
+// The scene's facts for the troops and the hero: the barracks, hospital and embassy views, the hero's windows and their rows.
+using UnityEngine;
+
+public static partial class SceneSetUp
+{
+    static void TroopsAndHero(GameManager gm)
+    {
+        UIScripts s = gm.uiScripts;
+        UIWindows w = gm.uiWindows;
+
+        // The barracks (with its troops tab and train menu), the hospital (with its heal amount menu) and the embassy are
+        // views of the building details window, which shows one of them at a time; the embassy's views sit in its view holder.
+        BuildingDetailsTypes content = s.uiBuildingDetails.contentType;
+        foreach (System.Reflection.FieldInfo f in typeof(BuildingDetailsTypes).GetFields())
+            Under(((GameObject)f.GetValue(content)).transform, s.uiBuildingDetails.detailsHolder.transform);
+        One(ref content.barracks, s.uiBarracks);
+        Child(content.barracks, "troopsTab").AddComponent<UITroopsTabContent>();
+        One(ref s.uiBarracks.trainTroopsMenu, s.uiTrainTroopsMenu);
+        One(ref content.hospital, s.uiHospital);
+        Under(s.uiHealTroopsTypeMenu, s.uiHospital);
+        s.uiHealTroopsTypeMenu.gameObject.SetActive(false);
+        UIEmbassyWindow embassy = content.embassy.AddComponent<UIEmbassyWindow>();
+        Under(embassy.activeReinforcementsView.transform, embassy.viewHolder.transform);
+        Under(embassy.noReinforecementsView.transform, embassy.viewHolder.transform);
+        Under(embassy.noAllianceView.transform, embassy.viewHolder.transform);
+        Under(embassy.scrollView, embassy.activeReinforcementsView.transform);
+        Under(embassy.grid, embassy.scrollView);
+        UITroopButton troopButton = Prefab(s.uiBarracks.troopButtonGo).GetComponent<UITroopButton>();
+        troopButton.lockedSprite.gameObject.SetActive(false);
+        troopButton.lockedBackgroundSprite.gameObject.SetActive(false);
+        Prefab(s.uiHospital.rowPrefab);
+        Prefab(embassy.troopPrefab);
+
+        // The profile's buttons open the hero presets, skill tree and equipment windows; their rows are prefabs.
+        OpensWindow(Child(w.userProfile.gameObject, "heroPresetsButton"), w.uiHeroPresetsWindow);
+        OpensWindow(Child(w.userProfile.gameObject, "heroSkillsButton"), w.uiHeroSkillTree);
+        OpensWindow(Child(w.userProfile.gameObject, "heroEquipmentButton"), s.uiHeroEquipmentWindow.GetComponent<UIPanel>());
+        UIHeroPresetsWindow heroPresets = w.uiHeroPresetsWindow.gameObject.AddComponent<UIHeroPresetsWindow>();
+        Prefab(heroPresets.presetPrefab).AddComponent<UIHeroPresetItem>();
+        Child(Prefab(heroPresets.lockedPresetPrefab), "unlockButton").AddComponent<UIButton>();
+        Prefab(w.uiHeroSkillTree.gameObject.AddComponent<UIHeroSkillTree>().skillRowPrefab);
+        Prefab(s.uiHeroItems.slotPrefab);
+        Prefab(s.uiHeroEquipmentWindow.rowPrefab);
+        Prefab(gm.uiModals.equipmentItemsReceivedModal.rowPrefab);
+    }
+}

@@ -84,16 +84,14 @@ public static partial class SceneSetUp
         s.store.productDetails.gameObject.SetActive(false);
 
         // The promo popup shows its pack only when asked; the subscription indicator is a HUD button.
+        s.uiPromoDisplay.gameObject.SetActive(true);
         s.uiPromoDisplay.uiPromoPack.gameObject.SetActive(false);
         s.uiSubscriptionIndicator.gameObject.AddComponent<UIButton>();
 
-        // The speed-up window (items and the video ad) lists item rows.
-        if (w.speedUpItems.GetComponent<UISpeedUpItems>() == null)
-        {
-            UISpeedUpItems speedUps = w.speedUpItems.gameObject.AddComponent<UISpeedUpItems>();
-            Row<UIItem>(speedUps.itemPrefab);
-            Row<UIItem>(speedUps.itemStorePrefab);
-        }
+        // The speed-up window (items and the video ad) lists item rows (prefabs, out of the view).
+        UISpeedUpItems speedUps = w.speedUpItems.GetComponent<UISpeedUpItems>() ?? w.speedUpItems.gameObject.AddComponent<UISpeedUpItems>();
+        Prefab(speedUps.itemPrefab);
+        Prefab(speedUps.itemStorePrefab);
     }
 
     // A private serialized field the scene fills (a prefab slot).

@@ -91,6 +91,7 @@ public static partial class SceneSetUp
         gm.uiModals.wonderForestTileDetails.gameObject.AddComponent<ForestTileDetailsWindow>();
         w.marchMenu.gameObject.AddComponent<UIMarchMenu>();
         UIWindowButton marchMenuButton = c.marchMenuButton.AddComponent<UIWindowButton>();
+        Object.DestroyImmediate(marchMenuButton.window.gameObject);
         marchMenuButton.window = w.marchMenu;
         marchMenuButton.action = UIWindowButton.Action.Show;
 
@@ -121,16 +122,64 @@ public static partial class SceneSetUp
         allianceProfile.giftsWindow.gameObject.SetActive(false);
         allianceProfile.flagModal.gameObject.SetActive(false);
 
+        // Chat: a tap on the HUD's chat preview opens the chat window. Each room's tab toggle shows that room's scroll
+        // view (one room at a time), which holds the room's script and its message table; the language room's info
+        // label sits in a tooltip. The window also holds the language room list and the blocked players list, each
+        // opened by a button of its own.
+        UIWindowButton openChat = c.chatPreview.AddComponent<UIWindowButton>();
+        On(ref openChat.window, w.chat.gameObject);
+        openChat.action = UIWindowButton.Action.Show;
+        UIChat chat = s.uiChat;
+        UIToggle[] chatTabs = { chat.kingdomChatToggle, chat.allianceChatToggle, chat.languageChatToggle };
+        GameObject[] chatViews = { chat.chatEntry.kingdomChatScrollView, chat.chatEntry.allianceChatScrollView, chat.chatEntry.languageChatScrollView };
+        GameObject[] chatTables = { chat.chatEntry.kingdomChatTable, chat.chatEntry.allianceChatTable, chat.chatEntry.languageChatTable };
+        for (int i = 0; i < chatTabs.Length; i++)
+        {
+            UIToggle tab = chatTabs[i];
+            GameObject view = chatViews[i];
+            chatTables[i].transform.SetParent(view.transform, false);
+            view.AddComponent<UIScrollView>();
+            view.SetActive(false);
+            EventDelegate.Add(tab.onChange, () =>
+            {
+                if (tab.value)
+                    foreach (UIToggle other in chatTabs)
+                        if (other != tab)
+                            other.value = false;
+                view.SetActive(tab.value);
+            });
+        }
+        chat.languageChatInfo.transform.SetParent(Child(w.chat.gameObject, "languageChatTooltip").transform, false);
+        On(ref chatViews[0].AddComponent<UIKingdomChat>().messagesTable, chatTables[0]);
+        On(ref chatViews[1].AddComponent<UIAllianceChat>().messagesTable, chatTables[1]);
+        On(ref chatViews[2].AddComponent<UILanguageChat>().messagesTable, chatTables[2]);
+        ChatPanel(w.chat, "changeLanguageChat").AddComponent<UIChangeLanguageChat>();
+        ChatPanel(w.chat, "blockedUsers").AddComponent<UIBlockedUsers>();
+
         // Quests: the HUD button opens the hub, whose buttons open the city, daily/VIP and alliance quest windows;
         // the city quest rows are prefabs (off-screen) of a header, a collectable row and a plain row.
-        s_Prefabs = Child(gm.gameObject, "prefabs");
-        s_Prefabs.SetActive(false);
         OpensWindow(c.questsButton, w.recommendedQuests);
         OpensWindow(s.uiRecommendedQuests.empireQuests, w.cityQuests);
         OpensWindow(s.uiRecommendedQuests.dailyQuests, w.empireQuests);
         OpensWindow(s.uiRecommendedQuests.allianceQuests, w.allianceQuests);
         OpensWindow(s.uiRecommendedQuests.VIPQuests, null);
         One(ref c.highlightRecommendedQuest, s.uiRecommendedQuestAdviser);
+
+        // Rewards: the daily reward's day tile is a prefab, its layouts hold the Collect, Video Ad (and Like) buttons;
+        // the HUD's secret gift opens its modal; the activate-VIP modal has its own script.
+        UIDailyRewardsModal daily = s.uiDailyRewardsModal;
+        Prefab(daily.prefab).AddComponent<UIDailyReward>();
+        foreach (UIWidget layout in new[] { daily.twoButtons, daily.threeButtons })
+        {
+            EventDelegate.Set(Child(layout.gameObject, "Collect Button").AddComponent<UIButton>().onClick, daily.CollectDailyReward);
+            EventDelegate.Set(Child(layout.gameObject, "Video Ad Button").AddComponent<UIButton>().onClick, daily.ShowVideoAd);
+        }
+        EventDelegate.Set(Child(daily.threeButtons.gameObject, "Like Button").AddComponent<UIButton>().onClick, daily.LikeDailyReward);
+        UIModalButton giftButton = s.uiSecretGift.gameObject.AddComponent<UIModalButton>();
+        Object.DestroyImmediate(giftButton.view);
+        giftButton.view = gm.uiModals.secretGiftModal.gameObject;
+        giftButton.mAction = UIModalButton.ModalAction.Show;
+        Prefab(gm.uiModals.activateVIPModal.gameObject.AddComponent<UIActivateVIPModal>().levelBulletPrefab);
         UICityQuests cityQuests = w.cityQuests.gameObject.AddComponent<UICityQuests>();
         Is(ref cityQuests.containerQuestsDisplay, cityQuests.table.gameObject);
         Prefab(cityQuests.headerQuestsPrefab);
@@ -177,11 +226,7 @@ public static partial class SceneSetUp
             item.AddComponent<UIResearchItem>().researchType = type;
             UIButton button = item.AddComponent<UIButton>();
             EventDelegate.Add(button.onClick, () => s.uiBuildingRequirements.ShowResearchRequirements(type));
-            UIWindowButton windowButton = item.AddComponent<UIWindowButton>();
-            if (windowButton.window != null)
-                Object.DestroyImmediate(windowButton.window.gameObject);
-            windowButton.window = w.buildingRequirements;
-            windowButton.action = UIWindowButton.Action.Show;
+            WindowButton(item, w.buildingRequirements, UIWindowButton.Action.Show);
         }
         foreach (GameObject category in new[] { trees.researchCategories.Economy, trees.researchCategories.Military, trees.researchCategories.Combat })
             Under(category.transform, trees.content.transform);
@@ -201,6 +246,12 @@ public static partial class SceneSetUp
                 row.rightValues[j] = Child(prefabs[i], "value" + j).AddComponent<UILabel>();
             Under(prefabs[i].transform, rows.transform);
         }
+        // These windows have a back button; a queue bar's speed-up and video buttons open the speed-up window.
+        foreach (UIPanel window in new[] { w.buildingDetails, w.buildingRequirements, w.constructBuildingList, w.researchTrees, w.speedUpItems })
+            WindowButton(Child(window.gameObject, "backButton"), null, UIWindowButton.Action.GoBack);
+        UIQueueTimer bar = s.uiQueue.progressBarPrefab.GetComponent<UIQueueTimer>();
+        WindowButton(bar.speedUpButton.gameObject, null, UIWindowButton.Action.Show);
+        WindowButton(bar.freeVideoAdButton.gameObject, null, UIWindowButton.Action.Show);
         // The speed-up items window's script on its panel.
         w.speedUpItems.gameObject.AddComponent<UISpeedUpItems>();
         // The details window's timer bar sits in the holder that shows it while the tile is being built.
@@ -218,16 +269,23 @@ public static partial class SceneSetUp
                 Child(resource, name).AddComponent<UILabel>();
     }
 
+    // A window button on the object: shows, goes back ... (the absent scene's own window stays out).
+    static UIWindowButton WindowButton(GameObject go, UIPanel window, UIWindowButton.Action action)
+    {
+        UIWindowButton button = go.GetComponent<UIWindowButton>() ?? go.AddComponent<UIWindowButton>();
+        if (button.window != null && button.window != window)
+            Object.DestroyImmediate(button.window.gameObject);
+        button.window = window;
+        button.action = action;
+        return button;
+    }
+
     // A button that fills the requirements window for its build (0: the tapped list entry, 1: the active tile's upgrade) and shows it.
     static void ShowsRequirements(GameObject button, int level, UIBuildingRequirements requirements, UIPanel window)
     {
         UIButton uiButton = button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>();
         EventDelegate.Add(uiButton.onClick, () => requirements.ShowConstructionRequirements(level));
-        UIWindowButton windowButton = button.AddComponent<UIWindowButton>();
-        if (windowButton.window != null)
-            Object.DestroyImmediate(windowButton.window.gameObject);
-        windowButton.window = window;
-        windowButton.action = UIWindowButton.Action.Show;
+        WindowButton(button, window, UIWindowButton.Action.Show);
     }
 
     // Two fields name one object: the script's object takes the place (name, parent, state, children) of the field's.
@@ -288,6 +346,11 @@ public static partial class SceneSetUp
 
     static GameObject Prefab(GameObject prefab)
     {
+        if (s_Prefabs == null)
+        {
+            s_Prefabs = new GameObject("prefabs");
+            s_Prefabs.SetActive(false);
+        }
         prefab.transform.SetParent(s_Prefabs.transform, false);
         return prefab;
     }
@@ -298,6 +361,19 @@ public static partial class SceneSetUp
         if (field != null)
             Object.DestroyImmediate(field.gameObject);
         field = null;
+    }
+
+    // An inactive panel in the chat window and the button beside it that shows it.
+    static GameObject ChatPanel(UIPanel window, string name)
+    {
+        GameObject panel = Child(window.gameObject, name);
+        panel.AddComponent<UIPanel>();
+        panel.SetActive(false);
+        UIWindowButton button = Child(window.gameObject, name + "Button").AddComponent<UIWindowButton>();
+        On(ref button.window, panel);
+        button.action = UIWindowButton.Action.Show;
+        button.hideLauncher = false;
+        return panel;
     }
 
     static GameObject Child(GameObject parent, string name)

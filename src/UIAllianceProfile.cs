@@ -37,7 +37,11 @@ public class UIAllianceProfile : MonoBehaviour
 	{
 		GameManager.UpdateAlliance += OnUpdateAlliance;
 		GameManager.UpdateAllianceCountry += OnUpdateAllianceCountry;
-		if (selectedAlliance == null || selectedAlliance.Id == Game.Instance.User.AllianceId)
+		if (selectedAlliance != null && selectedAlliance.Id != Game.Instance.User.AllianceId)
+		{
+			selectedAlliance = null;
+		}
+		if (Game.Instance.User.IsInAlliance)
 		{
 			GameManager.Instance.GetAlliance();
 		}

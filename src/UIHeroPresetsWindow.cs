@@ -41,7 +41,7 @@ public class UIHeroPresetsWindow : MonoBehaviour
     public GameObject AddHeroPresetItem(int slot)
     {
         GameObject newItem = NGUITools.AddChild(presetsTable.gameObject, presetPrefab);
-        newItem.name = "preset " + slot;
+        newItem.name = "preset_" + slot;
         UIHeroPresetItem uiHeroPresetItem = newItem.GetComponent<UIHeroPresetItem>();
         UIWidget widget = newItem.GetComponent<UIWidget>();
         uiHeroPresetItem.Set(slot);

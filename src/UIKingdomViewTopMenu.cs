@@ -1,12 +1,13 @@
 using UnityEngine;
 
-// The kingdom map's top bar: full-screen toggle, the coordinates toast and the "go to coordinates" button with its modal.
+// The kingdom map's top bar: full-screen toggle, the coordinates toast, the "go to coordinates" button with its modal, the bookmarks button.
 public class UIKingdomViewTopMenu : MonoBehaviour
 {
 	public UICoordinatesNotification coordinatesNotification;
 	public UIButton fullScreenButton;
 	public UIButton goToCoordinatesButton;
 	public UIModalGoToCoordinates goToCoordinatesModal;
+	public UIButton bookmarksButton;
 	public bool IsAnimatingFade;
 	public bool IsMainUiVisible = true;
 
@@ -14,6 +15,7 @@ public class UIKingdomViewTopMenu : MonoBehaviour
 	{
 		EventDelegate.Set(fullScreenButton.onClick, ToggleFullScreen);
 		EventDelegate.Set(goToCoordinatesButton.onClick, OpenGoToCoordinates);
+		EventDelegate.Set(bookmarksButton.onClick, () => UIWindow.Show(GameManager.Instance.uiWindows.uiBookmarksWindow));
 		NGUITools.SetActive(coordinatesNotification.gameObject, false);
 		NGUITools.SetActive(goToCoordinatesModal.gameObject, false);
 	}

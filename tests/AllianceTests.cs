@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
 using Pomelo.DotNetClient;
+using I2.Loc;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
@@ -126,9 +127,9 @@ public class AllianceTests
     {
         OpenAllianceWindow();
         UIJoinAllianceItem row = On<UIJoinAllianceItem>(Join + "joinAllianceTab/grid/" + JoinRow("IWF"));
-        Assert.Equal("AllianceLeader: Wolfgang", row.allianceLeaderLabel.text);
+        Assert.Equal(ScriptLocalization.AllianceLeader + ": Wolfgang", row.allianceLeaderLabel.text);
         Assert.Equal("DE", row.countryFlag.spriteName);
-        Assert.Contains("AllianceGiftLevel: 2", row.allianceDetails.text);
+        Assert.EndsWith(ScriptLocalization.AllianceGiftLevel + ": 2", row.allianceDetails.text);
     }
 
     [Fact]
@@ -160,15 +161,15 @@ public class AllianceTests
         UICreateAlliance create = On<UICreateAlliance>(Join + "createAlliance");
         Assert.True(create.overlayBlocker.activeSelf);
         m_Game.Host.Execute("type " + Join + "createAlliance/allianceName IronWolves");
-        Assert.True(m_Game.Host.RunUntil(() => create.allianceNameFeedback.enabled && create.allianceNameFeedback.text.EndsWith("AllianceNameTaken"), 3f));
+        Assert.True(m_Game.Host.RunUntil(() => create.allianceNameFeedback.enabled && create.allianceNameFeedback.text.EndsWith(ScriptLocalization.AllianceNameTaken), 3f));
         Assert.Equal("mark_x", create.allianceNameFeedbackSprite.spriteName);
-        Assert.Equal("10 CharsLeft", create.allianceNameCharsLeft.text);
+        Assert.Equal("10 " + ScriptLocalization.CharsLeft, create.allianceNameCharsLeft.text);
         m_Game.Host.Execute("call " + Join + "createAlliance Submit");
-        Assert.Equal("AllianceNameTaken", GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
+        Assert.Equal(ScriptLocalization.AllianceNameTaken, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
         string name = "Test" + Letters(6);
         CreateAlliance(name, Letters(3));
         Assert.Equal("mark_check", create.allianceNameFeedbackSprite.spriteName);
-        Assert.Equal("AllianceCreationSuccesful", GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
+        Assert.Equal(ScriptLocalization.AllianceCreationSuccesful, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
         OpenAllianceWindow();
         Assert.EndsWith(">" + name, GameFixture.Text(Profile + "allianceName"));
     }
@@ -229,7 +230,7 @@ public class AllianceTests
         GameServer.Player other = SecondPlayerJoins(AcronymOfMine());
         OpenMember(other.Id);
         m_Game.Host.Execute("call " + Manage + " KickUser");
-        Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("GameManager/uiModals/generalModal/messageLabel") == "KickSuccess");
+        Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("GameManager/uiModals/generalModal/messageLabel") == ScriptLocalization.KickSuccess);
         Assert.Null(GameHost.Find(W + "allianceMembersViews/grid/" + other.Id));
         Assert.Equal(0, (int)other.User["allianceId"]);
     }
@@ -240,15 +241,15 @@ public class AllianceTests
         CreateAlliance("Test" + Letters(6), Letters(3));
         GameServer.Player other = SecondPlayerJoins(AcronymOfMine());
         Do("click " + Profile + "leaveButton", () => Active("GameManager/uiModals/generalModalWithConfirmation"));
-        Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("UINotification/messageLabel") == "LeaveAllianceFailed");
+        Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("UINotification/messageLabel") == ScriptLocalization.LeaveAllianceFailed);
         OpenMember(other.Id);
         m_Game.Host.Execute("call " + Manage + " TransferLeadershipToUser");
-        Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("GameManager/uiModals/generalModal/titleLabel") == "LeadershipTransferSuccesful");
+        Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("GameManager/uiModals/generalModal/titleLabel") == ScriptLocalization.LeadershipTransferSuccesful);
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.User.AllianceRank == 4, 2f));
         Assert.Equal(5, (int)other.User["allianceRank"]);
         m_Game.Host.Execute("call GameManager LeaveAlliance");
         Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance, 3f));
-        Assert.Equal("LeaveAllianceSuccess", GameFixture.Text("UINotification/messageLabel"));
+        Assert.Equal(ScriptLocalization.LeaveAllianceSuccess, GameFixture.Text("UINotification/messageLabel"));
     }
 
     [Fact]

@@ -85,6 +85,7 @@ public class QuestTests
             Assert.Equal(food + 300, N(Me.State["resources"]["4"]["amount"]));
             Assert.DoesNotContain(Me.State["quests"]["questsLists"]["completed"].AsArray(), q => (int)N(q["id"]) == 1);
         }
+        OpenHubButton("empireQuests");
         Assert.DoesNotContain(GameHost.Find(W + "cityQuests/table").GetComponentsInChildren<QuestDisplay>(), d => d.quest != null && d.quest.GetID() == 1);
     }
 
@@ -113,19 +114,18 @@ public class QuestTests
     [Fact]
     public void VipQuestNeedsActiveVip()
     {
-        lock (Me)
-            Me.Data.Remove("vip");
+        SetVip(false);
         OpenHubButton("dailyQuests");
         GameHost.Find(W + "empireQuests").GetComponent<UIEmpireQuests>().ShowTab(true);
         m_Game.Host.Execute("click " + W + "empireQuests/grid/vip 21");
         Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("startVipQuest [" + Me.Id + "] -> 500"), 2f));
         Assert.Equal("VipQuest 00:00:03\nAvailable", GameFixture.Text(W + "empireQuests/grid/vip 21"));
-        lock (Me)
-            Me.Data["vip"] = JsonNode.Parse("{\"level\":1,\"expireAt\":\"" + DateTime.UtcNow.AddHours(1).ToString("o") + "\"}");
+        SetVip(true);
         m_Game.Host.Execute("click " + W + "empireQuests/grid/vip 21");
         Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.vipQuests.Exists(q => q.Id == 21 && q.QuestStatus == AllianceQuest.Status.Completed), 6f));
         GameManager.Instance.CollectVipQuest(GameManager.Instance.vipQuests.Find(q => q.Id == 21), (ok, q) => { if (ok) GameManager.Instance.vipQuests.Remove(q); });
         Assert.True(m_Game.Host.RunUntil(() => ServerQuest("vipQuests", 21) == null, 3f));
+        SetVip(false);
     }
 
     [Fact]
@@ -178,16 +178,33 @@ public class QuestTests
         Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("googleQuestsHandler.collect [" + Me.Id + "] -> 500"), 2f));
     }
 
-    [Fact]
-    public void CollectAllAllianceQuestsAsksForVipLevel()
+    void SetVip(bool active)
     {
+        JsonNode vip = JsonNode.Parse("{\"level\":1,\"points\":1000,\"expireAt\":\"" + DateTime.UtcNow.AddHours(active ? 1 : -1).ToString("yyyy-MM-ddTHH:mm:ss.fffZ") + "\"}");
+        lock (Me)
+            Me.Data["vip"] = vip.DeepClone();
+        m_Game.Server.Push(Me, "onRefreshVip", vip);
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.VipState.IsActive == active, 2f));
+    }
+
+    [Fact]
+    public void CollectAllAllianceQuestsNeedsActiveVip()
+    {
+        SetVip(false);
         UIWindow.Show(GameManager.Instance.uiWindows.allianceQuests);
         m_Game.Host.Run(0.1f);
-        Assert.False(Game.VIPLevels[Game.Instance.VipState.Level].CompleteAllQuests);
         m_Game.Host.Execute("call " + W + "allianceQuests OnCollectAllPressed");
-        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/generalModal"), 2f));
-        Assert.Contains("CollectAllQuestsButtonDescription", GameHost.Find("GameManager/uiModals/generalModal").GetComponentsInChildren<UILabel>().Select(l => l.text));
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/activateVIPModal"), 2f));
         UIModal.Instance.HideAll();
+        SetVip(true);
+        UIWindow.Show(GameManager.Instance.uiWindows.allianceQuests);
+        m_Game.Host.Execute("call " + W + "allianceQuests OnCollectAllPressed");
+        Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.allianceQuests.Count == 0 && Active(W + "allianceQuests/noQuestsLeftContainer"), 3f));
+        lock (Me)
+            Assert.Empty(Me.Data["allianceQuests"].AsArray());
+        SetVip(false);
+        m_Game.Server.RefreshQuests(Me, "alliance");
+        Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.allianceQuests.Count == 2, 2f));
     }
 
     [Fact]
@@ -197,7 +214,7 @@ public class QuestTests
         m_Game.Host.Run(0.1f);
         uint gold = Game.Instance.GoldAmount;
         m_Game.Host.Execute("call " + W + "allianceQuests OnRefreshQuestPressed");
-        Assert.True(m_Game.Host.RunUntil(() => Active(W + "showItems") && GameHost.Find(W + "showItems").GetComponentsInChildren<UIItem>().Any(), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => Active(W + "showItems") && GameHost.Find(W + "showItems").GetComponentsInChildren<UIItem>().Any(i => i.Item is ItemRefreshQuests), 2f));
         UIItem item = GameHost.Find(W + "showItems").GetComponentsInChildren<UIItem>().First(i => i.Item is ItemRefreshQuests);
         item.purchaseButton.SendMessage("OnClick");
         Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.allianceQuests.Count == 2 && GameManager.Instance.allianceQuests.TrueForAll(q => q.Id > 1000), 3f));

@@ -32,7 +32,6 @@ namespace GameServer
 			routes["city.researchHandler.start"] = CityStartResearch;
 			routes["city.researchHandler.instantResearch"] = CityInstantResearch;
 			routes["city.cityHandler.requestHelp"] = CityRequestHelp;
-			routes["city.cityHandler.useItem"] = CityUseSpeedUpItem;
 		}
 
 		private JsonObject CityStartUpgrade(Player p, JsonObject msg)
@@ -177,80 +176,21 @@ namespace GameServer
 			return Ok();
 		}
 
-		// Asks the alliance to help a timer ("upgrade", "research", "heal" ...): only for a player in an alliance.
+		// Asks the alliance to help a timer ("upgrade", "research", "heal" ...): the alliance area keeps and spreads the request;
+		// a construction or research timer keeps its count, once.
 		private JsonObject CityRequestHelp(Player p, JsonObject msg)
 		{
-			string type = Str(msg, "type");
-			if (CityInt(p.User, "allianceId") == 0)
+			CityTimer t = CityTimerOf(p, Str(msg, "type"));
+			if (t != null && t.HelpsRequested > 0)
 			{
-				return Error("not in an alliance");
+				return Error("help already requested");
 			}
-			int helps = 5;
-			CityTimer t = CityTimerOf(p, type);
-			if (t != null)
+			JsonObject o = AllianceRequestHelp(p, msg);
+			if (t != null && CityInt(o, "code") == 200)
 			{
-				if (t.HelpsRequested > 0)
-				{
-					return Error("help already requested");
-				}
-				t.HelpsRequested = helps;
+				t.HelpsRequested = CityInt(o, "helps_requested");
 			}
-			JsonObject request = new JsonObject();
-			request["userId"] = p.Id;
-			request["type"] = type;
-			request["helps_requested"] = helps;
-			request["helps_received"] = 0;
-			request["playerName"] = p.Name;
-			request["level"] = t != null ? t.Level : 1;
-			request["what"] = t != null ? t.Type : 0;
-			request["helpers"] = new JsonObject();
-			foreach (Player other in Players)
-			{
-				if (other != p && CityInt(other.User, "allianceId") == CityInt(p.User, "allianceId"))
-				{
-					Push(other, "onHelpRequest", request.DeepClone());
-				}
-			}
-			JsonObject o = Ok();
-			o["helps_requested"] = helps;
 			return o;
-		}
-
-		// A speed-up item (config gameItems category "speedUp") used on a timer; owned, or bought with gold when spendGold.
-		// The items area's useItem route takes this one's place and calls SpeedUpCityTimer for speed-up items.
-		private JsonObject CityUseSpeedUpItem(Player p, JsonObject msg)
-		{
-			string id = Str(msg, "id");
-			int amount = Math.Max(1, CityInt(msg, "amount"));
-			JsonObject item = CityConfig("gameItems")[id] as JsonObject;
-			if (item == null || Str(item, "category") != "speedUp")
-			{
-				return Error("not a speed-up item");
-			}
-			JsonObject owned = (JsonObject)p.Data["items"];
-			if (Str(msg, "spendGold") == "true")
-			{
-				int cost = CityInt(CityConfig("storeItems") as JsonObject, id) * amount;
-				if (cost == 0 || CityGold(p) < cost)
-				{
-					return Error("not enough gold");
-				}
-				CitySetGold(p, CityGold(p) - cost);
-				owned[id] = CityInt(owned, id) + amount;
-			}
-			if (CityInt(owned, id) < amount)
-			{
-				return Error("not enough items");
-			}
-			if (!SpeedUpCityTimer(p, Str(msg, "speedUpType"), CityInt(item, "seconds") * amount))
-			{
-				return Error("no such timer");
-			}
-			owned[id] = CityInt(owned, id) - amount;
-			JsonObject items = new JsonObject();
-			items[id] = owned[id].DeepClone();
-			Push(p, "onRefreshItems", Wrap("items", items));
-			return Ok();
 		}
 
 		// Takes seconds off the player's timer of that kind ("upgrade" or "research"): a speed-up item's work.

@@ -101,7 +101,7 @@ namespace GameServer
 		{
 			JsonArray quests = p.Data[kind + "Quests"] as JsonArray;
 			JsonNode quest = quests == null ? null : FindQuestNode(quests, QuestIdOf(msg));
-			if (quest == null || (int)QNum(quest["status"]) != 2)
+			if (quest == null || ((int)QNum(quest["status"]) != 2 && !VipCompletes(p, kind)))
 			{
 				return Error("quest not completed");
 			}
@@ -172,6 +172,18 @@ namespace GameServer
 				RefreshQuests(p, (string)item["type"]);
 			}
 			return reply;
+		}
+
+		// An active VIP level with completeAllQuests or autoComplete<Kind>Quests collects quests not yet done.
+		private bool VipCompletes(Player p, string kind)
+		{
+			if (!IsVipActive(p))
+			{
+				return false;
+			}
+			JsonNode level = m_Data["config"]["vipLevels"][QNum(p.Data["vip"]["level"]).ToString()];
+			string auto = "autoComplete" + char.ToUpperInvariant(kind[0]) + kind.Substring(1) + "Quests";
+			return level != null && ((bool)level["completeAllQuests"] || (bool)level[auto]);
 		}
 
 		private static bool IsVipActive(Player p)

@@ -177,7 +177,27 @@ namespace GameServer
 		{
 			int id = SocialInt(msg["userId"]);
 			Player other = FindPlayer(id);
-			if (other == null || other == p)
+			JsonObject user = new JsonObject();
+			user["id"] = id;
+			if (other != null && other != p)
+			{
+				JsonObject d = SenderDetails(other);
+				user["name"] = other.Name;
+				user["allianceAcronym"] = d["allianceAcronym"] != null ? d["allianceAcronym"].DeepClone() : string.Empty;
+			}
+			lock (m_AllianceLock)
+			{
+				foreach (AllianceState a in Alliances)
+				{
+					JsonObject bot = a.Bots.Find(x => SocialInt(x["id"]) == id);
+					if (bot != null)
+					{
+						user["name"] = bot["name"].DeepClone();
+						user["allianceAcronym"] = a.Acronym;
+					}
+				}
+			}
+			if (user["name"] == null)
 			{
 				return Error("no such player");
 			}
@@ -193,11 +213,6 @@ namespace GameServer
 					return Error("already blocked");
 				}
 			}
-			JsonObject d = SenderDetails(other);
-			JsonObject user = new JsonObject();
-			user["id"] = id;
-			user["name"] = other.Name;
-			user["allianceAcronym"] = d["allianceAcronym"] != null ? d["allianceAcronym"].DeepClone() : string.Empty;
 			blocked.Add(user);
 			return Ok();
 		}

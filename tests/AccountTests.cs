@@ -1,0 +1,339 @@
+using System;
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+// Shell, accounts, profile and settings: each test starts and ends logged in, in the city view.
+[Collection("game")]
+public class AccountTests
+{
+    const string Hud = "GameManager/uiComponents/";
+    const string Profile = "GameManager/uiWindows/userProfile/";
+    const string Modals = "GameManager/uiComponents/uiModalHolder/";
+    const string More = "GameManager/uiWindows/moreWindows/windows/";
+    const string Overlay = "GameManager/uiWindows/signInOverlay/";
+    readonly GameFixture m_Game;
+
+    public AccountTests(GameFixture game)
+    {
+        m_Game = game;
+        Facebook.Unity.FB.SetTestUser(null, null, null, null);
+        GooglePlayGames.PlayGamesPlatform.TestUserId = null;
+        Run("wait 0.2");
+    }
+
+    string Run(string command)
+    {
+        return m_Game.Host.Execute(command);
+    }
+
+    bool Until(Func<bool> condition, float seconds = 5f)
+    {
+        return m_Game.Host.RunUntil(condition, seconds);
+    }
+
+    static bool Active(string path)
+    {
+        GameObject go = GameHost.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    Player Me
+    {
+        get { return m_Game.Server.Players.First(p => p.Id == Game.Instance.User.Id); }
+    }
+
+    int Count(string text)
+    {
+        lock (m_Game.ServerLog)
+            return m_Game.ServerLog.Count(line => line.Contains(text));
+    }
+
+    int Inits()
+    {
+        return Count("city.cityHandler.postInitGame");
+    }
+
+    // Waits until the server has logged the text once more than before and the game has finished starting.
+    bool Answered(string text, int before)
+    {
+        bool ok = Until(() => Count(text) > before, 20f) && Until(() => !GameManager.isInitialising, 5f);
+        Run("wait 0.3");
+        return ok;
+    }
+
+    // Waits for one more game start than before, then for the condition.
+    bool Relogged(int before, Func<bool> also = null)
+    {
+        bool ok = Until(() => Inits() > before && GameManager.isGameInit && !GameManager.isInitialising && (also == null || also()), 20f);
+        Run("wait 0.3");
+        return ok;
+    }
+
+    void OpenOverlay()
+    {
+        OpenMore("connectivity");
+        Run("click " + More + "connectivity/emailAccountButton");
+        Run("wait 0.2");
+    }
+
+    void OpenMore(string view)
+    {
+        Run("click GameManager/uiScripts/uiMoreMenu/" + view + "Button");
+        Run("wait 0.2");
+    }
+
+    [Fact]
+    public void SwitchingViewsSwapsTheMenusAndTheButton()
+    {
+        Run("call " + Hud + "switchViewButton SwitchGameView");
+        Assert.True(Until(() => Active(Hud + "kingdomViewTopMenu") && GameFixture.Text(Hud + "switchViewButton") == "City"));
+        Assert.False(Active(Hud + "cityViewTopMenu"));
+        Run("call " + Hud + "switchViewButton SwitchGameView");
+        Assert.True(Until(() => Active(Hud + "cityViewTopMenu") && GameFixture.Text(Hud + "switchViewButton") == "Kingdom"));
+    }
+
+    [Fact]
+    public void WindowsOpenOnTopAndGoBack()
+    {
+        Run("click " + Hud + "userAvatar");
+        Assert.True(Until(() => Active(Profile)));
+        Run("click " + Profile + "changeAvatarButton");
+        Assert.True(Until(() => Active("GameManager/uiWindows/selectUserAvatar") && !Active(Profile)));
+        UIWindow.GoBack();
+        Assert.True(Active(Profile));
+        UIWindow.ShowClean();
+        Assert.False(Active(Profile));
+    }
+
+    [Fact]
+    public void RenamingShowsTheNameEverywhereAndAShortNameIsRefused()
+    {
+        string name = "Ren" + DateTime.Now.Ticks % 100000;
+        Run("click " + Profile + "changeNameButton");
+        Assert.True(Until(() => Active(Modals + "changeNameModal")));
+        Run("type " + Modals + "changeNameModal/nameInput " + name);
+        Assert.Equal(name.Length + "/12", GameFixture.Text(Modals + "changeNameModal/charsLeftLabel"));
+        Run("call " + Modals + "changeNameModal SubmitName");
+        Assert.True(Until(() => GameFixture.Text(Hud + "cityViewTopMenu/userNameLabel") == name));
+        Assert.Equal(name, GameFixture.Text(Profile + "profileNameLabel"));
+        Assert.Equal(name, Me.Name);
+        Assert.True(Until(() => !Active(Modals + "changeNameModal"), 4f));
+        Run("click " + Profile + "changeNameButton");
+        Assert.True(Until(() => Active(Modals + "changeNameModal")));
+        Run("type " + Modals + "changeNameModal/nameInput ab");
+        Run("call " + Modals + "changeNameModal SubmitName");
+        Assert.True(Until(() => GameFixture.Text(Modals + "changeNameModal/statusLabel") == "This name can't be used."));
+        Assert.Equal(name, Me.Name);
+        UIModal.Instance.HideAll();
+    }
+
+    [Fact]
+    public void TheOlderRenameFormMarksTheAnswer()
+    {
+        Run("click " + Hud + "userAvatar");
+        Run("wait 0.2");
+        Run("type " + Profile + "changeUserName/inputFieldLabel x");
+        Run("call " + Profile + "changeUserName SubmitName");
+        Assert.True(Until(() => GameHost.Find(Profile + "changeUserName/showNameIsAcceptedSprite").GetComponent<UISprite>().spriteName == "mark_x"));
+        Assert.Equal("Characters left: 11", GameFixture.Text(Profile + "changeUserName/charsLeftLabel"));
+    }
+
+    [Fact]
+    public void PickingAFlagSetsTheCountry()
+    {
+        Run("click " + Profile + "changeFlagButton");
+        Assert.True(Until(() => Active(Modals + "changeFlagModal/grid/France")));
+        Run("click " + Modals + "changeFlagModal/grid/France");
+        Assert.True(Until(() => (string)Me.User["countryCode"] == "FR" && Game.Instance.User.CountryCode == "FR"));
+        Assert.True(Until(() => !Active(Modals + "changeFlagModal")));
+    }
+
+    [Fact]
+    public void ChangingSideAndAvatarChangesTheHudAvatar()
+    {
+        Run("click " + Profile + "changeSideButton");
+        Assert.True(Until(() => Active("GameManager/uiWindows/selectPlayerSide")));
+        Run("click GameManager/uiWindows/selectPlayerSide/southButton");
+        Assert.True(Until(() => (int)Me.User["side"] == 2 && !Active("GameManager/uiWindows/selectPlayerSide")));
+        Run("click " + Profile + "changeAvatarButton");
+        Run("wait 0.2");
+        Run("call GameManager/uiWindows/selectUserAvatar SelectAvatar 3");
+        Run("click GameManager/uiWindows/selectUserAvatar/confirmButton");
+        Assert.True(Until(() => (int)Me.User["avatarId"] == 3));
+        Until(() => GameHost.Find(Hud + "userAvatar").GetComponent<UISprite>().spriteName == "2_avatar_3");
+        Assert.Equal("2_avatar_3", GameHost.Find(Hud + "userAvatar").GetComponent<UISprite>().spriteName);
+        UIWindow.ShowClean();
+    }
+
+    [Fact]
+    public void MusicAndLanguageOptionsApply()
+    {
+        OpenMore("options");
+        string music = More + "options/soundOptions/musicToggle";
+        Run("click " + music);
+        Assert.False(SoundManager.Instance.IsGameMusicOn);
+        Assert.Equal(GameHost.Find(music).GetComponent<UIToggleButtons>().disabledColor, GameHost.Find(music + "/onState").GetComponent<UISprite>().color);
+        Run("click " + music);
+        Assert.True(SoundManager.Instance.IsGameMusicOn);
+        Run("click " + More + "options/languageSpanish");
+        Assert.Equal("Tu nombre ha cambiado.", I2.Loc.ScriptLocalization.ChangeNameSuccessMessage);
+        OpenMore("support");
+        OpenMore("options");
+        Assert.Equal("Español", GameFixture.Text(More + "options/languageOptions/currentLanguage"));
+        Run("click " + More + "options/languageEnglish");
+        UIWindow.ShowClean();
+    }
+
+    [Fact]
+    public void PushSettingsAreSavedWhenTheViewCloses()
+    {
+        OpenMore("pushSettings");
+        Assert.True(Until(() => Active(More + "pushSettings/table/headerPrefab(Clone)/grid/8")));
+        Run("click " + More + "pushSettings/table/headerPrefab(Clone)/grid/8");
+        OpenMore("support");
+        Assert.True(Until(() => Me.State["device"] != null && (string)Me.State["device"]["pushNotificationSettings"]["8"] == "off"));
+        Assert.True(Until(() => GameFixture.Text(More + "support/faqGrid") == "How do I build?"));
+        UIWindow.ShowClean();
+    }
+
+    [Fact]
+    public void SigningOutAsksToSignInAndTheEmailAccountComesBack()
+    {
+        int id = Game.Instance.User.Id;
+        string email = "lord" + id + "@example.com";
+        OpenOverlay();
+        Assert.True(Active(Overlay + "signIn"));
+        Run("type " + Overlay + "signIn/email " + email);
+        Run("type " + Overlay + "signIn/password pw" + id);
+        int inits = Inits();
+        Run("click " + Overlay + "signIn/createAccountButton");
+        Assert.True(Relogged(inits, () => Me.Email == email));
+        OpenOverlay();
+        int signIns = Count("-> 1004");
+        Run("click " + Overlay + "logOutButton");
+        Assert.True(Answered("-> 1004", signIns) && Active(Overlay + "signIn"));
+        Run("click " + Overlay + "signIn/forgotPasswordButton");
+        Assert.True(Until(() => m_Game.Logged("password reset mail to " + email)));
+        Run("type " + Overlay + "signIn/password wrong");
+        int refusals = Count("-> 1003");
+        Run("click " + Overlay + "signIn/signInButton");
+        Assert.True(Answered("-> 1003", refusals));
+        Assert.Equal("InvalidLoginCredentials", GameFixture.Text(Overlay + "signIn/errorLabel"));
+        Run("type " + Overlay + "signIn/password pw" + id);
+        inits = Inits();
+        Run("click " + Overlay + "signIn/signInButton");
+        Assert.True(Relogged(inits, () => Game.Instance.User.Id == id && !Active(Overlay + "signIn")));
+    }
+
+    [Fact]
+    public void FacebookLinksAndAnotherGameCanSwitchToIt()
+    {
+        int id = Game.Instance.User.Id;
+        string fb = "fb" + id;
+        Facebook.Unity.FB.SetTestUser(fb, "Arthur", null, null);
+        OpenMore("connectivity");
+        Run("click " + More + "connectivity/facebookOptions/loggedOutState/connectButton");
+        Assert.True(Until(() => Active("GameManager/uiModals/facebookModal/container/introView")));
+        Run("call GameManager/uiModals/facebookModal IntroButtonOnClick");
+        Assert.True(Until(() => Active("GameManager/uiModals/facebookModal/container/succesfulConnectView") && Me.FacebookId == fb));
+        Run("click GameManager/uiModals/facebookModal/closeButton");
+        Facebook.Unity.FB.LogOut();
+        OpenOverlay();
+        int inits = Inits();
+        Run("click " + Overlay + "newAccountButton");
+        Assert.True(Relogged(inits, () => Game.Instance.User.Id != id));
+        OpenMore("connectivity");
+        Run("click " + More + "connectivity/facebookOptions/loggedOutState/connectButton");
+        Assert.True(Until(() => Active("GameManager/uiModals/facebookModal/container/introView")));
+        Run("call GameManager/uiModals/facebookModal IntroButtonOnClick");
+        Assert.True(Until(() => Active("GameManager/uiModals/facebookModal/container/selectAccountView")));
+        Assert.Equal(m_Game.Server.FindPlayer(id).Name, GameFixture.Text("GameManager/uiModals/facebookModal/fbSelectAccountView/facebookName"));
+        Run("call GameManager/uiModals/facebookModal SelectFacebookAccountOnClick");
+        inits = Inits();
+        Run("call GameManager/uiModals/facebookModal ConfirmOnClick");
+        Assert.True(Relogged(inits, () => Game.Instance.User.Id == id));
+        UIModal.Instance.HideAll();
+    }
+
+    [Fact]
+    public void GooglePlaySignInLinksAndLogsIn()
+    {
+        int id = Game.Instance.User.Id;
+        GooglePlayGames.PlayGamesPlatform.TestUserId = "gp" + id;
+        OpenMore("connectivity");
+        Run("click " + More + "connectivity/googlePlayOptions/loggedOutState/connectButton");
+        Assert.True(Until(() => Active("GameManager/uiModals/GooglePlayModal/container/introView")));
+        Run("click GameManager/uiModals/GooglePlayModal/container/introView/signInButton");
+        Assert.True(Until(() => Me.GooglePlayId == "gp" + id && AccountManager.IsGPAuthentificated));
+        Run("click GameManager/uiModals/GooglePlayModal/closeButton");
+        OpenOverlay();
+        int signIns = Count("-> 1004");
+        Run("click " + Overlay + "logOutButton");
+        Assert.True(Answered("-> 1004", signIns) && Active(Overlay + "googleButton"));
+        int inits = Inits();
+        Run("click " + Overlay + "googleButton");
+        Assert.True(Relogged(inits, () => Game.Instance.User.Id == id));
+    }
+
+    [Fact]
+    public void MaintenanceAndUpdateAnswersOfTheGate()
+    {
+        m_Game.Server.GateCode = 2001;
+        GameManager.Instance.InitGame();
+        Assert.True(Until(() => Active("GameManager/uiWindows/maintenance") && !GameManager.isInitialising, 10f));
+        m_Game.Server.GateCode = 2003;
+        GameManager.Instance.InitGame();
+        Assert.True(Until(() => Active("GameManager/uiModals/generalModalWithConfirmation") && !GameManager.isInitialising, 10f));
+        Assert.Equal("UpdateAvailableTitle", GameFixture.Text("GameManager/uiModals/generalModalWithConfirmation/headerLabel"));
+        m_Game.Server.GateCode = 0;
+        UIModal.Instance.HideAll();
+        int inits = Inits();
+        GameManager.Instance.InitGame();
+        Assert.True(Relogged(inits, () => !Active("GameManager/uiWindows/maintenance")));
+    }
+
+    [Fact]
+    public void AKickedPlayerTriesAgain()
+    {
+        m_Game.Server.Kick(Game.Instance.User.Id.ToString());
+        Assert.True(Until(() => Active("GameManager/uiModals/uiKickedFromServer")));
+        int inits = Inits();
+        Run("call GameManager/uiModals/uiKickedFromServer TryAgain");
+        Assert.False(Active("GameManager/uiModals/uiKickedFromServer"));
+        Assert.True(Relogged(inits, () => m_Game.Server.Players.Any(p => p.Id == Game.Instance.User.Id && p.Session != null)));
+    }
+
+    [Fact]
+    public void TooLittleGoldAsksToBuyAndTheGoldButtonOpensTheStore()
+    {
+        Assert.False(GameManager.Instance.CheckIfEnoughGoldAvailable((int)Game.Instance.GoldAmount + 1));
+        Assert.True(Until(() => Active("GameManager/uiModals/generalModalWithConfirmation")));
+        Assert.Equal("NotEnoughGold", GameFixture.Text("GameManager/uiModals/generalModalWithConfirmation/headerLabel"));
+        Run("click GameManager/uiModals/generalModalWithConfirmation/cancelButton");
+        Assert.True(Until(() => !Active("GameManager/uiModals/generalModalWithConfirmation")));
+        Run("click " + Hud + "mainGoldButton");
+        Assert.True(Until(() => Active("GameManager/uiWindows/store") && m_Game.Logged("city.trackingHandler.store")));
+        UIWindow.ShowClean();
+    }
+
+    [Fact]
+    public void AStuckLoaderUnblocksItself()
+    {
+        GameManager.Instance.BlockUI();
+        Assert.True(Active(Hud + "fullScreenPreloader"));
+        Assert.True(Until(() => !Active(Hud + "fullScreenPreloader"), 17f));
+    }
+
+    [Fact]
+    public void PowerAndCoordinatesAreShown()
+    {
+        System.Text.Json.Nodes.JsonObject power = new System.Text.Json.Nodes.JsonObject();
+        power["power"] = 12345;
+        m_Game.Server.Push(Me, "onRefreshPower", power);
+        Assert.True(Until(() => GameFixture.Text(Hud + "headerPowerLabel") == "12,345"));
+        GameManager.Instance.uiScripts.uiKingdomViewTopMenu.coordinatesNotification.ShowCoordinatesNotification("1", "10", "20");
+        Assert.Equal("S: 1   X: 10   Y: 20", GameFixture.Text(Hud + "kingdomViewTopMenu/coordinatesNotification"));
+    }
+}

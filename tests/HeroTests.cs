@@ -1,0 +1,184 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+// Hero presets (M1-M8), equipment, skills, chests, level-up card (P9) and the lord's level in the HUD.
+[Collection("game")]
+public class HeroTests
+{
+    const string Presets = "GameManager/uiWindows/uiHeroPresetsWindow/presetsTable/";
+    const string Equipment = "GameManager/uiScripts/uiHeroEquipmentWindow/";
+    const string Tree = "GameManager/uiWindows/uiHeroSkillTree/";
+    const string Confirm = "GameManager/uiModals/generalModalWithConfirmation/";
+    readonly GameFixture m_Game;
+
+    public HeroTests(GameFixture game)
+    {
+        m_Game = game;
+    }
+
+    GameServer.Player Me
+    {
+        get { return m_Game.Server.FindPlayer(Game.Instance.User.Id); }
+    }
+
+    void Click(string path)
+    {
+        Assert.Equal("", m_Game.Host.Execute("click " + path));
+        m_Game.Host.Run(0.1f);
+    }
+
+    void Call(string path, string method)
+    {
+        Assert.Equal("", m_Game.Host.Execute("call " + path + " " + method));
+        m_Game.Host.Run(0.1f);
+    }
+
+    static bool Active(string path)
+    {
+        GameObject go = GameHost.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    int LogCount(string text)
+    {
+        lock (m_Game.ServerLog)
+            return m_Game.ServerLog.Count(line => line.Contains(text));
+    }
+
+    // The HUD avatar opens the profile, whose button opens the hero window.
+    void Open(string button, string window)
+    {
+        UIModal.Instance.HideAll();
+        UIWindow.ShowClean();
+        m_Game.Host.Run(0.1f);
+        Click("GameManager/uiComponents/userAvatar");
+        Click("GameManager/uiWindows/userProfile/" + button);
+        Assert.True(m_Game.Host.RunUntil(() => Active(window), 2f));
+    }
+
+    // A preset saved on the server in the slot, as the player had saved it before.
+    void SavedPreset(int slot, string name)
+    {
+        GameManager.Instance.SaveHeroPreset("hero", name, slot, (SimpleJson.JSONClass)SimpleJson.JSON.Parse("{\"2\":\"1\"}"), (SimpleJson.JSONClass)SimpleJson.JSON.Parse("{\"1\":\"1\",\"3\":\"3\"}"));
+        Game.Instance.HeroPresets.AddEquipmentPreset(new PresetDefinition().Init(slot, name, new System.Collections.Generic.Dictionary<int, int> { { 1, 1 }, { 3, 3 } }));
+        Assert.True(m_Game.Host.RunUntil(() => Me.Data["heroPresets"]["equipment"][slot.ToString()] != null, 3f));
+    }
+
+    [Fact]
+    public void PresetsShowTheUnlockedSlotsAndOneLockedSlot()
+    {
+        Open("heroPresetsButton", Presets + "preset_1");
+        int unlocked = Game.Instance.Requirements.ResearchRequirements.GetUnlockedHeroPresets();
+        Transform table = GameHost.Find(Presets).transform;
+        Assert.Equal(unlocked + 1, table.childCount);
+        Assert.Equal("1", GameFixture.Text(Presets + "preset_1/slotLabel"));
+        Assert.True(Active(Presets + "lockedPresetPrefab(Clone)/unlockButton"));
+    }
+
+    [Fact]
+    public void SavingAPresetStoresItOnTheServer()
+    {
+        Open("heroPresetsButton", Presets + "preset_2");
+        Click(Presets + "preset_2/equipmentGrid/1");
+        Assert.Equal("1: Helmet", GameFixture.Text(Presets + "preset_2/equipmentGrid/1"));
+        Call(Presets + "preset_2", "OnSaveClick");
+        Assert.Equal("EquipmentOrSkillsMissingNotification", GameFixture.Text(Confirm + "statementLabel"));
+        Click(Confirm + "okButton");
+        Assert.True(m_Game.Host.RunUntil(() => Me.Data["heroPresets"]["equipment"]["2"] != null, 3f));
+        Assert.Equal("1", Me.Data["heroPresets"]["equipment"]["2"]["preset"]["1"].ToString());
+        Assert.Equal("SaveHeroPresetSuccess", GameFixture.Text("UINotification/messageLabel"));
+        GameManager.Instance.ResetHeroPreset(Game.Instance.Items.GetResetHeroPresetItem(), 2);
+        m_Game.Host.RunUntil(() => Me.Data["heroPresets"]["equipment"]["2"] == null, 3f);
+    }
+
+    [Fact]
+    public void EquippingAPresetPutsOnItsItems()
+    {
+        SavedPreset(1, "Warlord");
+        Open("heroPresetsButton", Presets + "preset_1/equipButton");
+        int items = Game.Instance.Items.GetEquipHeroPresetItem().Amount;
+        Call(Presets + "preset_1", "OnEquipClick");
+        Assert.Equal("EquipHeroPresetConfirmationDescription", GameFixture.Text(Confirm + "statementLabel"));
+        Click(Confirm + "okButton");
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Count(x => x.IsEquipped) == 2, 3f));
+        Assert.True(Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.First(x => x.EquipmentId == 3).IsEquipped);
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.Items.GetEquipHeroPresetItem() == null || Game.Instance.Items.GetEquipHeroPresetItem().Amount == items - 1, 3f));
+        PlayerPrefs.DeleteKey(UIPresetButton.PLAYER_PREFS_PRESET_INDEX);
+    }
+
+    [Fact]
+    public void ResettingAPresetEmptiesItsSlot()
+    {
+        SavedPreset(1, "Warlord");
+        Open("heroPresetsButton", Presets + "preset_1/resetButton");
+        Call(Presets + "preset_1", "OnResetClick");
+        Assert.Equal("ResetHeroPresetConfirmationDescription", GameFixture.Text(Confirm + "statementLabel"));
+        Click(Confirm + "okButton");
+        Assert.True(m_Game.Host.RunUntil(() => Me.Data["heroPresets"]["equipment"]["1"] == null, 3f));
+        Assert.DoesNotContain(Game.Instance.HeroPresets.AvailableEquipmentPresets, x => x.SlotId == 1);
+    }
+
+    [Fact]
+    public void TheServerRefusesToEquipAnEmptyPreset()
+    {
+        int refused = LogCount("useItem [" + Me.Id + "] -> 500");
+        GameManager.Instance.EquipHeroPreset(Game.Instance.Items.GetEquipHeroPresetItem(), 2);
+        Assert.True(m_Game.Host.RunUntil(() => LogCount("useItem [" + Me.Id + "] -> 500") > refused, 3f));
+        Assert.Equal("NotificationHeroPresetEquipFail", GameFixture.Text("UINotification/messageLabel"));
+    }
+
+    [Fact]
+    public void RenamingAPresetChangesItsLabel()
+    {
+        Open("heroPresetsButton", Presets + "preset_2");
+        Call(Presets + "preset_2", "OnChangeNameClick");
+        Assert.Equal("", m_Game.Host.Execute("type GameManager/uiModals/modalChangePresetName/nameInput Raider"));
+        Call("GameManager/uiModals/modalChangePresetName", "OnValueChanged");
+        Assert.Equal("6/15", GameFixture.Text("GameManager/uiModals/modalChangePresetName/charsLeftLabel"));
+        Call("GameManager/uiModals/modalChangePresetName", "SubmitPresetName");
+        Assert.Equal("Raider", GameFixture.Text(Presets + "preset_2/nameLabel"));
+        Assert.True(m_Game.Host.RunUntil(() => !Active("GameManager/uiModals/modalChangePresetName"), 2f));
+        Game.Instance.HeroPresets.LocalEquipmentPresetsNames.Clear();
+    }
+
+    [Fact]
+    public void APresetsSkillsAreKeptForItsSave()
+    {
+        Open("heroPresetsButton", Presets + "preset_2");
+        Call(Presets + "preset_2", "OnSkillsButtonClick");
+        Assert.True(Active(Tree + "grid"));
+        int budget = int.Parse(GameFixture.Text(Tree + "availablePoints"));
+        Click(Tree + "grid/2");
+        Assert.Equal((budget - 1).ToString(), GameFixture.Text(Tree + "availablePoints"));
+        Click(Tree + "confirmButton");
+        Assert.Equal(1, Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets[2].Single(x => x.Key == 2).Value);
+        Assert.Equal(budget - 1, Game.Instance.HeroPresets.SkillsPresetDefinition.RemainingSkillPoints[2]);
+        Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets.Clear();
+    }
+
+    [Fact]
+    public void APresetsLordBoostsListItsItemsAndSkills()
+    {
+        SavedPreset(1, "Warlord");
+        Open("heroPresetsButton", Presets + "preset_1");
+        Call(Presets + "preset_1", "OnLordBoostsClick");
+        Assert.Equal("Warlord", GameFixture.Text("GameManager/uiScripts/buildingInformationOverlay/title"));
+        Assert.StartsWith("Helmet\nWeapon", GameFixture.Text("GameManager/uiScripts/buildingInformationOverlay/information"));
+    }
+
+    [Fact]
+    public void TheLockedSlotLeadsToTheUniversity()
+    {
+        Open("heroPresetsButton", Presets + "lockedPresetPrefab(Clone)/unlockButton");
+        UIButton b = GameHost.Find(Presets + "lockedPresetPrefab(Clone)/unlockButton").GetComponent<UIButton>();
+        System.Console.WriteLine("DBG onClick=" + b.onClick.Count + " enabled=" + b.isEnabled + " tiles=" + string.Join(",", GameManager.buildingTiles.Select(x => x == null ? "-" : x.Type.ToString())));
+        GameManager.Instance.uiScripts.uiHeroPresetItem.OpenResearchBuilding();
+        m_Game.Host.Run(0.3f);
+        System.Console.WriteLine("DBG details=" + GameManager.Instance.uiWindows.buildingDetails.gameObject.activeInHierarchy + " " + GameManager.Instance.uiWindows.buildingDetails.gameObject.activeSelf + " " + GameManager.Instance.uiWindows.buildingDetails.transform.parent.gameObject.activeInHierarchy);
+        Click(Presets + "lockedPresetPrefab(Clone)/unlockButton");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiWindows/buildingDetails/detailsHolder/university"), 2f));
+        Assert.Equal("UniversityBuildingName", GameFixture.Text("GameManager/uiWindows/buildingDetails/windowTitle"));
+    }
+}

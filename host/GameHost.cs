@@ -157,6 +157,8 @@ public class GameHost
     {
         if (type.IsEnum)
             return Enum.Parse(type, text, true);
+        if (type == typeof(GameObject))
+            return Find(text);
         return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
     }
 

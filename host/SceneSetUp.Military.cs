@@ -13,6 +13,9 @@ public static partial class SceneSetUp
         BuildingDetailsTypes content = s.uiBuildingDetails.contentType;
         foreach (System.Reflection.FieldInfo f in typeof(BuildingDetailsTypes).GetFields())
             Under(((GameObject)f.GetValue(content)).transform, s.uiBuildingDetails.detailsHolder.transform);
+        // The details' tip sits in a holder of its own (which the university's details hide).
+        if (s.uiBuildingDetails.windowTip.transform.parent == s.uiBuildingDetails.transform)
+            Under(s.uiBuildingDetails.windowTip, Child(s.uiBuildingDetails.gameObject, "windowTipHolder").transform);
         One(ref content.barracks, s.uiBarracks);
         Child(content.barracks, "troopsTab").AddComponent<UITroopsTabContent>();
         One(ref s.uiBarracks.trainTroopsMenu, s.uiTrainTroopsMenu);
@@ -31,10 +34,14 @@ public static partial class SceneSetUp
         Prefab(s.uiHospital.rowPrefab);
         Prefab(embassy.troopPrefab);
 
-        // The profile's buttons open the hero presets, skill tree and equipment windows; their rows are prefabs.
+        // The profile's buttons open the hero presets, skill tree and equipment windows; its shortcut bar equips a preset;
+        // their rows are prefabs.
         OpensWindow(Child(w.userProfile.gameObject, "heroPresetsButton"), w.uiHeroPresetsWindow);
         OpensWindow(Child(w.userProfile.gameObject, "heroSkillsButton"), w.uiHeroSkillTree);
         OpensWindow(Child(w.userProfile.gameObject, "heroEquipmentButton"), s.uiHeroEquipmentWindow.GetComponent<UIPanel>());
+        UIPresetButton shortcut = Prefab(Child(w.userProfile.gameObject, "presetShortcuts").AddComponent<UIPresetsHolder>().presetButtonPrefab).AddComponent<UIPresetButton>();
+        shortcut.activeButton.SetActive(false);
+        shortcut.lockedButton.SetActive(false);
         UIHeroPresetsWindow heroPresets = w.uiHeroPresetsWindow.gameObject.AddComponent<UIHeroPresetsWindow>();
         Prefab(heroPresets.presetPrefab).AddComponent<UIHeroPresetItem>();
         Child(Prefab(heroPresets.lockedPresetPrefab), "unlockButton").AddComponent<UIButton>();

@@ -90,6 +90,8 @@ public static partial class SceneSetUp
         gm.uiModals.terrainTileDetails.gameObject.AddComponent<ForestTileDetailsWindow>();
         gm.uiModals.wonderForestTileDetails.gameObject.AddComponent<ForestTileDetailsWindow>();
         w.marchMenu.gameObject.AddComponent<UIMarchMenu>();
+        w.uiBookmarksWindow.gameObject.AddComponent<UIBookmarksWindow>();
+        One(ref c.tileDisplayBonus, s.uiTileBonus);
         UIWindowButton marchMenuButton = c.marchMenuButton.AddComponent<UIWindowButton>();
         Object.DestroyImmediate(marchMenuButton.window.gameObject);
         marchMenuButton.window = w.marchMenu;
@@ -156,6 +158,26 @@ public static partial class SceneSetUp
         ChatPanel(w.chat, "changeLanguageChat").AddComponent<UIChangeLanguageChat>();
         ChatPanel(w.chat, "blockedUsers").AddComponent<UIBlockedUsers>();
 
+        // Mail: the HUD's unread badge is the mail button; the inbox and the reports list (with the report being read)
+        // are views inside the mail window, shown by its two tabs (one at a time).
+        c.unreadMail.AddComponent<UIUnreadMail>();
+        UIToggle[] mailTabs = { s.uiMail.mailTab, s.uiMail.reportsTab };
+        foreach (UIToggle tab in mailTabs)
+        {
+            UIToggle mailTab = tab;
+            mailTab.optionCanBeNone = false;
+            EventDelegate.Add(mailTab.onChange, () =>
+            {
+                if (mailTab.value)
+                    foreach (UIToggle other in mailTabs)
+                        if (other != mailTab)
+                            other.value = false;
+            });
+        }
+        w.inbox.transform.SetParent(w.mail.transform, false);
+        s.uiMail.reportsGrid.transform.SetParent(s.uiMail.reportsView.transform, false);
+        s.uiMail.reportDetails.transform.SetParent(s.uiMail.reportsView.transform, false);
+
         // Quests: the HUD button opens the hub, whose buttons open the city, daily/VIP and alliance quest windows;
         // the city quest rows are prefabs (off-screen) of a header, a collectable row and a plain row.
         OpensWindow(c.questsButton, w.recommendedQuests);
@@ -180,6 +202,33 @@ public static partial class SceneSetUp
         giftButton.view = gm.uiModals.secretGiftModal.gameObject;
         giftButton.mAction = UIModalButton.ModalAction.Show;
         Prefab(gm.uiModals.activateVIPModal.gameObject.AddComponent<UIActivateVIPModal>().levelBulletPrefab);
+
+        // Screens no holder names (the "more" menu opens them, uiMoreMenu.OpenWindow): the leaderboards menu, a button a board, and the board;
+        // refer a friend with its referrals list.
+        GameObject windows = w.cityQuests.transform.parent.gameObject;
+        UIPanel board = Window(windows, "leaderboard");
+        Prefab(board.gameObject.AddComponent<UILeaderboardDetails>().rowPrefab);
+        UIPanel boards = Window(s.uiMoreWindows.gameObject, "leaderboards");
+        foreach (UILeaderboardButton.LeaderboardRequestFor forWho in new[] { UILeaderboardButton.LeaderboardRequestFor.Kingdom, UILeaderboardButton.LeaderboardRequestFor.Alliance })
+        {
+            foreach (UILeaderboardButton.LeaderboardActionType type in new[] { UILeaderboardButton.LeaderboardActionType.Power, UILeaderboardButton.LeaderboardActionType.ResourceGathered, UILeaderboardButton.LeaderboardActionType.TroopsKilled, UILeaderboardButton.LeaderboardActionType.MonstersKilled })
+            {
+                UILeaderboardButton button = Child(boards.gameObject, (forWho == UILeaderboardButton.LeaderboardRequestFor.Kingdom ? "players" : "alliances") + type).AddComponent<UILeaderboardButton>();
+                button.leaderboardActionType = type;
+                button.leaderboardRequestFor = forWho;
+                Object.DestroyImmediate(button.window.gameObject);
+                button.window = board;
+            }
+        }
+        UIReferAFriend refer = Window(s.uiMoreWindows.gameObject, "referAFriend").gameObject.AddComponent<UIReferAFriend>();
+        Prefab(refer.rewardPrefab).AddComponent<UIGameEventPrizeListing>();
+        UIReferralsList referrals = Window(refer.gameObject, "referrals").gameObject.AddComponent<UIReferralsList>();
+        Object.DestroyImmediate(referrals.uiReferAFriend.gameObject);
+        referrals.uiReferAFriend = refer;
+        Prefab(referrals.prefab).AddComponent<UIReferralListing>();
+        OpensView(Child(s.uiMoreMenu.gameObject, "leaderboardsButton"), s.uiMoreMenu, boards.gameObject);
+        OpensView(Child(s.uiMoreMenu.gameObject, "referAFriendButton"), s.uiMoreMenu, refer.gameObject);
+        Taps(Child(refer.gameObject, "referralsButton"), () => referrals.gameObject.SetActive(true));
         UICityQuests cityQuests = w.cityQuests.gameObject.AddComponent<UICityQuests>();
         Is(ref cityQuests.containerQuestsDisplay, cityQuests.table.gameObject);
         Prefab(cityQuests.headerQuestsPrefab);
@@ -212,7 +261,7 @@ public static partial class SceneSetUp
             if (i < 2 || (i >= 4 && i < 26))
                 s.uiCityView.tiles[i].tag = "Urban";
             UICityTile cityTile = s.uiCityView.tiles[i].GetComponent<UICityTile>();
-            Under(cityTile.buildingName, cityTile.nameHolder.transform);
+            Is(ref cityTile.nameHolder, cityTile.buildingName.gameObject);
         }
         // The research trees window: each category holds an item per research of its kind, whose tap shows its requirements.
         UIResearchTrees trees = w.researchTrees.gameObject.AddComponent<UIResearchTrees>();
@@ -253,7 +302,11 @@ public static partial class SceneSetUp
         WindowButton(bar.speedUpButton.gameObject, null, UIWindowButton.Action.Show);
         WindowButton(bar.freeVideoAdButton.gameObject, null, UIWindowButton.Action.Show);
         // The speed-up items window's script on its panel.
-        w.speedUpItems.gameObject.AddComponent<UISpeedUpItems>();
+        UISpeedUpItems speedUps = w.speedUpItems.gameObject.AddComponent<UISpeedUpItems>();
+        GameObject itemPrefabs = Child(speedUps.gameObject, "prefabs");
+        itemPrefabs.SetActive(false);
+        Under(speedUps.itemPrefab.transform, itemPrefabs.transform);
+        Under(speedUps.itemStorePrefab.transform, itemPrefabs.transform);
         // The details window's timer bar sits in the holder that shows it while the tile is being built.
         Under(s.uiBuildingDetails.timerDisplay, s.uiBuildingDetails.timeDisplayHolder.transform);
         foreach (UILabel label in s.uiConstructBuilding.urbanBuildings.gridHolder.GetComponentsInChildren<UILabel>(true))
@@ -332,6 +385,13 @@ public static partial class SceneSetUp
         if (field != null && field.gameObject != existing)
             Object.DestroyImmediate(field.gameObject);
         field = existing.GetComponent<T>();
+    }
+
+    static UIPanel Window(GameObject parent, string name)
+    {
+        GameObject go = Child(parent, name);
+        go.SetActive(false);
+        return go.AddComponent<UIPanel>();
     }
 
     static void OpensWindow(GameObject button, UIPanel window)

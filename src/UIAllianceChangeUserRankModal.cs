@@ -7,6 +7,7 @@ public class UIAllianceChangeUserRankModal : MonoBehaviour
 	public UILabel rank;
 	public UIButton promoteButton;
 	public UIButton demoteButton;
+	public UIRankDisplay[] rankRows = new UIRankDisplay[4];
 
 	private AllianceMember m_Member;
 	private int m_Rank;
@@ -28,6 +29,17 @@ public class UIAllianceChangeUserRankModal : MonoBehaviour
 	private void UpdateView()
 	{
 		rank.text = m_Rank.ToString();
+		for (int i = 0; i < rankRows.Length; i++)
+		{
+			if (i + 1 == m_Rank)
+			{
+				rankRows[i].SetSelected();
+			}
+			else
+			{
+				rankRows[i].SetNormal();
+			}
+		}
 		int myRank = Game.Instance.User.AllianceRank;
 		promoteButton.isEnabled = m_Rank + 1 < myRank && m_Rank < 4;
 		demoteButton.isEnabled = m_Rank > 1 && m_Rank < myRank;

@@ -15,6 +15,7 @@ public class UIAllianceProfile : MonoBehaviour
 	public UIButton giftsButton;
 	public UIButton helpButton;
 	public UIButton flagButton;
+	public UIButton privilegesButton;
 	public UIPanel storeWindow;
 	public UIPanel giftsWindow;
 	public UIChangeCountryFlagModal flagModal;
@@ -26,6 +27,7 @@ public class UIAllianceProfile : MonoBehaviour
 		EventDelegate.Set(storeButton.onClick, () => UIWindow.Show(storeWindow, false));
 		EventDelegate.Set(giftsButton.onClick, () => UIWindow.Show(giftsWindow, false));
 		EventDelegate.Set(helpButton.onClick, () => UIWindow.Show(GameManager.Instance.uiWindows.helpRequests));
+		EventDelegate.Set(privilegesButton.onClick, () => UIWindow.Show(GameManager.Instance.uiWindows.allianceRankPrivileges));
 		EventDelegate.Set(flagButton.onClick, () =>
 		{
 			UIChangeCountryFlagModal.isAllianceCountryFlagSelector = true;

@@ -16,6 +16,7 @@ public class UIMail : MonoBehaviour
 	public GameObject reportsView;
 	public UIGrid reportsGrid;
 	public GameObject reportRowPrefab;
+	public UILabel reportDetails;
 
 	private void Awake()
 	{
@@ -45,10 +46,49 @@ public class UIMail : MonoBehaviour
 		{
 			GameObject row = NGUITools.AddChild(reportsGrid.gameObject, reportRowPrefab);
 			row.name = ConvertJson.ToString(report.GetValue("id"));
-			row.GetComponent<UILabel>().text = ConvertJson.ToString(report.GetValue("type")) + " " + ConvertJson.ToString(report.GetValue("timestamp"));
+			row.GetComponent<UILabel>().text = ConvertJson.ToString(report.GetValue("type")) + " " + Utils.FormatTimeToLocalFromString(ConvertJson.ToString(report.GetValue("timestamp")));
+			JSONNode r = report;
+			EventDelegate.Set(row.GetComponent<UIButton>().onClick, () => reportDetails.text = ReportText(r));
 		}
 		reportsGrid.Reposition();
 		GameManager.Instance.UnBlockUI();
+	}
+
+	// What a report says, read through its model class.
+	private static string ReportText(JSONNode report)
+	{
+		switch (ConvertJson.ToString(report.GetValue("type")))
+		{
+			case "scout":
+				ScoutReport scout = new ScoutReport(report);
+				return scout.ScouterUserName + " scouted " + scout.ScoutedUserName + ": about " + scout.ScoutedEstimatedTroopsNumber + " troops";
+			case "monster":
+				MonsterReport monster = new MonsterReport(report);
+				return (monster.HasWon ? "Victory" : "Defeat") + " against a level " + monster.MonsterLevel + " monster: " + monster.TroopsLost + " troops lost, " + monster.Xp + " xp";
+			case "attack":
+				JSONNode battle = report.GetValue("details");
+				return ConvertJson.ToString(battle.GetValue("attacker").GetValue("name")) + " attacked " + ConvertJson.ToString(battle.GetValue("defender").GetValue("name")) + ": " + ConvertJson.ToString(battle.GetValue("result")) + ", " + ConvertJson.ToInt32(battle.GetValue("troopsLost")) + " troops lost";
+			case "gather":
+				GatherReport gather = new GatherReport(report);
+				return "Gathered " + gather.ResourceAmount + " " + gather.ResourceName;
+			case "invite":
+				InviteReport invite = new InviteReport(report);
+				return invite.SenderUserName + " invited you: " + invite.GoldAmount + " gold";
+			case "kingTax":
+				string taxes = string.Empty;
+				foreach (System.Collections.Generic.KeyValuePair<string, JSONNode> resource in new KingTaxReport(report).TradedResources.NodesWithKeys)
+				{
+					taxes += " " + ResourcesTypes.names[ConvertJson.ToInt32(resource.Key)] + " " + ConvertJson.ToInt32(resource.Value);
+				}
+				return "King's tax:" + taxes;
+			case "shieldExpiration":
+				ShieldExpirationRaport shield = new ShieldExpirationRaport(report);
+				return "Shield of " + Utils.FormatTime(shield.ShieldType) + " ended: " + shield.ReasonType + (shield.ReasonPlayer ? " by " + shield.ReasonPlayerName : string.Empty);
+			case "rallyMember":
+				RallyMemberReport member = new RallyMemberReport(report.GetValue("details"), string.Empty);
+				return member.Name + " rallied " + member.TroopsCount + " troops, lost " + member.TroopsLost;
+		}
+		return ConvertJson.ToString(report.GetValue("type"));
 	}
 
 	public void ShowView(View view)

@@ -5,13 +5,7 @@ using UnityEngine;
 public class UIMarchMenu : MonoBehaviour
 {
 	public UIGrid grid;
-	public UIMarchMenuItem rowPrefab;
 	public UILabel emptyLabel;
-
-	void Awake()
-	{
-		NGUITools.SetActive(rowPrefab.gameObject, false);
-	}
 
 	void OnEnable()
 	{
@@ -32,15 +26,15 @@ public class UIMarchMenu : MonoBehaviour
 
 	private UIMarchMenuItem AddRow(string name)
 	{
-		GameObject row = NGUITools.AddChild(grid.gameObject, rowPrefab.gameObject);
-		row.name = name;
-		NGUITools.SetActive(row, true);
-		return row.GetComponent<UIMarchMenuItem>();
+		GameObject row = new GameObject(name);
+		row.transform.SetParent(grid.transform, false);
+		return row.AddComponent<UIMarchMenuItem>();
 	}
 
 	public void Refresh()
 	{
-		Utils.ClearChildren(grid.transform);
+		for (int i = grid.transform.childCount - 1; i >= 0; i--)
+			DestroyImmediate(grid.transform.GetChild(i).gameObject);
 		string city = Game.Instance.Kingdoms.GetDisplayCoordinatesWithKingdomString(new Vector2(Game.Instance.User.X, Game.Instance.User.Y));
 		int rows = 0;
 		foreach (PlayerMarchCacheResource march in GameManager.Instance.PlayerMarchesInfo)

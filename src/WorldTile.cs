@@ -33,7 +33,10 @@ public class WorldTile : MonoBehaviour
 		else if (cacheResource is MonsterCacheResource || cacheResource is WonderCacheResource || cacheResource is GatherPointCacheResource || cacheResource is GatheringCacheResource)
 			nameLabel.text = (cacheResource is WonderCacheResource ? I2.Loc.ScriptLocalization.WonderName : cacheResource is MonsterCacheResource ? GetTileDisplayLocalizedNameString() : cacheResource is GatheringCacheResource ? I2.Loc.ScriptLocalization.Gathering : I2.Loc.ScriptLocalization.Resources) + " " + I2.Loc.ScriptLocalization.Level + " " + cacheResource.Level;
 		else
-			nameLabel.text = string.Empty;
+		{
+			Landmark landmark = System.Array.Find(Game.KingdomLandmarks, x => x != null && x.Coordinates == gridPosition);
+			nameLabel.text = landmark != null ? landmark.Name : string.Empty;
+		}
 	}
 
 	public GameObject GetDetailsModal()

@@ -13,6 +13,8 @@ public class AccountTests
     const string Modals = "GameManager/uiComponents/uiModalHolder/";
     const string More = "GameManager/uiWindows/moreWindows/windows/";
     const string Overlay = "GameManager/uiWindows/signInOverlay/";
+    const string Fb = "GameManager/uiModals/facebookModal";
+    const string Prompt = "GameManager/uiModals/generalModalWithConfirmation";
     readonly GameFixture m_Game;
 
     public AccountTests(GameFixture game)
@@ -55,7 +57,6 @@ public class AccountTests
         return Count("city.cityHandler.postInitGame");
     }
 
-    // Waits until the server has logged the text once more than before and the game has finished starting.
     bool Answered(string text, int before)
     {
         bool ok = Until(() => Count(text) > before, 20f) && Until(() => !GameManager.isInitialising, 5f);
@@ -88,6 +89,8 @@ public class AccountTests
     public void SwitchingViewsSwapsTheMenusAndTheButton()
     {
         Run("call " + Hud + "switchViewButton SwitchGameView");
+        if (!Until(() => Active(Hud + "kingdomViewTopMenu"), 2f))
+            Run("call " + Hud + "switchViewButton SwitchGameView"); // a first tap over another window only goes back to the city
         Assert.True(Until(() => Active(Hud + "kingdomViewTopMenu") && GameFixture.Text(Hud + "switchViewButton") == "City"));
         Assert.False(Active(Hud + "cityViewTopMenu"));
         Run("call " + Hud + "switchViewButton SwitchGameView");
@@ -153,6 +156,8 @@ public class AccountTests
     [Fact]
     public void ChangingSideAndAvatarChangesTheHudAvatar()
     {
+        Run("click " + Hud + "userAvatar");
+        Run("wait 0.2");
         Run("click " + Profile + "changeSideButton");
         Assert.True(Until(() => Active("GameManager/uiWindows/selectPlayerSide")));
         Run("click GameManager/uiWindows/selectPlayerSide/southButton");
@@ -162,8 +167,7 @@ public class AccountTests
         Run("call GameManager/uiWindows/selectUserAvatar SelectAvatar 3");
         Run("click GameManager/uiWindows/selectUserAvatar/confirmButton");
         Assert.True(Until(() => (int)Me.User["avatarId"] == 3));
-        Until(() => GameHost.Find(Hud + "userAvatar").GetComponent<UISprite>().spriteName == "2_avatar_3");
-        Assert.Equal("2_avatar_3", GameHost.Find(Hud + "userAvatar").GetComponent<UISprite>().spriteName);
+        Assert.True(Until(() => GameHost.Find(Hud + "userAvatar").GetComponent<UISprite>().spriteName == "2_avatar_3"));
         UIWindow.ShowClean();
     }
 
@@ -235,10 +239,12 @@ public class AccountTests
         Facebook.Unity.FB.SetTestUser(fb, "Arthur", null, null);
         OpenMore("connectivity");
         Run("click " + More + "connectivity/facebookOptions/loggedOutState/connectButton");
-        Assert.True(Until(() => Active("GameManager/uiModals/facebookModal/container/introView")));
-        Run("call GameManager/uiModals/facebookModal IntroButtonOnClick");
-        Assert.True(Until(() => Active("GameManager/uiModals/facebookModal/container/succesfulConnectView") && Me.FacebookId == fb));
-        Run("click GameManager/uiModals/facebookModal/closeButton");
+        Assert.True(Until(() => Active(Fb + "/container/introView")));
+        Run("call " + Fb + " IntroButtonOnClick");
+        Assert.True(Until(() => Active(Fb + "/container/succesfulConnectView") && Me.FacebookId == fb));
+        Run("click " + Fb + "/closeButton");
+        OpenMore("connectivity");
+        Assert.Equal("You are logged in as Arthur", GameFixture.Text(More + "connectivity/facebookOptions/loggedInUserName"));
         Facebook.Unity.FB.LogOut();
         OpenOverlay();
         int inits = Inits();
@@ -246,13 +252,13 @@ public class AccountTests
         Assert.True(Relogged(inits, () => Game.Instance.User.Id != id));
         OpenMore("connectivity");
         Run("click " + More + "connectivity/facebookOptions/loggedOutState/connectButton");
-        Assert.True(Until(() => Active("GameManager/uiModals/facebookModal/container/introView")));
-        Run("call GameManager/uiModals/facebookModal IntroButtonOnClick");
-        Assert.True(Until(() => Active("GameManager/uiModals/facebookModal/container/selectAccountView")));
-        Assert.Equal(m_Game.Server.FindPlayer(id).Name, GameFixture.Text("GameManager/uiModals/facebookModal/fbSelectAccountView/facebookName"));
-        Run("call GameManager/uiModals/facebookModal SelectFacebookAccountOnClick");
+        Assert.True(Until(() => Active(Fb + "/container/introView")));
+        Run("call " + Fb + " IntroButtonOnClick");
+        Assert.True(Until(() => Active(Fb + "/container/selectAccountView")));
+        Assert.Equal(m_Game.Server.FindPlayer(id).Name, GameFixture.Text(Fb + "/fbSelectAccountView/facebookName"));
+        Run("call " + Fb + " SelectFacebookAccountOnClick");
         inits = Inits();
-        Run("call GameManager/uiModals/facebookModal ConfirmOnClick");
+        Run("call " + Fb + " ConfirmOnClick");
         Assert.True(Relogged(inits, () => Game.Instance.User.Id == id));
         UIModal.Instance.HideAll();
     }
@@ -285,8 +291,8 @@ public class AccountTests
         Assert.True(Until(() => Active("GameManager/uiWindows/maintenance") && !GameManager.isInitialising, 10f));
         m_Game.Server.GateCode = 2003;
         GameManager.Instance.InitGame();
-        Assert.True(Until(() => Active("GameManager/uiModals/generalModalWithConfirmation") && !GameManager.isInitialising, 10f));
-        Assert.Equal("UpdateAvailableTitle", GameFixture.Text("GameManager/uiModals/generalModalWithConfirmation/headerLabel"));
+        Assert.True(Until(() => Active(Prompt) && !GameManager.isInitialising, 10f));
+        Assert.Equal("UpdateAvailableTitle", GameFixture.Text(Prompt + "/headerLabel"));
         m_Game.Server.GateCode = 0;
         UIModal.Instance.HideAll();
         int inits = Inits();
@@ -309,10 +315,10 @@ public class AccountTests
     public void TooLittleGoldAsksToBuyAndTheGoldButtonOpensTheStore()
     {
         Assert.False(GameManager.Instance.CheckIfEnoughGoldAvailable((int)Game.Instance.GoldAmount + 1));
-        Assert.True(Until(() => Active("GameManager/uiModals/generalModalWithConfirmation")));
-        Assert.Equal("NotEnoughGold", GameFixture.Text("GameManager/uiModals/generalModalWithConfirmation/headerLabel"));
-        Run("click GameManager/uiModals/generalModalWithConfirmation/cancelButton");
-        Assert.True(Until(() => !Active("GameManager/uiModals/generalModalWithConfirmation")));
+        Assert.True(Until(() => Active(Prompt)));
+        Assert.Equal("NotEnoughGold", GameFixture.Text(Prompt + "/headerLabel"));
+        Run("click " + Prompt + "/cancelButton");
+        Assert.True(Until(() => !Active(Prompt)));
         Run("click " + Hud + "mainGoldButton");
         Assert.True(Until(() => Active("GameManager/uiWindows/store") && m_Game.Logged("city.trackingHandler.store")));
         UIWindow.ShowClean();

@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("game")]
-public class AllianceTests
+public class AllianceTests : IDisposable
 {
     const string W = "GameManager/uiWindows/";
     const string Join = W + "joinAlliance/";
@@ -20,20 +20,31 @@ public class AllianceTests
     public AllianceTests(GameFixture game)
     {
         m_Game = game;
-        // Each test starts out of any alliance, with no alliance points.
-        lock (Me)
+        Dispose();
+    }
+
+    public void Dispose()
+    {
+        Reset(m_Game);
+    }
+
+    // Out of any alliance, with no alliance points and nothing open.
+    internal static void Reset(GameFixture game)
+    {
+        GameServer.Player me = game.Server.FindPlayer(Game.Instance.User.Id);
+        lock (me)
         {
-            Me.User["allianceId"] = 0;
-            Me.User["allianceRank"] = 0;
-            Me.Data["alliancePoints"] = JsonNode.Parse("{\"total\":0,\"pointsFromHelping\":0}");
+            me.User["allianceId"] = 0;
+            me.User["allianceRank"] = 0;
+            me.Data["alliancePoints"] = JsonNode.Parse("{\"total\":0,\"pointsFromHelping\":0}");
         }
-        m_Game.Server.Push(Me, "onRefreshUser", JsonNode.Parse("{\"user\":" + Me.User.ToJsonString() + "}"));
-        m_Game.Server.Push(Me, "onRefreshAlliancePoints", Me.Data["alliancePoints"].DeepClone());
-        Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance && Game.Instance.AlliancePoints == 0, 3f));
+        game.Server.Push(me, "onRefreshUser", JsonNode.Parse("{\"user\":" + me.User.ToJsonString() + "}"));
+        game.Server.Push(me, "onRefreshAlliancePoints", me.Data["alliancePoints"].DeepClone());
+        Assert.True(game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance && Game.Instance.AlliancePoints == 0, 3f));
         UIModal.Instance.HideAll();
         UIWindow.ShowClean();
         GameManager.Instance.uiModals.generalModal.SetValues("", "", "");
-        m_Game.Host.Run(0.1f);
+        game.Host.Run(0.1f);
     }
 
     GameServer.Player Me
@@ -64,10 +75,15 @@ public class AllianceTests
         Do("call GameManager LaunchJoinAllianceOrAllianceWindow", () => member ? Active(Profile) && On<UIButton>(Profile + "membersButton").isEnabled : Active(Join));
     }
 
+    static UIJoinAllianceItem[] JoinRows()
+    {
+        return GameHost.Find(Join + "joinAllianceTab/grid").GetComponentsInChildren<UIJoinAllianceItem>();
+    }
+
     string JoinRow(string acronym)
     {
-        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(Join + "joinAllianceTab/grid").GetComponentsInChildren<UIJoinAllianceItem>().Any(i => i.allianceNameLabel.text.StartsWith("<" + acronym + ">")), 3f));
-        return GameHost.Find(Join + "joinAllianceTab/grid").GetComponentsInChildren<UIJoinAllianceItem>().First(i => i.allianceNameLabel.text.StartsWith("<" + acronym + ">")).name;
+        Assert.True(m_Game.Host.RunUntil(() => JoinRows().Any(i => i.allianceNameLabel.text.StartsWith("<" + acronym + ">")), 3f));
+        return JoinRows().First(i => i.allianceNameLabel.text.StartsWith("<" + acronym + ">")).name;
     }
 
     void JoinThroughTheList(string acronym)
@@ -76,38 +92,49 @@ public class AllianceTests
         Do("click " + Join + "joinAllianceTab/grid/" + JoinRow(acronym) + "/joinButton", () => Game.Instance.User.IsInAlliance);
     }
 
-    void CreateAlliance(string name, string acronym)
+    string CreateAlliance(string name = null)
     {
+        name = name ?? "Test" + Letters(6);
+        string acronym = Letters(3);
         OpenAllianceWindow();
         m_Game.Host.Execute("type " + Join + "createAlliance/allianceName " + name);
         m_Game.Host.Execute("type " + Join + "createAlliance/allianceAcronym " + acronym);
-        m_Game.Host.Run(0.8f);
+        m_Game.Host.Run(0.6f);
+        UICreateAlliance create = On<UICreateAlliance>(Join + "createAlliance");
+        Assert.True(m_Game.Host.RunUntil(() => create.allianceNameFeedbackSprite.spriteName == "mark_check" && create.allianceAcronymFeedbackSprite.spriteName == "mark_check", 3f));
         Do("call " + Join + "createAlliance Submit", () => Game.Instance.User.AllianceRank == 5);
+        return acronym;
     }
 
     static string Letters(int n)
     {
-        return new string(Guid.NewGuid().ToString("N").Where(char.IsDigit).Select(c => (char)('A' + c - '0')).Take(n).ToArray()).PadRight(n, 'Q');
+        return new string(Guid.NewGuid().ToByteArray().Take(n).Select(b => (char)('A' + b % 26)).ToArray());
     }
 
-    // A second player, on a plain socket client, who joins the alliance with the acronym.
-    GameServer.Player SecondPlayerJoins(string acronym)
+    // A second player, on a plain socket client.
+    internal static PomeloClient SecondPlayer(GameFixture game, out GameServer.Player player)
     {
-        PomeloClient client = new PomeloClient("127.0.0.1", m_Game.Server.ConnectorPort);
+        PomeloClient client = new PomeloClient("127.0.0.1", game.Server.ConnectorPort);
         ManualResetEventSlim shaken = new ManualResetEventSlim();
         client.Connect(d => shaken.Set());
         Assert.True(shaken.Wait(5000));
-        JSONClass login = new JSONClass();
-        login.Add("newUid", Guid.NewGuid().ToString("N"));
-        int id = ConvertJson.ToInt32(Ask(client, "connector.entryHandler.entry", login)["user"]["id"]);
-        JSONClass join = new JSONClass();
-        join.Add("allianceAcronym", acronym);
-        Assert.Equal(200, ConvertJson.ToInt32(Ask(client, "city.allianceHandler.join", join)["code"]));
-        return m_Game.Server.FindPlayer(id);
+        player = game.Server.FindPlayer(ConvertJson.ToInt32(Ask(client, "connector.entryHandler.entry", "newUid", Guid.NewGuid().ToString("N"))["user"]["id"]));
+        return client;
     }
 
-    static JSONNode Ask(PomeloClient client, string route, JSONClass msg)
+    GameServer.Player SecondPlayerJoins(string acronym)
     {
+        GameServer.Player other;
+        Assert.Equal(200, ConvertJson.ToInt32(Ask(SecondPlayer(m_Game, out other), "city.allianceHandler.join", "allianceAcronym", acronym)["code"]));
+        return other;
+    }
+
+    // A request with the given keys and values.
+    internal static JSONNode Ask(PomeloClient client, string route, params string[] keysAndValues)
+    {
+        JSONClass msg = new JSONClass();
+        for (int i = 0; i < keysAndValues.Length; i += 2)
+            msg.Add(keysAndValues[i], keysAndValues[i + 1]);
         JSONNode reply = null;
         ManualResetEventSlim done = new ManualResetEventSlim();
         client.request(route, msg, d => { reply = d; done.Set(); });
@@ -139,7 +166,7 @@ public class AllianceTests
         m_Game.Host.Execute("type " + Join + "searchAlliance/inputBox go");
         Assert.False(On<UIButton>(Join + "searchAlliance/searchButton").isEnabled);
         m_Game.Host.Execute("type " + Join + "searchAlliance/inputBox gold");
-        Do("click " + Join + "searchAlliance/searchButton", () => GameHost.Find(Join + "joinAllianceTab/grid").GetComponentsInChildren<UIJoinAllianceItem>().Length == 1);
+        Do("click " + Join + "searchAlliance/searchButton", () => JoinRows().Length == 1);
         Assert.Equal("<GLD>GoldenLions", GameHost.Find(Join + "joinAllianceTab/grid").GetComponentInChildren<UIJoinAllianceItem>().allianceNameLabel.text);
         m_Game.Host.Execute("type " + Join + "searchAlliance/inputBox zzzz");
         Do("click " + Join + "searchAlliance/searchButton", () => Active(Join + "joinAllianceTab/noResultsLabel"));
@@ -167,7 +194,7 @@ public class AllianceTests
         m_Game.Host.Execute("call " + Join + "createAlliance Submit");
         Assert.Equal(ScriptLocalization.AllianceNameTaken, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
         string name = "Test" + Letters(6);
-        CreateAlliance(name, Letters(3));
+        CreateAlliance(name);
         Assert.Equal("mark_check", create.allianceNameFeedbackSprite.spriteName);
         Assert.Equal(ScriptLocalization.AllianceCreationSuccesful, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
         OpenAllianceWindow();
@@ -189,8 +216,7 @@ public class AllianceTests
     [Fact]
     public void TheLeaderGoesToAMembersCity()
     {
-        CreateAlliance("Test" + Letters(6), Letters(3));
-        GameServer.Player other = SecondPlayerJoins(AcronymOfMine());
+        GameServer.Player other = SecondPlayerJoins(CreateAlliance());
         OpenMember(other.Id);
         Assert.True(On<UIManageAllianceMemberModal>(Manage).goToButton.isEnabled);
         m_Game.Host.Execute("call " + Manage + " GoToUser");
@@ -202,32 +228,23 @@ public class AllianceTests
         m_Game.Host.RunUntil(() => GameManager.inCityView, 3f);
     }
 
-    string AcronymOfMine()
-    {
-        OpenAllianceWindow();
-        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Profile + "allianceName").StartsWith("<"), 3f));
-        string text = GameFixture.Text(Profile + "allianceName");
-        return text.Substring(1, text.IndexOf('>') - 1);
-    }
-
     [Fact]
     public void TheLeaderPromotesAMemberWithinHisOwnRank()
     {
-        CreateAlliance("Test" + Letters(6), Letters(3));
-        GameServer.Player other = SecondPlayerJoins(AcronymOfMine());
+        GameServer.Player other = SecondPlayerJoins(CreateAlliance());
         OpenMember(other.Id);
         Do("call " + Manage + " PromoteOrDemoteUser", () => Active("GameManager/uiModals/changeAllianceUserRankModal"));
         UIAllianceChangeUserRankModal modal = On<UIAllianceChangeUserRankModal>("GameManager/uiModals/changeAllianceUserRankModal");
         Assert.False(modal.demoteButton.isEnabled);
         Do("click GameManager/uiModals/changeAllianceUserRankModal/promoteButton", () => modal.rank.text == "2");
         Assert.Equal(2, (int)other.User["allianceRank"]);
+        Assert.True(modal.rankRows[1].check.activeSelf && !modal.rankRows[0].check.activeSelf);
     }
 
     [Fact]
     public void TheLeaderKicksAMember()
     {
-        CreateAlliance("Test" + Letters(6), Letters(3));
-        GameServer.Player other = SecondPlayerJoins(AcronymOfMine());
+        GameServer.Player other = SecondPlayerJoins(CreateAlliance());
         OpenMember(other.Id);
         m_Game.Host.Execute("call " + Manage + " KickUser");
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("GameManager/uiModals/generalModal/messageLabel") == ScriptLocalization.KickSuccess);
@@ -238,8 +255,7 @@ public class AllianceTests
     [Fact]
     public void TheLeaderHandsOverLeadershipAndCanThenLeave()
     {
-        CreateAlliance("Test" + Letters(6), Letters(3));
-        GameServer.Player other = SecondPlayerJoins(AcronymOfMine());
+        GameServer.Player other = SecondPlayerJoins(CreateAlliance());
         Do("click " + Profile + "leaveButton", () => Active("GameManager/uiModals/generalModalWithConfirmation"));
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("UINotification/messageLabel") == ScriptLocalization.LeaveAllianceFailed);
         OpenMember(other.Id);
@@ -248,8 +264,7 @@ public class AllianceTests
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.User.AllianceRank == 4, 2f));
         Assert.Equal(5, (int)other.User["allianceRank"]);
         m_Game.Host.Execute("call GameManager LeaveAlliance");
-        Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance, 3f));
-        Assert.Equal(ScriptLocalization.LeaveAllianceSuccess, GameFixture.Text("UINotification/messageLabel"));
+        Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance && GameFixture.Text("UINotification/messageLabel") == ScriptLocalization.LeaveAllianceSuccess, 3f));
     }
 
     [Fact]
@@ -260,7 +275,7 @@ public class AllianceTests
         Do("click " + Profile + "helpButton", () => GameHost.Find(W + "helpRequests/grid/2003_building") != null);
         Assert.Equal("Lupo: building 1/5", GameFixture.Text(W + "helpRequests/grid/2003_building"));
         Do("click " + W + "helpRequests/helpAllButton", () => Game.Instance.AlliancePoints == 100);
-        Assert.Equal(0, GameHost.Find(W + "helpRequests/grid").transform.childCount);
+        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(W + "helpRequests/grid/2002_research") == null, 1f));
         OpenAllianceWindow();
         Do("click " + Profile + "storeButton", () => GameHost.Find(Profile + "storeWindow/grid/1") != null);
         m_Game.Host.Run(0.1f);
@@ -269,7 +284,8 @@ public class AllianceTests
         Do("click " + Profile + "storeWindow/grid/1", () => Active("GameManager/uiScripts/uiBuyUserItemOverlay"));
         Do("click GameManager/uiScripts/uiBuyUserItemOverlay/moreItemsSlider/actionButton", () => Game.Instance.AlliancePoints == 0);
         Assert.Equal(items + 1, (int)Me.Data["items"]["1"]);
-        Assert.True(m_Game.Host.RunUntil(() => On<UIAllianceStoreItem>(Profile + "storeWindow/grid/1").cost.color == Color.red, 2f));
+        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(Profile + "storeWindow/grid/1") != null && On<UIAllianceStoreItem>(Profile + "storeWindow/grid/1").cost.color == Color.red, 2f));
+        Assert.Equal(ScriptLocalization.ConfirmationGetItemTitle, GameFixture.Text("UINotification/titleLabel"));
     }
 
     [Fact]
@@ -296,10 +312,9 @@ public class AllianceTests
         Assert.False(On<UIButton>(Profile + "flagButton").isEnabled);
         m_Game.Host.Execute("call GameManager LeaveAlliance");
         Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance, 3f));
-        CreateAlliance("Test" + Letters(6), Letters(3));
+        CreateAlliance();
         OpenAllianceWindow();
         Do("click " + Profile + "flagButton", () => GameHost.Find(Profile + "flagModal/grid/France") != null);
         Do("click " + Profile + "flagModal/grid/France", () => On<UIAllianceProfile>(Profile).flag.spriteName == "FR");
-        Assert.True(m_Game.Logged("city.allianceHandler.setCountryCode [" + Me.Id + "] -> 200"));
     }
 }

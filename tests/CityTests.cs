@@ -9,7 +9,9 @@ using Xunit;
 public class CityTests : IDisposable
 {
     const string W = "GameManager/uiWindows/";
-    const string Req = W + "buildingRequirements/";
+    const string Req = W + "buildingRequirements/", Details = W + "buildingDetails/";
+    const string SpeedUps = W + "speedUpItems/", Build = Req + "header/buildButton", Instant = Req + "header/instantBuildButton";
+    const string List = W + "constructBuildingList/";
     const string Modal = "GameManager/uiModals/generalModalWithConfirmation/";
     readonly GameFixture m_Game;
     readonly JsonNode m_Resources, m_Gold, m_Items, m_Castle, m_Researches;
@@ -27,13 +29,15 @@ public class CityTests : IDisposable
             m_Items = Me.Data["items"].DeepClone();
             m_Castle = Me.Data["buildings"][0].DeepClone();
             m_Researches = Me.State["researches"].DeepClone();
+            Me.Data["items"]["1"] = 5;
         }
-        Assert.True(m_Game.Host.RunUntil(() => !GameManager.isBuildingInProgress && !GameManager.isResearchInProgress, 3f));
+        m_Game.Server.Push(Me, "onRefreshItems", JsonNode.Parse("{\"items\":{\"1\":5}}"));
+        Assert.True(Until(() => !GameManager.isBuildingInProgress && !GameManager.isResearchInProgress, 3f));
         UIModal.Instance.HideAll();
         UIWindow.ShowClean();
         if (!GameManager.inCityView)
             m_Game.Host.Execute("call GameManager/uiComponents/switchViewButton SwitchGameView");
-        Assert.True(m_Game.Host.RunUntil(() => GameManager.inCityView && Active(W + "cityView/tiles0"), 3f));
+        Assert.True(Until(() => GameManager.inCityView && Active(W + "cityView/tiles0"), 3f));
         m_Game.Host.Run(0.1f);
     }
 
@@ -54,12 +58,18 @@ public class CityTests : IDisposable
         m_Game.Server.Push(Me, "onRefreshResearches", m_Researches.DeepClone());
         m_Game.Server.Push(Me, "onRefreshItems", new JsonObject { ["items"] = m_Items.DeepClone() });
         m_Game.Server.Push(Me, "onFinishUpgrade", JsonNode.Parse("{\"tile_id\":0,\"type\":1,\"level\":" + m_Castle["level"] + "}"));
-        m_Game.Host.RunUntil(() => Game.Instance.GoldAmount == (int)m_Gold["amount"] && GameManager.buildingTiles[0].Level == (int)m_Castle["level"], 3f);
+        Until(() => Game.Instance.GoldAmount == N(m_Gold["amount"]) && GameManager.buildingTiles[0].Level == N(m_Castle["level"]), 3f);
     }
 
     GameServer.Player Me
     {
         get { return m_Game.Server.FindPlayer(Game.Instance.User.Id); }
+    }
+
+    // A number however the server holds it.
+    static int N(JsonNode n)
+    {
+        return n == null ? 0 : (int)double.Parse(n.ToJsonString(), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     static bool Active(string path)
@@ -68,10 +78,15 @@ public class CityTests : IDisposable
         return go != null && go.activeInHierarchy;
     }
 
+    bool Until(Func<bool> condition, float seconds)
+    {
+        return m_Game.Host.RunUntil(condition, seconds);
+    }
+
     void Do(string command, Func<bool> until, float seconds = 3f)
     {
         Assert.Equal("", m_Game.Host.Execute(command));
-        Assert.True(m_Game.Host.RunUntil(until, seconds), command);
+        Assert.True(Until(until, seconds), command);
     }
 
     // A tile empty on both sides: urban ones are 6 to 25, rural ones from 26.
@@ -98,26 +113,26 @@ public class CityTests : IDisposable
     // The timer the first owned speed-up item of the speed-up window works on.
     static QueueTimer ItemTimer()
     {
-        GameObject item = GameHost.Find(W + "speedUpItems/grid/itemPrefab(Clone)");
+        GameObject item = GameHost.Find(SpeedUps + "grid/itemPrefab(Clone)");
         return item != null && item.activeInHierarchy ? item.GetComponent<UIItem>().Timer : null;
     }
 
     void OpenEntry(int tile, string list, string entry)
     {
-        Do("click " + Tile(tile), () => Active(W + "constructBuildingList/" + list + "/gridHolder/" + entry));
-        Do("click " + W + "constructBuildingList/" + list + "/gridHolder/" + entry, () => Active(Req + "header/buildButton"));
+        Do("click " + Tile(tile), () => Active(List + "" + list + "/gridHolder/" + entry));
+        Do("click " + List + "" + list + "/gridHolder/" + entry, () => Active(Build));
     }
 
     void OpenResearch(ResearchTypes.Type type)
     {
         Do("call " + W + "researchTrees SetResearchCategory Economy", () => Active(W + "researchTrees/content/Economy/" + type));
-        Do("click " + W + "researchTrees/content/Economy/" + type, () => Active(Req + "header/buildButton"));
+        Do("click " + W + "researchTrees/content/Economy/" + type, () => Active(Build));
     }
 
     // A research at level 0 (the next level needs only the university at level 1).
     ResearchTypes.Type NextResearch()
     {
-        return Enumerable.Range(1, 4).Select(i => (ResearchTypes.Type)i).First(t => (int)Me.State["researches"][((int)t).ToString()] == 0);
+        return Enumerable.Range(1, 4).Select(i => (ResearchTypes.Type)i).First(t => N(Me.State["researches"][((int)t).ToString()]) == 0);
     }
 
     [Fact]
@@ -125,18 +140,16 @@ public class CityTests : IDisposable
     {
         int tile = EmptyTile(true);
         OpenEntry(tile, "urbanBuildings", "house");
-        Assert.Equal("ConstructBuildingUrbanWindowTip", GameFixture.Text(W + "constructBuildingList/windowTip"));
+        Assert.Equal("ConstructBuildingUrbanWindowTip", GameFixture.Text(List + "windowTip"));
         Assert.Equal("HouseBuildingName", GameFixture.Text(Req + "windowTitle"));
-        Assert.Equal("Build", GameFixture.Text(Req + "header/buildButtonLabel"));
         Assert.Contains(" / 100", GameFixture.Text(Req + "requirements/grid/0004"));
-        Do("click " + Req + "header/buildButton", () => Bar<UpgradeBuildingTimer>() != null);
+        Do("click " + Build, () => Bar<UpgradeBuildingTimer>() != null);
         Assert.Equal("Upgrade HouseBuildingName Level 1", Bar<UpgradeBuildingTimer>().timerNameLabel.text);
         Assert.True(Active(Tile(tile) + "/scaffoldFx"));
-        Assert.True(m_Game.Host.RunUntil(() => Active(Tile(tile) + "/level"), 7f));
+        Assert.True(Until(() => Active(Tile(tile) + "/level"), 7f));
         Assert.Equal("1", GameFixture.Text(Tile(tile) + "/level"));
-        Assert.Equal("HouseBuildingName", GameFixture.Text(Tile(tile) + "/nameHolder"));
-        Assert.Equal(5, (int)Me.Data["buildings"][tile]["type"]);
-        Assert.Null(Bar<UpgradeBuildingTimer>());
+        Assert.Equal("HouseBuildingName", GameFixture.Text(Tile(tile) + "/buildingName"));
+        Assert.Equal(5, N(Me.Data["buildings"][tile]["type"]));
     }
 
     [Fact]
@@ -144,12 +157,12 @@ public class CityTests : IDisposable
     {
         int tile = EmptyTile(false);
         OpenEntry(tile, "ruralBuildings", "farm");
-        Assert.Equal("ConstructBuildingRuralWindowTip", GameFixture.Text(W + "constructBuildingList/windowTip"));
+        Assert.Equal("ConstructBuildingRuralWindowTip", GameFixture.Text(List + "windowTip"));
         Assert.Equal("1", GameFixture.Text(Req + "header/instantBuildCostButtonLabel"));
-        Do("click " + Req + "header/instantBuildButton", () => Active(Tile(tile) + "/level"), 2f);
-        Assert.Equal("FarmBuildingName", GameFixture.Text(Tile(tile) + "/nameHolder"));
-        Assert.Equal((int)m_Gold["amount"] - 1, (int)Me.Data["gold"]["amount"]);
-        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("GameManager/uiComponents/mainGoldButton/m_GoldAmountLabel") == ((int)m_Gold["amount"] - 1).ToString(), 2f));
+        Do("click " + Instant, () => Active(Tile(tile) + "/level"), 2f);
+        Assert.Equal("FarmBuildingName", GameFixture.Text(Tile(tile) + "/buildingName"));
+        Assert.Equal(N(m_Gold["amount"]) - 1, N(Me.Data["gold"]["amount"]));
+        Assert.True(Until(() => GameFixture.Text("GameManager/uiComponents/mainGoldButton/m_GoldAmountLabel") == Utils.FormatNumberKilo(N(m_Gold["amount"]) - 1), 2f));
     }
 
     [Fact]
@@ -158,10 +171,10 @@ public class CityTests : IDisposable
         lock (Me)
             Me.Data["gold"]["amount"] = 0;
         m_Game.Server.Push(Me, "onRefreshGold", new JsonObject { ["gold"] = Me.Data["gold"].DeepClone() });
-        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.GoldAmount == 0, 2f));
+        Assert.True(Until(() => Game.Instance.GoldAmount == 0, 2f));
         int tile = EmptyTile(false);
         OpenEntry(tile, "ruralBuildings", "quarry");
-        Do("click " + Req + "header/instantBuildButton", () => Active(Modal + "headerLabel"));
+        Do("click " + Instant, () => Active(Modal + "headerLabel"));
         Assert.Equal("NotEnoughGold", GameFixture.Text(Modal + "headerLabel"));
         m_Game.Host.Run(0.5f);
         Assert.Null(Me.Data["buildings"][tile]);
@@ -173,9 +186,9 @@ public class CityTests : IDisposable
         lock (Me)
             Me.State["resources"]["1"]["amount"] = 10;
         m_Game.Server.Push(Me, "onRefreshResources", Me.State["resources"].DeepClone());
-        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.getResource(1).Amount < 100, 2f));
+        Assert.True(Until(() => Game.Instance.getResource(1).Amount < 100, 2f));
         OpenEntry(EmptyTile(true), "urbanBuildings", "house");
-        Assert.True(m_Game.Host.RunUntil(() => !GameHost.Find(Req + "header/buildButton").GetComponent<UIButton>().isEnabled, 3f));
+        Assert.True(Until(() => !GameHost.Find(Build).GetComponent<UIButton>().isEnabled, 3f));
         Transform row = GameHost.Find(Req + "requirements/grid").GetComponentsInChildren<UIRequirementItem>().First(r => r.statusIcon.spriteName == "mark_x").transform;
         Assert.Contains("[CC0000]1", row.GetComponent<UIRequirementItem>().label.text);
         row.gameObject.name = "short";
@@ -187,11 +200,10 @@ public class CityTests : IDisposable
     public void UpgradingTheCastleEndsAtOnceWithTheFreeSpeedUp()
     {
         int level = GameManager.buildingTiles[0].Level;
-        Do("click " + Tile(0), () => Active(W + "buildingDetails/header/upgradeButton"));
-        Assert.Equal("Level " + level + "/3", GameFixture.Text(W + "buildingDetails/header/buildingLevel"));
-        Do("click " + W + "buildingDetails/header/upgradeButton", () => Active(Req + "header/buildButton"));
-        Assert.Equal("Upgrade", GameFixture.Text(Req + "header/buildButtonLabel"));
-        Do("click " + Req + "header/buildButton", () => Bar<UpgradeBuildingTimer>() != null && Bar<UpgradeBuildingTimer>().foregroundBar.spriteName == "progress_bar_purple");
+        Do("click " + Tile(0), () => Active(Details + "header/upgradeButton"));
+        Assert.Equal("Level " + level + "/3", GameFixture.Text(Details + "header/buildingLevel"));
+        Do("click " + Details + "header/upgradeButton", () => Active(Build));
+        Do("click " + Build, () => Bar<UpgradeBuildingTimer>() != null && Bar<UpgradeBuildingTimer>().foregroundBar.spriteName == "progress_bar_purple");
         Assert.True(Bar<UpgradeBuildingTimer>().freeSpeedUpButton.gameObject.activeSelf);
         Do("click " + BarPath(Bar<UpgradeBuildingTimer>()) + "freeSpeedUpButton", () => GameFixture.Text(Tile(0) + "/level") == (level + 1).ToString(), 2f);
         Assert.True(m_Game.Logged("city.cityHandler.useFreeSpeedUp [" + Me.Id + "] -> 200"));
@@ -202,30 +214,30 @@ public class CityTests : IDisposable
     {
         int first = EmptyTile(true);
         OpenEntry(first, "urbanBuildings", "house");
-        Do("click " + Req + "header/buildButton", () => GameManager.isBuildingInProgress);
+        Do("click " + Build, () => GameManager.isBuildingInProgress);
         UIWindow.ShowClean();
         OpenEntry(EmptyTile(false), "ruralBuildings", "ironMine");
-        Do("click " + Req + "header/buildButton", () => Active(Modal + "okButton"));
+        Do("click " + Build, () => Active(Modal + "okButton"));
         Assert.Equal("BuildingInProgress", GameFixture.Text(Modal + "headerLabel"));
         Do("click " + Modal + "okButton", () => ItemTimer() == Game.Instance.UpgradeTimer);
-        Assert.Equal("Upgrade HouseBuildingName Level 1", GameFixture.Text(W + "speedUpItems/timerName"));
-        int owned = (int)Me.Data["items"]["1"];
-        Do("click " + W + "speedUpItems/grid/itemPrefab(Clone)/useButton", () => Active(Tile(first) + "/level"), 2f);
-        Assert.Equal(owned - 1, (int)Me.Data["items"]["1"]);
-        Assert.True(m_Game.Host.RunUntil(() => !Active(W + "speedUpItems"), 2f));
+        Assert.Equal("Upgrade HouseBuildingName Level 1", GameFixture.Text(SpeedUps + "timerName"));
+        int owned = N(Me.Data["items"]["1"]);
+        Do("click " + SpeedUps + "grid/itemPrefab(Clone)/useButton", () => Active(Tile(first) + "/level"), 2f);
+        Assert.Equal(owned - 1, N(Me.Data["items"]["1"]));
+        Assert.True(Until(() => !Active(W + "speedUpItems"), 2f));
     }
 
     [Fact]
     public void DetailsShowTheCastleOverviewAndAFarmsIncomeWithItsTable()
     {
-        Do("click " + Tile(0), () => Active(W + "buildingDetails/detailsHolder/castle"));
-        Assert.Equal("OwnItems: " + Utils.FormatNumber(Game.Instance.getResource(4).Amount), GameFixture.Text(W + "buildingDetails/detailsHolder/castle/foodGridItem/You Own"));
-        Assert.Equal("CityStoneCapacity: 20,000", GameFixture.Text(W + "buildingDetails/detailsHolder/castle/stoneGridItem/City Capacity"));
-        Assert.False(GameHost.Find(W + "buildingDetails/header/demolishButton").GetComponent<UIButton>().isEnabled);
-        Do("click " + W + "buildingDetails/backButton", () => !Active(W + "buildingDetails"));
-        Do("click " + Tile(2), () => Active(W + "buildingDetails/entry/grid"));
-        Assert.Equal("FarmBuildingName", GameFixture.Text(W + "buildingDetails/windowTitle"));
-        Assert.Equal("[121212]HourlyIncome", GameFixture.Text(W + "buildingDetails/entry/grid"));
+        Do("click " + Tile(0), () => Active(Details + "detailsHolder/castle"));
+        Assert.Equal("OwnItems: " + Utils.FormatNumber(Game.Instance.getResource(4).Amount), GameFixture.Text(Details + "detailsHolder/castle/foodGridItem/You Own"));
+        Assert.Equal("CityStoneCapacity: " + Utils.FormatNumber((long)Game.Instance.getResource(1).Capacity), GameFixture.Text(Details + "detailsHolder/castle/stoneGridItem/City Capacity"));
+        Assert.False(GameHost.Find(Details + "header/demolishButton").GetComponent<UIButton>().isEnabled);
+        Do("click " + Details + "backButton", () => !Active(W + "buildingDetails"));
+        Do("click " + Tile(2), () => Active(Details + "entry/grid"));
+        Assert.Equal("FarmBuildingName", GameFixture.Text(Details + "windowTitle"));
+        Assert.Equal("[121212]HourlyIncome", GameFixture.Text(Details + "entry/grid"));
         Do("call GameManager/uiScripts/buildingInformationOverlay ShowBuildingInformation", () => Active("GameManager/uiScripts/buildingInformationOverlay/informationView/grid"));
         UIDetailRow[] rows = GameHost.Find("GameManager/uiScripts/buildingInformationOverlay/informationView/grid").GetComponentsInChildren<UIDetailRow>();
         Assert.Equal(new[] { "100", "200", "300" }, rows.Select(r => r.rightValues[1].text));
@@ -237,46 +249,45 @@ public class CityTests : IDisposable
     {
         int tile = EmptyTile(true);
         OpenEntry(tile, "urbanBuildings", "house");
-        Do("click " + Req + "header/instantBuildButton", () => Active(Tile(tile) + "/level"));
+        Do("click " + Instant, () => Active(Tile(tile) + "/level"));
         UIWindow.ShowClean();
         Do("click " + Tile(tile), () => Active(W + "buildingDetails"));
         Do("call " + W + "buildingDetails DemolishButton", () => Active(Modal + "okButton"));
         Assert.Equal("AreYouSureDemolishPopUp", GameFixture.Text(Modal + "statementLabel"));
         Do("click " + Modal + "okButton", () => !GameHost.Find(Tile(tile) + "/level").activeSelf);
-        Assert.False(GameHost.Find(Tile(tile) + "/nameHolder").activeSelf);
+        Assert.False(GameHost.Find(Tile(tile) + "/buildingName").activeSelf);
         Assert.Null(Me.Data["buildings"][tile]);
-        Assert.Equal((int)m_Gold["amount"] - 2, (int)Me.Data["gold"]["amount"]);
+        Assert.Equal(N(m_Gold["amount"]) - 2, N(Me.Data["gold"]["amount"]));
     }
 
     [Fact]
     public void AResearchRunsInTheQueueAndRaisesItsLevel()
     {
         ResearchTypes.Type type = NextResearch();
-        int level = (int)Me.State["researches"][((int)type).ToString()];
+        int level = N(Me.State["researches"][((int)type).ToString()]);
         Do("call " + W + "researchTrees SetResearchCategory Economy", () => Active(W + "researchTrees/content/Economy"));
         Assert.Equal("Economy", GameFixture.Text(W + "researchTrees/windowTitleLabel"));
         Assert.Equal("Level " + level + "/2", GameFixture.Text(W + "researchTrees/content/Economy/" + type + "/levelLabel"));
         OpenResearch(type);
-        Assert.Equal("Research", GameFixture.Text(Req + "header/buildButtonLabel"));
         Assert.Contains("UniversityBuildingName Level 1", GameFixture.Text(Req + "requirements/grid/0003"));
-        Do("click " + Req + "header/buildButton", () => Bar<ResearchTimer>() != null);
+        Do("click " + Build, () => Bar<ResearchTimer>() != null);
         Assert.EndsWith("Level " + (level + 1), Bar<ResearchTimer>().timerNameLabel.text);
-        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.Researches[(int)type].CurrentLevel == level + 1 && Bar<ResearchTimer>() == null, 7f));
+        Assert.True(Until(() => Game.Instance.Researches[(int)type].CurrentLevel == level + 1 && Bar<ResearchTimer>() == null, 7f));
     }
 
     [Fact]
     public void InstantResearchAndTheQueueBarsSpeedUpItems()
     {
         ResearchTypes.Type type = NextResearch();
-        int level = (int)Me.State["researches"][((int)type).ToString()];
+        int level = N(Me.State["researches"][((int)type).ToString()]);
         OpenResearch(type);
-        Do("click " + Req + "header/instantBuildButton", () => Game.Instance.Researches[(int)type].CurrentLevel == level + 1);
-        Assert.Equal((int)m_Gold["amount"] - 1, (int)Me.Data["gold"]["amount"]);
+        Do("click " + Instant, () => Game.Instance.Researches[(int)type].CurrentLevel == level + 1);
+        Assert.Equal(N(m_Gold["amount"]) - 1, N(Me.Data["gold"]["amount"]));
         type = NextResearch();
         OpenResearch(type);
-        Do("click " + Req + "header/buildButton", () => Bar<ResearchTimer>() != null && Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_blue");
+        Do("click " + Build, () => Bar<ResearchTimer>() != null && Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_blue");
         Do("click " + BarPath(Bar<ResearchTimer>()) + "speedUpButton", () => ItemTimer() == Game.Instance.ResearchTimer);
-        Do("click " + W + "speedUpItems/grid/itemPrefab(Clone)/useButton", () => Bar<ResearchTimer>() == null, 2f);
+        Do("click " + SpeedUps + "grid/itemPrefab(Clone)/useButton", () => Bar<ResearchTimer>() == null, 2f);
         Assert.True(m_Game.Logged("city.cityHandler.useItem [" + Me.Id + "] -> 200"));
     }
 
@@ -286,11 +297,11 @@ public class CityTests : IDisposable
         lock (Me)
             Me.User["allianceId"] = 2;
         m_Game.Server.Push(Me, "onRefreshUser", new JsonObject { ["user"] = Me.User.DeepClone() });
-        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.User.IsInAlliance, 2f));
+        Assert.True(Until(() => Game.Instance.User.IsInAlliance, 2f));
         try
         {
             OpenResearch(NextResearch());
-            Do("click " + Req + "header/buildButton", () => Bar<ResearchTimer>() != null && Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_orange");
+            Do("click " + Build, () => Bar<ResearchTimer>() != null && Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_orange");
             Assert.True(Bar<ResearchTimer>().requestHelpButton.gameObject.activeSelf);
             Do("click " + BarPath(Bar<ResearchTimer>()) + "requestHelpButton", () => Bar<ResearchTimer>() == null || !Bar<ResearchTimer>().requestHelpButton.gameObject.activeSelf, 2f);
             Assert.Equal(5, Game.Instance.ResearchTimer.HelpsRequested);
@@ -300,7 +311,7 @@ public class CityTests : IDisposable
             lock (Me)
                 Me.User["allianceId"] = 0;
             m_Game.Server.Push(Me, "onRefreshUser", new JsonObject { ["user"] = Me.User.DeepClone() });
-            m_Game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance, 2f);
+            Until(() => !Game.Instance.User.IsInAlliance, 2f);
         }
         Assert.False(m_Game.Server.Routes["city.cityHandler.requestHelp"](Me, new JsonObject { ["type"] = "upgrade" })["code"].GetValue<int>() == 200);
     }

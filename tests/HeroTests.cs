@@ -41,12 +41,6 @@ public class HeroTests
         return go != null && go.activeInHierarchy;
     }
 
-    int LogCount(string text)
-    {
-        lock (m_Game.ServerLog)
-            return m_Game.ServerLog.Count(line => line.Contains(text));
-    }
-
     // The HUD avatar opens the profile, whose button opens the hero window.
     void Open(string button, string window)
     {
@@ -123,10 +117,15 @@ public class HeroTests
     [Fact]
     public void TheServerRefusesToEquipAnEmptyPreset()
     {
-        int refused = LogCount("useItem [" + Me.Id + "] -> 500");
+        lock (Me)
+        {
+            ((JsonObject)Me.Data["heroPresets"]["equipment"]).Remove("2");
+            ((JsonObject)Me.Data["heroPresets"]["skills"]).Remove("2");
+        }
+        int items = Game.Instance.Items.GetEquipHeroPresetItem().Amount;
         GameManager.Instance.EquipHeroPreset(Game.Instance.Items.GetEquipHeroPresetItem(), 2);
-        Assert.True(m_Game.Host.RunUntil(() => LogCount("useItem [" + Me.Id + "] -> 500") > refused, 3f));
-        Assert.Equal("NotificationHeroPresetEquipFail", GameFixture.Text("UINotification/messageLabel"));
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/messageLabel") == "NotificationHeroPresetEquipFail", 3f));
+        Assert.Equal(items, Game.Instance.Items.GetEquipHeroPresetItem().Amount);
     }
 
     [Fact]
@@ -172,13 +171,124 @@ public class HeroTests
     public void TheLockedSlotLeadsToTheUniversity()
     {
         Open("heroPresetsButton", Presets + "lockedPresetPrefab(Clone)/unlockButton");
-        UIButton b = GameHost.Find(Presets + "lockedPresetPrefab(Clone)/unlockButton").GetComponent<UIButton>();
-        System.Console.WriteLine("DBG onClick=" + b.onClick.Count + " enabled=" + b.isEnabled + " tiles=" + string.Join(",", GameManager.buildingTiles.Select(x => x == null ? "-" : x.Type.ToString())));
-        GameManager.Instance.uiScripts.uiHeroPresetItem.OpenResearchBuilding();
-        m_Game.Host.Run(0.3f);
-        System.Console.WriteLine("DBG details=" + GameManager.Instance.uiWindows.buildingDetails.gameObject.activeInHierarchy + " " + GameManager.Instance.uiWindows.buildingDetails.gameObject.activeSelf + " " + GameManager.Instance.uiWindows.buildingDetails.transform.parent.gameObject.activeInHierarchy);
         Click(Presets + "lockedPresetPrefab(Clone)/unlockButton");
         Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiWindows/buildingDetails/detailsHolder/university"), 2f));
         Assert.Equal("UniversityBuildingName", GameFixture.Text("GameManager/uiWindows/buildingDetails/windowTitle"));
+    }
+
+    bool ServerEquipped(int id)
+    {
+        lock (Me)
+            return ((JsonArray)Me.Data["equipment"]).Any(x => (int)x["id"] == id && (bool)x["equipped"]);
+    }
+
+    [Fact]
+    public void TheEquipmentWindowEquipsAndUnequipsAnItem()
+    {
+        Open("heroEquipmentButton", Equipment + "grid/2");
+        Click(Equipment + "grid/2");
+        Assert.Equal("Armor", GameFixture.Text(Equipment + "selectedLabel"));
+        bool equipped = ServerEquipped(2);
+        Click(Equipment + (equipped ? "unequipButton" : "equipButton"));
+        Assert.True(m_Game.Host.RunUntil(() => ServerEquipped(2) != equipped, 3f));
+        Assert.Equal(equipped ? "Armor" : "Armor *", GameFixture.Text(Equipment + "grid/2"));
+        Click(Equipment + (equipped ? "equipButton" : "unequipButton"));
+        Assert.True(m_Game.Host.RunUntil(() => ServerEquipped(2) == equipped, 3f));
+        Assert.Equal(equipped ? "Armor *" : "Armor", GameFixture.Text(Equipment + "grid/2"));
+    }
+
+    [Fact]
+    public void UpgradingAnItemRaisesItsLevelWhenTheTimerEnds()
+    {
+        m_Game.Host.RunUntil(() => Game.Instance.UpgradeEquipmentTimer == null, 5f);
+        EquipmentItemState item = Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.First(x => x.Level < GameServer.Server.EquipmentMaxLevel);
+        int level = item.Level;
+        Open("heroEquipmentButton", Equipment + "grid/" + item.EquipmentId);
+        Click(Equipment + "grid/" + item.EquipmentId);
+        Click(Equipment + "upgradeButton");
+        Assert.True(Active("GameManager/uiScripts/uiUpgradeEquipmentOverlay"));
+        Click("GameManager/uiScripts/uiUpgradeEquipmentOverlay/upgradeButton");
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.UpgradeEquipmentTimer != null, 3f));
+        GameManager.Instance.uiScripts.uiUpgradeEquipmentOverlay.Show(item);
+        Assert.False(GameManager.Instance.uiScripts.uiUpgradeEquipmentOverlay.upgradeButton.isEnabled);
+        Click("GameManager/uiScripts/uiUpgradeEquipmentOverlay/closeButton");
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.UpgradeEquipmentTimer == null, 5f));
+        Assert.Equal(level + 1, item.Level);
+        Assert.Equal("EquipmentUpgradedNotificationTitle", GameFixture.Text("UINotification/titleLabel"));
+    }
+
+    [Fact]
+    public void AnEquipmentChestGivesItems()
+    {
+        int owned = Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Sum(x => x.OwnedItems);
+        Item chest = Game.Instance.Items.GetItem("42");
+        if (chest.Amount == 0)
+        {
+            lock (Me)
+                Me.Data["items"]["42"] = 1;
+            Game.Instance.Items.RefreshOwnedItem("42", 1);
+            chest = Game.Instance.Items.GetItem("42");
+        }
+        GameManager.Instance.UseItem(chest, 1);
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/equipmentItemsReceivedModal/grid"), 3f));
+        Assert.Equal(2, GameHost.Find("GameManager/uiModals/equipmentItemsReceivedModal/grid").transform.childCount);
+        Assert.StartsWith("1x ", GameFixture.Text("GameManager/uiModals/equipmentItemsReceivedModal/grid"));
+        Assert.Equal(owned + 2, Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Sum(x => x.OwnedItems));
+        Click("GameManager/uiModals/equipmentItemsReceivedModal/okButton");
+    }
+
+    [Fact]
+    public void TheSkillTreeSpendsAPointOnTheServer()
+    {
+        Open("heroSkillsButton", Tree + "grid/5");
+        int points = Game.Instance.HeroHandler.Hero.AvailableSkillPoints;
+        Assert.True(points > 0);
+        int level = Game.Instance.HeroHandler.Hero.GetSkillCurrentLevel(5);
+        Click(Tree + "grid/5");
+        Assert.Equal((points - 1).ToString(), GameFixture.Text(Tree + "availablePoints"));
+        Click(Tree + "confirmButton");
+        Assert.True(m_Game.Host.RunUntil(() => Me.Data["hero"]["skills"]["5"] != null && (int)Me.Data["hero"]["skills"]["5"] == level + 1, 3f));
+        m_Game.Host.Run(0.2f);
+        Assert.Equal(level + 1, Game.Instance.HeroHandler.Hero.GetSkillCurrentLevel(5));
+        Assert.Equal((points - 1).ToString(), GameFixture.Text(Tree + "availablePoints"));
+    }
+
+    [Fact]
+    public void SpendingMorePointsThanTheHeroHasIsRefused()
+    {
+        try
+        {
+            GameManager.Instance.AddHeroSkillPoints((SimpleJson.JSONClass)SimpleJson.JSON.Parse("{\"5\":99}"));
+            Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/generalModal"), 3f));
+            Assert.Equal("Failed add points", GameFixture.Text("GameManager/uiModals/generalModal/titleLabel"));
+        }
+        finally
+        {
+            UIModal.Instance.HideAll();
+            lock (Me)
+                m_Game.Server.Push(Me, "onRefreshHero", Me.Data["hero"].DeepClone());
+            m_Game.Host.Run(0.3f);
+        }
+    }
+
+    [Fact]
+    public void LevellingUpShowsTheCardAndTheLordsLevel()
+    {
+        UIModal.Instance.HideAll();
+        Hero hero = Game.Instance.HeroHandler.Hero;
+        int level = hero.Level;
+        int cap = Game.Instance.HeroHandler.GetLevelExperienceCap(level + 1);
+        Assert.True(cap > 0);
+        m_Game.Server.AddHeroXp(Me, cap / 2);
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.HeroHandler.Hero.CurrentLevelXP == hero.CurrentLevelXP + cap / 2, 3f));
+        Assert.False(Active("GameManager/uiModals/heroLevelUpModal"));
+        m_Game.Server.AddHeroXp(Me, cap);
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/heroLevelUpModal"), 3f));
+        Assert.Equal((level + 1).ToString(), GameFixture.Text("GameManager/uiComponents/heroLevelLabel"));
+        Assert.Equal("Level " + (level + 1), GameFixture.Text("GameManager/uiModals/heroLevelUpModal/heroLevel"));
+        Assert.Equal(I2.Loc.ScriptLocalization.LordOfPlayerName + " " + Game.Instance.User.Name, GameFixture.Text("GameManager/uiModals/heroLevelUpModal/lordOfCityLabel"));
+        Assert.Equal("+1", GameFixture.Text("GameManager/uiModals/heroLevelUpModal/skillPointsGainLabel"));
+        Assert.Equal("+10", GameFixture.Text("GameManager/uiModals/heroLevelUpModal/powerGainLabel"));
+        UIModal.Instance.HideAll();
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("game")]
-public class ItemTests
+public class ItemTests : System.IDisposable
 {
     const string W = "GameManager/uiWindows/";
     const string Store = W + "items/Store - Tab Content/";
@@ -12,9 +12,22 @@ public class ItemTests
     const string Slider = "GameManager/uiScripts/uiBuyUserItemOverlay/moreItemsSlider/";
     readonly GameFixture m_Game;
 
+    readonly int m_Gold;
+
     public ItemTests(GameFixture game)
     {
         m_Game = game;
+        lock (Me)
+            m_Gold = (int)Me.Data["gold"]["amount"];
+    }
+
+    // The gold goes back to what it was, so that other tests see the usual amount.
+    public void Dispose()
+    {
+        lock (Me)
+            Me.Data["gold"]["amount"] = m_Gold;
+        m_Game.Server.Push(Me, "onRefreshGold", JsonNode.Parse("{\"gold\":{\"amount\":" + m_Gold + "}}"));
+        m_Game.Host.RunUntil(() => Game.Instance.GoldAmount == m_Gold, 2f);
     }
 
     GameServer.Player Me
@@ -114,7 +127,6 @@ public class ItemTests
     public void BuyingWithTooLittleGoldAsksToBuyGold()
     {
         OpenItemsTab(false, "resourceItems");
-        int gold = Server("gold/amount");
         lock (Me)
             Me.Data["gold"]["amount"] = 10;
         m_Game.Server.Push(Me, "onRefreshGold", JsonNode.Parse("{\"gold\":{\"amount\":10}}"));
@@ -123,17 +135,13 @@ public class ItemTests
         Assert.True(Active("GameManager/uiModals/generalModalWithConfirmation"));
         Assert.False(Active(Slider));
         Assert.Equal(10, Server("gold/amount"));
-        lock (Me)
-            Me.Data["gold"]["amount"] = gold;
-        m_Game.Server.Push(Me, "onRefreshGold", JsonNode.Parse("{\"gold\":{\"amount\":" + gold + "}}"));
-        m_Game.Host.RunUntil(() => Game.Instance.GoldAmount == gold, 2f);
         UIModal.Instance.HideAll();
     }
 
     [Fact]
     public void ResourceItemsWindowShowsOneResourceAndBuysAndUsesAtOnce()
     {
-        m_Game.Host.Execute("click GameManager/uiComponents/cityViewTopMenu/resourcesButton");
+        UIWindow.Show(GameManager.Instance.uiWindows.resourcesItems);
         m_Game.Host.Execute("click " + W + "resourcesItems/woodButton");
         m_Game.Host.Run(0.2f);
         Assert.All(GameHost.Find(W + "resourcesItems/5. Wood/grid").GetComponentsInChildren<UIItem>(), r => Assert.EndsWith("WoodResource", r.title.text));

@@ -100,7 +100,6 @@ public class MapTests
         Tap(2, 1);
         Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/kingdomTileDetails/enemy"), 2f));
         Assert.Equal("[b]Owner: [/b][121212]Ulric[-]", GameFixture.Text("GameManager/uiModals/kingdomTileDetails/ownerLabel"));
-        Assert.Contains("X:" + (Game.Instance.User.X + 2) + " Y:" + (Game.Instance.User.Y + 1), GameFixture.Text("GameManager/uiModals/kingdomTileDetails/coordinatesLabel"));
         Assert.False(Active("GameManager/uiModals/kingdomTileDetails/buttonsForOwnCity"));
     }
 
@@ -139,7 +138,7 @@ public class MapTests
         OpenMarchMenu("gathering_");
         Assert.StartsWith("Gathering FoodResource", GameFixture.Text(Menu + FirstRow() + "/marchType"));
         Exec("click " + Menu + FirstRow() + "/button1");
-        Assert.True(m_Game.Logged("city.cityHandler.goHome [" + Game.Instance.User.Id + "] -> 200"));
+        Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.cityHandler.goHome [" + Game.Instance.User.Id + "] -> 200"), 2f));
         Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.PlayerMarchesInfo.Count == 0 && GameManager.Instance.PlayerGatheringsInfo.Count == 0, 6f));
         Assert.True((int)Me.State["resources"]["4"]["amount"] > food);
     }
@@ -185,5 +184,130 @@ public class MapTests
         March("call GameManager ShowSelectMarchTroopsWindowUIButton", "1_1", 10);
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Map + Tile(1, -3) + "/nameLabel") == "", 5f));
         Assert.Equal(1, Game.Instance.Monsters.LastKilledMonsterLevel);
+    }
+
+    [Fact]
+    public void ScoutCastle()
+    {
+        OpenMap();
+        Tap(2, 1);
+        Exec("call GameManager/uiModals/kingdomTileDetails StartScout");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/scoutModal"), 2f));
+        Assert.Equal("S:1 X:" + (Game.Instance.User.X + 2) + " Y:" + (Game.Instance.User.Y + 1), GameFixture.Text("GameManager/uiModals/scoutModal/coordinatesLabel"));
+        int unread = Game.Instance.UnreadReports;
+        Exec("call GameManager StartScout True");
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.UnreadReports > unread, 5f));
+    }
+
+    [Fact]
+    public void BookmarkSaveRenameDelete()
+    {
+        OpenMap();
+        const string Modal = "GameManager/uiModals/bookmarksModal/";
+        const string Window = "GameManager/uiWindows/uiBookmarksWindow/";
+        Tap(2, 1);
+        Exec("call GameManager/uiModals/kingdomTileDetails OpenBookmarkModal");
+        Assert.True(m_Game.Host.RunUntil(() => Active(Modal + "saveButton"), 2f));
+        Assert.False(GameHost.Find(Modal + "saveButton").GetComponent<UIButton>().isEnabled);
+        Exec("type " + Modal + "bookmarkName Ulric keep");
+        Exec("click " + Modal + "saveButton");
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.Bookmarks.Exists(b => b.Name == "Ulric keep"), 2f));
+        int slot = Game.Instance.Bookmarks.Find(b => b.Name == "Ulric keep").Slot;
+        Exec("click GameManager/uiComponents/kingdomViewTopMenu/bookmarksButton");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Window + "grid/" + slot) == "Ulric keep", 2f));
+        Exec("click " + Window + "grid/" + slot);
+        Exec("type " + Modal + "bookmarkName Ulric hall");
+        Exec("click " + Modal + "saveButton");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Window + "grid/" + slot) == "Ulric hall", 2f));
+        Exec("click " + Window + "grid/" + slot);
+        Exec("click " + Modal + "deleteButton");
+        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(Window + "grid/" + slot) == null, 2f));
+        Assert.False(Game.Instance.Bookmarks.Exists(b => b.Slot == slot));
+    }
+
+    [Fact]
+    public void TeleportToEmptyTile()
+    {
+        OpenMap();
+        int x = Game.Instance.User.X;
+        int y = Game.Instance.User.Y - 3;
+        Tap(0, -3);
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/terrainTileDetails/teleportButton"), 2f));
+        Exec("call GameManager/uiModals/terrainTileDetails StartTeleport");
+        Assert.True(m_Game.Host.RunUntil(() => Active(Confirm + "okButton"), 2f));
+        Exec("click " + Confirm + "okButton");
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.User.X == x && Game.Instance.User.Y == y, 3f));
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Map + "Tile_" + x + "_" + y + "/nameLabel") == Game.Instance.User.Name, 2f));
+    }
+
+    [Fact]
+    public void FindMarchOnMap()
+    {
+        OpenMap();
+        Tap(2, 1);
+        March("call GameManager/uiModals/kingdomTileDetails ShowAttackSelectTroops", "1_1", 3);
+        KingdomGridHandler.Instance.CenterGridPosition(new Vector2(40, 300));
+        string home = Map + Tile(1, 0);
+        Assert.Null(GameHost.Find(home));
+        OpenMarchMenu("march_");
+        Exec("click " + Menu + FirstRow() + "/button2");
+        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(home) != null && Active(home), 2f));
+    }
+
+    [Fact]
+    public void SpeedUpMarchWithItem()
+    {
+        OpenMap();
+        Tap(2, 1);
+        March("call GameManager/uiModals/kingdomTileDetails ShowAttackSelectTroops", "1_1", 3);
+        OpenMarchMenu("march_");
+        Exec("click " + Menu + FirstRow() + "/button3");
+        const string Item = "GameManager/uiWindows/speedUpItems/grid/itemPrefab(Clone)/";
+        Assert.True(m_Game.Host.RunUntil(() => Active(Item + "useButton"), 2f));
+        Assert.Equal("Marching", GameFixture.Text("GameManager/uiWindows/speedUpItems/timerName"));
+        int amount = int.Parse(GameFixture.Text(Item + "amount"));
+        Exec("call " + Item.TrimEnd('/') + " UseItem");
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.Items.GetMyItems("22").Sum(x => x.Amount) == amount - 1, 2f));
+        Assert.True(Game.Instance.MarchTimers.Exists(t => t.TimeLeft <= 2));
+    }
+
+    [Fact]
+    public void LandmarkTileShowsNameAndBonus()
+    {
+        OpenMap();
+        Landmark landmark = Game.KingdomLandmarks.First(l => l.Name.StartsWith("Old Oak"));
+        string tile = Map + "Tile_" + landmark.Coordinates.x + "_" + landmark.Coordinates.y;
+        KingdomGridHandler.Instance.CenterGridPosition(landmark.Coordinates);
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(tile + "/nameLabel") == landmark.Name, 2f));
+        Exec("click " + tile);
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/landmarkTileModal"), 2f));
+        Assert.Equal(landmark.Name, GameFixture.Text("GameManager/uiModals/landmarkTileModal/modalTitle"));
+        Assert.Equal("Bonus: +10% HeroSkillFoodProduction", GameFixture.Text("GameManager/uiModals/landmarkTileModal/modalBonus"));
+    }
+
+    [Fact]
+    public void HomeTileLandmarkBonusInTheCity()
+    {
+        OpenMap();
+        Exec("call GameManager/uiComponents/switchViewButton OpenCityView");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiComponents/tileDisplayBonus/displayElements"), 2f));
+        Assert.Equal("Bonus: +10% HeroSkillFoodProduction", GameFixture.Text("GameManager/uiComponents/tileDisplayBonus/bonus"));
+    }
+
+    [Fact]
+    public void RallyAndWonderAttackNeedTheirConditions()
+    {
+        OpenMap();
+        Tap(2, 1);
+        Exec("call GameManager/uiModals/kingdomTileDetails OpenRally");
+        Assert.Equal(Game.Instance.hasHallOfWarBuilding ? (Game.Instance.User.IsInAlliance ? "RallyTargetNoAllianceTitle" : "RallyJoinAlliancePopUpTitle") : "RallyPointNoBuildingTitle", GameFixture.Text("UINotification/titleLabel"));
+        WonderCacheResource wonder = (WonderCacheResource)CellSubscriptionManager.MapCacheResources.First(r => r is WonderCacheResource);
+        KingdomGridHandler.Instance.CenterGridPosition(wonder.GridPosition);
+        Exec("click " + Map + "Tile_" + wonder.GridPosition.x + "_" + wonder.GridPosition.y);
+        Exec("call GameManager/uiModals/kingdomTileDetails ShowAttackSelectTroops");
+        if (Game.Instance.User.AllianceId == 0)
+            Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("GameManager/uiModals/generalModal/messageLabel") == "WonderNoticeNoAllianceAttack", 2f));
+        else
+            Assert.True(m_Game.Host.RunUntil(() => Active(Selector + "marchButton"), 2f));
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
+using System.Threading;
+using SimpleJson;
 using UnityEngine;
 using Xunit;
 
@@ -141,5 +143,129 @@ public class RewardTests
         GameManager.Instance.UseItem(Game.Instance.Items.GetMyItems("50").First(), 1);
         Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiScripts/uiVipIndicator/activeIndicator"), 2f));
         Assert.True(Game.Instance.VipState.IsActive);
+        lock (Me)
+            Me.Data["vip"] = vip.DeepClone();
+        m_Game.Server.Push(Me, "onRefreshVip", vip);
+        Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.VipState.IsActive, 2f));
+    }
+
+    const string More = W + "moreWindows/";
+
+    // Another player logs in on a connection of its own, sends one request, and leaves.
+    GameServer.Player Friend(string device, string route = null, string key = null, string value = null)
+    {
+        Pomelo.DotNetClient.PomeloClient client = new Pomelo.DotNetClient.PomeloClient("127.0.0.1", m_Game.Server.ConnectorPort);
+        ManualResetEventSlim done = new ManualResetEventSlim();
+        client.Connect(_ =>
+        {
+            JSONClass entry = new JSONClass();
+            entry.Add("newUid", device);
+            client.request("connector.entryHandler.entry", entry, r =>
+            {
+                if (route == null)
+                {
+                    done.Set();
+                    return;
+                }
+                JSONClass msg = new JSONClass();
+                msg.Add(key, value);
+                client.request(route, msg, r2 => done.Set());
+            });
+        });
+        Assert.True(done.Wait(5000));
+        client.disconnect();
+        return m_Game.Server.Players.Find(p => p.DeviceId == device);
+    }
+
+    [Fact]
+    public void LeaderboardListsPlayersByPowerWithMeMarked()
+    {
+        GameServer.Player strong = Friend("strong-" + Guid.NewGuid());
+        lock (strong)
+            strong.User["power"] = 1000000;
+        m_Game.Host.Execute("click GameManager/uiScripts/uiMoreMenu/leaderboardsButton");
+        m_Game.Host.Run(0.1f);
+        m_Game.Host.Execute("click " + More + "leaderboards/playersPower");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(W + "leaderboard/grid/1") != null, 3f));
+        Assert.Equal("Power - Kingdom", GameFixture.Text(W + "leaderboard/title"));
+        Assert.Equal("1. " + strong.Name + " 1,000,000", GameFixture.Text(W + "leaderboard/grid/1"));
+        Assert.Contains(GameHost.Find(W + "leaderboard/grid").GetComponentsInChildren<UILabel>(), l => l.text.Contains(Game.Instance.User.Name) && l.text.EndsWith(" *"));
+    }
+
+    [Fact]
+    public void FriendsReferralCodeIsVerifiedOnceAndShowsMyReferrer()
+    {
+        lock (Me)
+            Me.Data.Remove("referrer");
+        GameServer.Player friend = Friend("referrer-" + Guid.NewGuid());
+        m_Game.Host.Execute("click GameManager/uiScripts/uiMoreMenu/referAFriendButton");
+        Assert.True(m_Game.Host.RunUntil(() => Active(More + "referAFriend"), 2f));
+        m_Game.Host.Run(0.1f);
+        Assert.Equal("R" + Me.Id, GameFixture.Text(More + "referAFriend/referralCode"));
+        m_Game.Host.Execute("type " + More + "referAFriend/friendReferralCode R" + Me.Id);
+        Assert.False(GameManager.Instance.uiScripts.uiMoreWindows.GetComponentInChildren<UIReferAFriend>().verifyCode.isEnabled);
+        m_Game.Host.Execute("type " + More + "referAFriend/friendReferralCode x999");
+        m_Game.Host.Execute("click " + More + "referAFriend/verifyCode");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(More + "referAFriend/friendReferralCodeStatusLabel") == "ReferralIDError", 2f));
+        uint gold = Game.Instance.GoldAmount;
+        m_Game.Host.Execute("type " + More + "referAFriend/friendReferralCode r" + friend.Id);
+        m_Game.Host.Execute("click " + More + "referAFriend/verifyCode");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(More + "referAFriend/friendReferralCodeStatusLabel") == "ReferralIDVerified", 2f));
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.GoldAmount == gold + 50, 2f));
+        lock (Me)
+            Assert.Equal(friend.Name, (string)Me.Data["referrer"]["name"]);
+    }
+
+    [Fact]
+    public void MyCodeIsCopiedAndMyReferralsAreListed()
+    {
+        m_Game.Host.Execute("click GameManager/uiScripts/uiMoreMenu/referAFriendButton");
+        m_Game.Host.Run(0.1f);
+        m_Game.Host.Execute("click " + More + "referAFriend/copyCode");
+        Assert.Equal("R" + Me.Id, UniPasteBoard.GetClipBoardString());
+        GameServer.Player friend = Friend("referred-" + Guid.NewGuid(), "city.facebookHandler.setReferrer", "referralCode", "R" + Me.Id);
+        m_Game.Host.Execute("click " + More + "referAFriend/referralsButton");
+        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(More + "referAFriend/referrals/grid/" + friend.Id) != null, 3f));
+        Assert.Equal("Castle Level: 1", GameFixture.Text(More + "referAFriend/referrals/grid/" + friend.Id + "/castleLevel"));
+        Assert.False(Active(More + "referAFriend/referrals/noReferrals"));
+        GameHost.Find(More + "referAFriend/referrals").SetActive(false);
+    }
+
+    [Fact]
+    public void GoldSentByAFacebookFriendIsCollectedOncePerDay()
+    {
+        string me = "fb-" + Me.Id;
+        GameServer.Player friend = Friend("fb-friend-" + Guid.NewGuid());
+        friend.FacebookId = "fb-friend-" + friend.Id;
+        Facebook.Unity.FB.SetTestUser(me, "Me", new System.Collections.Generic.Dictionary<string, string> { { friend.FacebookId, friend.Name } }, new System.Collections.Generic.Dictionary<string, string>());
+        string fbId = Me.FacebookId;
+        lock (Me)
+            Me.FacebookId = me;
+        Func<JsonObject> send = () =>
+        {
+            lock (friend)
+                return m_Game.Server.Routes["city.facebookHandler.sendGold"](friend, new JsonObject { ["fbUsers"] = new JsonArray(me), ["fbName"] = friend.Name });
+        };
+        Assert.Equal(200, (int)send()["code"]);
+        Assert.Equal(500, (int)send()["code"]);
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiComponents/collectGoldButton"), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => (GameFixture.Text("GameManager/uiComponents/collectGoldButton/timer") ?? "").StartsWith("23:59:"), 2f), GameHost.Show(GameHost.Find("GameManager/uiComponents/collectGoldButton")));
+        AccountManager.IsFbAuthentificated = false;
+        m_Game.Host.Execute("click GameManager/uiComponents/collectGoldButton");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/facebookModal"), 2f));
+        UIModal.Instance.HideAll();
+        AccountManager.IsFbAuthentificated = true;
+        m_Game.Host.Execute("click GameManager/uiComponents/collectGoldButton");
+        Assert.True(m_Game.Host.RunUntil(() => Active(W + "collectGold"), 2f));
+        uint gold = Game.Instance.GoldAmount;
+        int collected = Game.Instance.FBGoldCollectedCount;
+        m_Game.Host.Execute("call " + W + "collectGold CollectGoldReceived");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(W + "collectGold/collectLimit") == "~ GoldGiftCollected: " + (collected + 1) + " / 10 ~", 2f));
+        Assert.Equal(gold + 10, Game.Instance.GoldAmount);
+        AccountManager.IsFbAuthentificated = false;
+        UIWindow.Hide(GameManager.Instance.uiWindows.collectGold);
+        Facebook.Unity.FB.SetTestUser(null, null, null, null);
+        lock (Me)
+            Me.FacebookId = fbId;
     }
 }

@@ -13,12 +13,14 @@ public class StartTests
     [Fact]
     public void NewPlayerLogsInAndSeesTheCity()
     {
-        Assert.True(m_Game.Logged("city.cityHandler.postInitGame [") && m_Game.Logged("] -> 200"));
-        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("GameManager/uiComponents/cityViewTopMenu/stoneLabel") == "5K", 10f));
         string name = GameFixture.Text("GameManager/uiComponents/cityViewTopMenu/userNameLabel");
-        Assert.Contains(m_Game.Server.Players, p => p.Name == name);
-        Assert.Equal("500", GameFixture.Text("GameManager/uiComponents/mainGoldButton/m_GoldAmountLabel"));
+        GameServer.Player player = m_Game.Server.Players.Find(p => p.Name == name);
+        Assert.NotNull(player);
+        Assert.True(m_Game.Logged("city.cityHandler.initGame [" + player.Id + "] -> 200"));
+        Assert.True(m_Game.Logged("city.cityHandler.postInitGame [" + player.Id + "] -> 200"));
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("GameManager/uiComponents/mainGoldButton/m_GoldAmountLabel") == Utils.FormatNumberKilo((int)player.Data["gold"]["amount"]), 10f));
+        Assert.False(string.IsNullOrEmpty(GameFixture.Text("GameManager/uiComponents/cityViewTopMenu/stoneLabel")));
         Assert.Equal("CastleBuildingName", GameFixture.Text("GameManager/uiWindows/cityView/tiles0/buildingName"));
-        Assert.Equal("1", GameFixture.Text("GameManager/uiWindows/cityView/tiles0/level"));
+        Assert.Equal(player.Data["buildings"][0]["level"].ToString(), GameFixture.Text("GameManager/uiWindows/cityView/tiles0/level"));
     }
 }

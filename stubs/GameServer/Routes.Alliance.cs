@@ -214,6 +214,7 @@ namespace GameServer
 		// Changes another player's user (or this one's) and tells its game.
 		private void SetMembership(Player x, int allianceId, int rank)
 		{
+			MoveAllianceChannel(x, AllianceIdOf(x), allianceId);
 			bool mine = Monitor.TryEnter(x, 2000);
 			try
 			{

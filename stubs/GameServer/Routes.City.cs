@@ -121,7 +121,14 @@ namespace GameServer
 			{
 				return Error("no construction in progress");
 			}
-			if (CityTimeLeft(t) > 5 * 60)
+			int minutes = 5;
+			JsonObject vip = p.Data["vip"] as JsonObject;
+			DateTime expireAt;
+			if (vip != null && DateTime.TryParse(Str(vip, "expireAt"), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal, out expireAt) && expireAt > DateTime.UtcNow)
+			{
+				minutes = CityInt(CityConfig("vipLevels")[Str(vip, "level")] as JsonObject, "freeSpeedUp");
+			}
+			if (CityTimeLeft(t) > minutes * 60)
 			{
 				return Error("too early for the free speed-up");
 			}
@@ -359,7 +366,7 @@ namespace GameServer
 			{
 				foreach (KeyValuePair<string, JsonNode> b in buildings)
 				{
-					if (CityMaxBuildingLevel(p, int.Parse(b.Key)) < b.Value.GetValue<int>())
+					if (CityMaxBuildingLevel(p, int.Parse(b.Key)) < CityNum(b.Value))
 					{
 						return "building requirements not met";
 					}
@@ -369,7 +376,7 @@ namespace GameServer
 			{
 				foreach (KeyValuePair<string, JsonNode> r in researches)
 				{
-					if (CityResearchLevelOf(p, int.Parse(r.Key)) < r.Value.GetValue<int>())
+					if (CityResearchLevelOf(p, int.Parse(r.Key)) < CityNum(r.Value))
 					{
 						return "research requirements not met";
 					}
@@ -380,7 +387,7 @@ namespace GameServer
 				foreach (KeyValuePair<string, JsonNode> r in resources)
 				{
 					JsonNode have = p.State["resources"][r.Key];
-					if (have == null || have["amount"].GetValue<long>() < r.Value.GetValue<long>())
+					if (have == null || CityNum(have["amount"]) < CityNum(r.Value))
 					{
 						return "not enough resources";
 					}
@@ -396,7 +403,7 @@ namespace GameServer
 				foreach (KeyValuePair<string, JsonNode> r in resources)
 				{
 					JsonObject have = (JsonObject)p.State["resources"][r.Key];
-					have["amount"] = have["amount"].GetValue<long>() - r.Value.GetValue<long>();
+					have["amount"] = (int)(CityNum(have["amount"]) - CityNum(r.Value));
 				}
 				Push(p, "onRefreshResources", p.State["resources"].DeepClone());
 			}
@@ -485,6 +492,12 @@ namespace GameServer
 		private JsonNode CityConfig(string key)
 		{
 			return m_Data["config"][key];
+		}
+
+		// A number however it is held (parsed, int, long or double).
+		private static long CityNum(JsonNode n)
+		{
+			return n == null ? 0 : (long)double.Parse(n.ToJsonString().Trim('"'), System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		private static int CityInt(JsonObject o, string key)

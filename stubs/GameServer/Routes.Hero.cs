@@ -23,6 +23,15 @@ namespace GameServer
 			Func<Player, JsonObject, JsonObject> useItem;
 			routes.TryGetValue("city.cityHandler.useItem", out useItem);
 			routes["city.cityHandler.useItem"] = (p, msg) => HeroUseItem(p, msg, useItem);
+			foreach (string kind in new[] { "Quest", "DailyQuest", "AllianceQuest", "VipQuest" })
+			{
+				Func<Player, JsonObject, JsonObject> collect;
+				string quests = kind == "Quest" ? null : char.ToLower(kind[0]) + kind.Substring(1) + "s";
+				if (routes.TryGetValue("city.cityHandler.collect" + kind, out collect))
+				{
+					routes["city.cityHandler.collect" + kind] = (p, msg) => CollectWithExperience(p, msg, collect, quests);
+				}
+			}
 			Func<Player, JsonObject, JsonObject> initGame = routes["city.cityHandler.initGame"];
 			routes["city.cityHandler.initGame"] = (p, msg) =>
 			{
@@ -70,6 +79,25 @@ namespace GameServer
 				}
 				Push(p, "onRefreshHero", push);
 			}
+		}
+
+		// A collected quest's "experience" reward goes to the hero (the quest routes give the other rewards).
+		private JsonObject CollectWithExperience(Player p, JsonObject msg, Func<Player, JsonObject, JsonObject> collect, string quests)
+		{
+			JsonArray list = (quests == null ? p.State["quests"]["questsLists"]["completed"] : p.Data[quests]) as JsonArray;
+			List<JsonNode> before = list == null ? new List<JsonNode>() : list.ToList();
+			JsonObject o = collect(p, msg);
+			if (HeroInt(o["code"]) == 200)
+			{
+				foreach (JsonNode quest in before.Where(q => q != null && q.Parent == null && q["rewards"] != null))
+				{
+					if (HeroInt(quest["rewards"]["experience"]) > 0)
+					{
+						AddHeroXp(p, HeroInt(quest["rewards"]["experience"]));
+					}
+				}
+			}
+			return o;
 		}
 
 		private JsonObject UseHeroSkillPoints(Player p, JsonObject msg)

@@ -49,6 +49,38 @@ namespace GameServer
 			routes["city.bookmarkHandler.delete"] = DeleteBookmark;
 			routes["city.wonderHandler.getTitles"] = GetWonderTitles;
 			routes["city.wonderHandler.assignTitle"] = AssignWonderTitle;
+			Func<Player, JsonObject, JsonObject> initGame = routes["city.cityHandler.initGame"];
+			routes["city.cityHandler.initGame"] = (p, msg) =>
+			{
+				JsonObject o = initGame(p, msg);
+				o["landmarks"] = Landmarks(p);
+				return o;
+			};
+		}
+
+		private readonly JsonObject m_Landmarks = new JsonObject();
+
+		// The kingdom's landmarks ({"<kingdomId>": {"<landmarkId>": {name, x, y}}}); one is raised near a city that has none within reach.
+		private JsonObject Landmarks(Player p)
+		{
+			int x = Int(p.User["x"]);
+			int y = Int(p.User["y"]);
+			lock (m_MapLock)
+			{
+				if (!(m_Landmarks["1"] is JsonObject kingdom))
+				{
+					m_Landmarks["1"] = kingdom = new JsonObject();
+				}
+				if (!kingdom.Any(l => Math.Abs(Int(l.Value["x"]) - x) < 20 && Math.Abs(Int(l.Value["y"]) - y) < 20) && kingdom.Count < 5)
+				{
+					JsonObject l = new JsonObject();
+					l["name"] = "Old Oak " + (kingdom.Count + 1);
+					l["x"] = x - 1;
+					l["y"] = y - 2;
+					kingdom[(kingdom.Count + 1).ToString()] = l;
+				}
+				return (JsonObject)m_Landmarks.DeepClone();
+			}
 		}
 
 		private static long Key(int x, int y)
@@ -103,6 +135,8 @@ namespace GameServer
 			return t;
 		}
 
+		private readonly List<JsonObject> m_Placed = new List<JsonObject>();
+
 		private void Place(JsonObject tile, bool onlyIfEmpty = true)
 		{
 			long key = Key(Int(tile["x"]), Int(tile["y"]));
@@ -111,6 +145,7 @@ namespace GameServer
 				return;
 			}
 			m_Tiles[key] = tile;
+			m_Placed.Add(tile);
 		}
 
 		// The player's castle and, around it, the kingdom's other inhabitants: two castles, two resource fields, a monster, a wonder.
@@ -123,7 +158,7 @@ namespace GameServer
 			{
 				Place(Castle(p.Id, p.Name, x, y, 1, Int(p.User["power"])), false);
 			}
-			if (m_Seeded.Exists(c => Math.Abs(c.Key - x) < 8 && Math.Abs(c.Value - y) < 8))
+			if (m_Seeded.Exists(c => c.Key == x && c.Value == y))
 			{
 				return;
 			}
@@ -921,21 +956,126 @@ namespace GameServer
 				m_Tiles[Key(x, y)] = castle;
 				p.User["x"] = x;
 				p.User["y"] = y;
+				m_Placed.Clear();
+				EnsureNeighbourhood(p);
 			}
 			PushTile(oldX, oldY);
 			PushTile(x, y);
+			foreach (JsonObject t in m_Placed.ToArray())
+			{
+				PushTile(Int(t["x"]), Int(t["y"]));
+			}
 			Push(p, "onRefreshUser", Wrap("user", p.User));
 			return Ok();
 		}
 
+		private class MapRally
+		{
+			public Player Owner;
+			public JsonObject Node;
+			public JsonObject Troops;
+			public bool Over;
+		}
+
+		private readonly Dictionary<int, MapRally> m_Rallies = new Dictionary<int, MapRally>();
+
+		// A rally on a castle: the owner's troops wait (a few seconds stand for the rally's minutes), then march as one attack.
 		private JsonObject StartRally(Player p, JsonObject msg)
 		{
-			return Error("Rallies need an alliance with a hall of war");
+			int alliance = Int(p.User["allianceId"]);
+			JsonObject troops = msg["troops"] as JsonObject ?? new JsonObject();
+			int x = Int(msg["x"]);
+			int y = Int(msg["y"]);
+			MapRally r = new MapRally { Owner = p, Troops = troops };
+			lock (m_MapLock)
+			{
+				JsonObject target = TileAt(x, y);
+				if (alliance == 0)
+				{
+					return Error("Rallies need an alliance");
+				}
+				if (m_Rallies.ContainsKey(p.Id))
+				{
+					return Error("One rally per player");
+				}
+				if (Kind(target) != "castle" || Int(target["id"]) == p.Id || Int(target["allianceId"]) == alliance)
+				{
+					return Error("Invalid target");
+				}
+				if ((string)target["castleState"] == "shield")
+				{
+					return Error("Target has a shield");
+				}
+				if (TroopCount(troops) <= 0 || !MoveTroops(p, troops, -1))
+				{
+					return Error("Not enough troops");
+				}
+				JsonObject node = new JsonObject();
+				node["owner"] = new JsonObject { ["id"] = p.Id, ["allianceId"] = alliance };
+				node["target"] = new JsonObject { ["id"] = Int(target["id"]), ["name"] = (string)target["name"], ["allianceAcronym"] = (string)target["allianceAcronym"] ?? "", ["x"] = x, ["y"] = y };
+				node["members"] = new JsonArray(new JsonObject { ["id"] = p.Id, ["troops"] = TroopCount(troops) });
+				node["minutes"] = Math.Max(1, Int(msg["minutes"]));
+				node["createdAt"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
+				node["hasHero"] = msg["useHero"] != null;
+				r.Node = node;
+				m_Rallies[p.Id] = r;
+			}
+			PushTroops(p);
+			Push(p, "onRefreshRally", r.Node.DeepClone());
+			After(MARCH_SECONDS * 2, () =>
+			{
+				lock (m_MapLock)
+				{
+					if (r.Over)
+					{
+						return;
+					}
+					r.Over = true;
+					m_Rallies.Remove(p.Id);
+				}
+				JsonObject gone = new JsonObject { ["cancelled"] = false, ["owner"] = new JsonObject { ["id"] = p.Id } };
+				Push(p, "onRefreshRally", gone);
+				MapMarch m = new MapMarch { Id = m_NextMarchId++, Owner = p, Type = 12, FromX = Int(p.User["x"]), FromY = Int(p.User["y"]), ToX = x, ToY = y, Troops = troops, EndsAt = DateTime.UtcNow.AddSeconds(MARCH_SECONDS) };
+				lock (m_MapLock)
+				{
+					m_Marches[m.Id] = m;
+				}
+				Push(p, "onRefreshMarch", MarchNode(m));
+				m.OnEnd = () =>
+				{
+					lock (m_MapLock)
+					{
+						m.Done = true;
+					}
+					Push(p, "onRefreshMarch", MarchNode(m));
+					JsonObject target;
+					lock (m_MapLock)
+					{
+						target = TileAt(x, y);
+					}
+					ReturnHome(m, 5, Scaled(troops, Battle(m, target)), null);
+				};
+				Schedule(m);
+			});
+			return Ok();
 		}
 
 		private JsonObject CancelRally(Player p, JsonObject msg)
 		{
-			return Error("No rally to cancel");
+			MapRally r;
+			lock (m_MapLock)
+			{
+				if (!m_Rallies.TryGetValue(p.Id, out r) || r.Over)
+				{
+					return Error("No rally to cancel");
+				}
+				r.Over = true;
+				m_Rallies.Remove(p.Id);
+				MoveTroops(p, r.Troops, 1);
+			}
+			PushTroops(p);
+			Push(p, "onRefreshRally", new JsonObject { ["cancelled"] = true, ["owner"] = new JsonObject { ["id"] = p.Id } });
+			return Ok();
 		}
 
 		private JsonObject SaveBookmark(Player p, JsonObject msg)

@@ -275,22 +275,22 @@ namespace GameServer
 				if (type > 0)
 				{
 					JsonNode res = p.State["resources"][type.ToString()];
-					res["amount"] = QNum(res["amount"]) + value;
+					res["amount"] = (int)(QNum(res["amount"]) + value);
 					resources = true;
 				}
 				else if (r.Key == "gold")
 				{
-					p.Data["gold"]["amount"] = QNum(p.Data["gold"]["amount"]) + value;
+					p.Data["gold"]["amount"] = (int)(QNum(p.Data["gold"]["amount"]) + value);
 					Push(p, "onRefreshGold", Wrap("gold", p.Data["gold"]));
 				}
 				else if (r.Key == "power")
 				{
-					p.User["power"] = QNum(p.User["power"]) + value;
+					p.User["power"] = (int)(QNum(p.User["power"]) + value);
 					Push(p, "onRefreshPower", Wrap("power", p.User["power"]));
 				}
 				else if (r.Key == "alliancePoints")
 				{
-					p.Data["alliancePoints"]["total"] = QNum(p.Data["alliancePoints"]["total"]) + value;
+					p.Data["alliancePoints"]["total"] = (int)(QNum(p.Data["alliancePoints"]["total"]) + value);
 				}
 			}
 			if (resources)

@@ -17,9 +17,32 @@ namespace GameServer
 			{
 				routes["city.cityHandler.useItem"] = (p, msg) => UseVipItem(p, msg, useItem);
 			}
+			routes["city.leaderboardHandler.getLeaderboard"] = GetLeaderboard;
+			routes["city.cityHandler.getEventsHistory"] = (p, msg) => EventsHistory("events", false);
+			routes["city.cityHandler.getKingdomEventsHistory"] = (p, msg) => EventsHistory("events", true);
+			if (!routes.ContainsKey("city.allianceHandler.getEventsHistory"))
+			{
+				routes["city.allianceHandler.getEventsHistory"] = (p, msg) => EventsHistory("allianceEvents", false);
+			}
+			routes["city.facebookHandler.setReferrer"] = SetReferrer;
+			routes["city.facebookHandler.getReferrals"] = GetReferrals;
+			routes["city.facebookHandler.getGoldSent"] = GetGoldSent;
+			routes["city.facebookHandler.sendGold"] = SendGold;
+			routes["city.facebookHandler.collectGoldReceived"] = CollectGoldReceived;
+			foreach (string route in new[] { "city.trackingHandler.onboarding", "city.trackingHandler.tutorial", "city.facebookHandler.logInviteRequest" })
+			{
+				if (!routes.ContainsKey(route))
+				{
+					routes[route] = (p, msg) => Ok();
+				}
+			}
 			Func<Player, JsonObject, JsonObject> initGame = routes["city.cityHandler.initGame"];
 			routes["city.cityHandler.initGame"] = (p, msg) =>
 			{
+				if (p.Data["referralCode"] == null)
+				{
+					p.Data["referralCode"] = "R" + p.Id;
+				}
 				if (p.Data["secretGift"] == null)
 				{
 					SetSecretGift(p, 5);
@@ -42,7 +65,7 @@ namespace GameServer
 		private void RewardItem(Player p, string id, int amount)
 		{
 			JsonObject items = p.Data["items"] as JsonObject;
-			items[id] = RNum(items[id]) + amount;
+			items[id] = (int)(RNum(items[id]) + amount);
 			Push(p, "onRefreshItems", Wrap("items", items));
 		}
 
@@ -132,11 +155,223 @@ namespace GameServer
 			}
 			else
 			{
-				vip["points"] = RNum(vip["points"]) + RNum(item["amount"]) * amount;
+				vip["points"] = (int)(RNum(vip["points"]) + RNum(item["amount"]) * amount);
 				int maxLevel = m_Data["config"]["vipLevels"].AsObject().Count - 1;
 				vip["level"] = Math.Min(maxLevel, (int)(RNum(vip["points"]) / 1000));
 			}
 			Push(p, "onRefreshVip", vip.DeepClone());
+			return reply;
+		}
+
+		// type: playersBy<Metric> or alliancesBy<Metric>, Metric Power, ResourcesGathered, TroopsKilled or MonstersKilled.
+		private JsonObject GetLeaderboard(Player p, JsonObject msg)
+		{
+			string type = Str(msg, "type") ?? "";
+			bool alliances = type.StartsWith("alliancesBy");
+			string metric = type.Substring(type.IndexOf("By") + 2);
+			if (!type.StartsWith("playersBy") && !alliances || Array.IndexOf(new[] { "Power", "ResourcesGathered", "TroopsKilled", "MonstersKilled" }, metric) < 0)
+			{
+				return Error("unknown leaderboard");
+			}
+			string counter = char.ToLowerInvariant(metric[0]) + metric.Substring(1);
+			List<JsonObject> rows = new List<JsonObject>();
+			foreach (Player x in Players)
+			{
+				JsonObject row;
+				long value;
+				int allianceId;
+				lock (x)
+				{
+					value = metric == "Power" ? RNum(x.User["power"]) : RNum(x.Data["counters"]?[counter]);
+					allianceId = (int)RNum(x.User["allianceId"]);
+					row = new JsonObject { ["id"] = x.Id, ["name"] = x.Name, ["avatarId"] = x.User["avatarId"]?.DeepClone(), ["countryCode"] = x.User["countryCode"]?.DeepClone(), ["allianceAcronym"] = x.User["allianceAcronym"]?.DeepClone() ?? "" };
+				}
+				if (alliances)
+				{
+					if (allianceId == 0)
+					{
+						continue;
+					}
+					JsonObject same = rows.Find(r => RNum(r["id"]) == allianceId);
+					if (same != null)
+					{
+						same["value"] = RNum(same["value"]) + value;
+						continue;
+					}
+					row = new JsonObject { ["id"] = allianceId, ["name"] = row["allianceAcronym"].ToString() == "" ? "Alliance " + allianceId : row["allianceAcronym"].ToString(), ["allianceAcronym"] = row["allianceAcronym"].DeepClone() };
+				}
+				row["value"] = value;
+				rows.Add(row);
+			}
+			JsonArray sorted = new JsonArray();
+			int rank = 0;
+			foreach (JsonObject row in rows.OrderByDescending(r => RNum(r["value"])))
+			{
+				row["rank"] = ++rank;
+				sorted.Add(row);
+			}
+			JsonObject reply = Ok();
+			reply["rows"] = sorted;
+			return reply;
+		}
+
+		// One finished event a kind, its winners the players by power: {id, type, startAt, finishAt, winners|players+alliances}.
+		private JsonObject EventsHistory(string key, bool kingdom)
+		{
+			JsonArray winners = new JsonArray();
+			int rank = 0;
+			foreach (Player x in Players.OrderByDescending(x => RNum(x.User["power"])).Take(10))
+			{
+				winners.Add(new JsonObject { ["rank"] = ++rank, ["name"] = x.Name, ["allianceAcronym"] = "", ["kingdomName"] = "K" + RNum(x.User["k"]), ["points"] = RNum(x.User["power"]), ["items"] = new JsonArray(), ["gifts"] = new JsonArray() });
+			}
+			JsonObject ev = new JsonObject { ["id"] = 1, ["type"] = "train", ["startAt"] = DateTime.UtcNow.AddDays(-2).ToString("yyyy-MM-ddTHH:mm:ss.fffZ"), ["finishAt"] = DateTime.UtcNow.AddDays(-1).ToString("yyyy-MM-ddTHH:mm:ss.fffZ") };
+			if (kingdom)
+			{
+				ev["players"] = winners;
+				ev["alliances"] = new JsonArray();
+				ev["kingdoms"] = new JsonArray(new JsonObject { ["k"] = 1, ["points"] = 100 }, new JsonObject { ["k"] = 2, ["points"] = 50 });
+			}
+			else
+			{
+				ev["winners"] = winners;
+			}
+			JsonObject reply = Ok();
+			reply[key] = new JsonArray(ev);
+			return reply;
+		}
+
+		// referralCode: another player's code (player.referralCode); once, never one's own.
+		private JsonObject SetReferrer(Player p, JsonObject msg)
+		{
+			string code = (Str(msg, "referralCode") ?? "").ToUpperInvariant();
+			Player referrer = Players.Find(x => x != p && "R" + x.Id == code);
+			if (referrer == null || p.Data["referrer"] != null)
+			{
+				return Error("invalid referral code");
+			}
+			JsonObject castle = new JsonObject { ["level"] = 1 };
+			lock (referrer)
+			{
+				p.Data["referrer"] = new JsonObject { ["id"] = referrer.Id, ["name"] = referrer.Name, ["allianceAcronym"] = referrer.User["allianceAcronym"]?.DeepClone() ?? "", ["castle"] = castle };
+			}
+			p.Data["referrerId"] = referrer.Id;
+			JsonNode gold = m_Data["config"]["referralRewards"]?["1"]?["gold"];
+			if (gold != null)
+			{
+				p.Data["gold"]["amount"] = (int)(RNum(p.Data["gold"]["amount"]) + RNum(gold));
+				Push(p, "onRefreshGold", Wrap("gold", p.Data["gold"]));
+			}
+			return Ok();
+		}
+
+		private JsonObject GetReferrals(Player p, JsonObject msg)
+		{
+			JsonArray list = new JsonArray();
+			foreach (Player x in Players)
+			{
+				if (x != p && RNum(x.Data["referrerId"]) == p.Id)
+				{
+					JsonNode castle = x.Data["buildings"].AsArray().FirstOrDefault(b => b != null && RNum(b["type"]) == 1);
+					list.Add(new JsonObject { ["id"] = x.Id, ["name"] = x.Name, ["allianceAcronym"] = x.User["allianceAcronym"]?.DeepClone() ?? "", ["castleLevel"] = castle == null ? 1 : RNum(castle["level"]) });
+				}
+			}
+			JsonObject reply = Ok();
+			reply["referrals"] = list;
+			return reply;
+		}
+
+		private static string Stamp(DateTime t)
+		{
+			return t.ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
+		}
+
+		// player.goldSent [{receiverId, sentOn}]: one gift a friend a day.
+		private static long GiftSecondsLeft(JsonNode sent)
+		{
+			return Math.Max(0, (long)(DateTime.Parse((string)sent["sentOn"]).ToUniversalTime().AddHours(24) - DateTime.UtcNow).TotalSeconds);
+		}
+
+		private JsonObject GetGoldSent(Player p, JsonObject msg)
+		{
+			JsonArray list = new JsonArray();
+			foreach (JsonNode sent in p.Data["goldSent"] as JsonArray ?? new JsonArray())
+			{
+				if (GiftSecondsLeft(sent) > 0)
+				{
+					list.Add(new JsonObject { ["receiverId"] = sent["receiverId"].DeepClone(), ["timeLeft"] = GiftSecondsLeft(sent) });
+				}
+			}
+			JsonObject reply = Ok();
+			reply["goldSent"] = list;
+			return reply;
+		}
+
+		// fbUsers: the friends' Facebook ids; each gets player.fbGoldReceived {senderId, sentOn, collected} and an onFbGoldReceived push.
+		private JsonObject SendGold(Player p, JsonObject msg)
+		{
+			JsonArray to = msg["fbUsers"] as JsonArray;
+			if (to == null || to.Count == 0 || p.FacebookId == null)
+			{
+				return Error("no friends to send gold to");
+			}
+			JsonArray sentList = p.Data["goldSent"] as JsonArray;
+			if (sentList == null)
+			{
+				p.Data["goldSent"] = sentList = new JsonArray();
+			}
+			foreach (JsonNode id in to)
+			{
+				string fbId = id.ToString();
+				if (sentList.Any(x => (string)x["receiverId"] == fbId && GiftSecondsLeft(x) > 0))
+				{
+					return Error("gold already sent to this friend today");
+				}
+			}
+			string now = Stamp(DateTime.UtcNow);
+			foreach (JsonNode id in to)
+			{
+				string fbId = id.ToString();
+				sentList.Add(new JsonObject { ["receiverId"] = fbId, ["sentOn"] = now });
+				Player friend = Players.Find(x => x.FacebookId == fbId);
+				if (friend != null && friend != p)
+				{
+					lock (friend)
+					{
+						JsonArray received = friend.Data["fbGoldReceived"] as JsonArray;
+						if (received == null)
+						{
+							friend.Data["fbGoldReceived"] = received = new JsonArray();
+						}
+						received.Add(new JsonObject { ["senderId"] = p.FacebookId, ["timeLeft"] = 86400, ["sentOn"] = now, ["collected"] = "no" });
+					}
+					Push(friend, "onFbGoldReceived", new JsonObject { ["fbSenderId"] = p.FacebookId, ["fbName"] = Str(msg, "fbName") });
+				}
+			}
+			return Ok();
+		}
+
+		// Collects the gifts not yet collected, 10 gold each, up to 10 a day (player.fbGoldCollected).
+		private JsonObject CollectGoldReceived(Player p, JsonObject msg)
+		{
+			int count = 0;
+			int collected = (int)RNum(p.Data["fbGoldCollected"]);
+			foreach (JsonNode gift in p.Data["fbGoldReceived"] as JsonArray ?? new JsonArray())
+			{
+				if ((string)gift["collected"] == "no" && collected + count < 10)
+				{
+					gift["collected"] = "yes";
+					count++;
+				}
+			}
+			if (count == 0)
+			{
+				return Error("no gold to collect");
+			}
+			p.Data["fbGoldCollected"] = collected + count;
+			p.Data["gold"]["amount"] = (int)(RNum(p.Data["gold"]["amount"]) + 10 * count);
+			Push(p, "onRefreshGold", Wrap("gold", p.Data["gold"]));
+			JsonObject reply = Ok();
+			reply["collectCount"] = count;
 			return reply;
 		}
 	}

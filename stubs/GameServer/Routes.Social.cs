@@ -123,6 +123,23 @@ namespace GameServer
 			return o;
 		}
 
+		// A player who joins or leaves an alliance joins or leaves its channel with it.
+		private void MoveAllianceChannel(Player p, int from, int to)
+		{
+			lock (m_SocialLock)
+			{
+				ChatChannelOf("alliance_" + from).Members.Remove(p);
+				if (to != 0)
+				{
+					ChatChannel c = ChatChannelOf("alliance_" + to);
+					if (!c.Members.Contains(p))
+					{
+						c.Members.Add(p);
+					}
+				}
+			}
+		}
+
 		private JsonObject ChatLeaveChannel(Player p, JsonObject msg)
 		{
 			lock (m_SocialLock)
@@ -146,9 +163,13 @@ namespace GameServer
 			lock (m_SocialLock)
 			{
 				ChatChannel c = ChatChannelOf(id);
+				if (id.StartsWith("alliance_") && id != "alliance_" + SocialInt(p.User["allianceId"]))
+				{
+					return Error("not a member of this alliance");
+				}
 				if (!c.Members.Contains(p))
 				{
-					return Error("not in the channel");
+					c.Members.Add(p);
 				}
 				JsonObject m = new JsonObject();
 				m["id"] = m_NextChatId++;

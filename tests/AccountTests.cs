@@ -22,7 +22,9 @@ public class AccountTests
         m_Game = game;
         Facebook.Unity.FB.SetTestUser(null, null, null, null);
         GooglePlayGames.PlayGamesPlatform.TestUserId = null;
-        Run("wait 0.2");
+        UIModal.Instance.HideAll();
+        GameManager.Instance.uiComponents.switchViewButton.GetComponent<UISwitchViewButton>().OpenCityView();
+        Run("wait 0.3");
     }
 
     string Run(string command)
@@ -198,7 +200,9 @@ public class AccountTests
         Run("click " + More + "pushSettings/table/headerPrefab(Clone)/grid/8");
         OpenMore("support");
         Assert.True(Until(() => Me.State["device"] != null && (string)Me.State["device"]["pushNotificationSettings"]["8"] == "off"));
-        Assert.True(Until(() => GameFixture.Text(More + "support/faqGrid") == "How do I build?"));
+        Func<string> faq = () => string.Join("|", GameHost.Find(More + "support/faqGrid").GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+        Until(() => faq().StartsWith("How do I build?|"));
+        Assert.StartsWith("How do I build?|Tap an empty tile", faq());
         UIWindow.ShowClean();
     }
 

@@ -5,7 +5,7 @@ using Xunit;
 
 // Kingdom map: the map view, E1-E18, gathering, monsters, the march menu.
 [Collection("game")]
-public class MapTests
+public class MapTests : System.IDisposable
 {
     const string Map = "GameManager/uiWindows/kingdomView/scrollView/";
     const string Selector = "GameManager/uiWindows/marchTroopSelector/";
@@ -16,6 +16,14 @@ public class MapTests
     public MapTests(GameFixture game)
     {
         m_Game = game;
+    }
+
+    // Each test ends back in the city, as the other tests start.
+    public void Dispose()
+    {
+        UIModal.Instance.HideAll();
+        Exec("call GameManager/uiComponents/switchViewButton OpenCityView");
+        m_Game.Host.Run(0.3f);
     }
 
     GameServer.Player Me

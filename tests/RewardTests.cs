@@ -264,7 +264,9 @@ public class RewardTests
         Assert.Equal(gold + 10, Game.Instance.GoldAmount);
         AccountManager.IsFbAuthentificated = false;
         UIWindow.Hide(GameManager.Instance.uiWindows.collectGold);
+        Facebook.Unity.FB.LogOut();
         Facebook.Unity.FB.SetTestUser(null, null, null, null);
+        Game.Instance.FBUserName = string.Empty;
         lock (Me)
             Me.FacebookId = fbId;
     }

@@ -9,10 +9,11 @@ using Xunit;
 public class AccountTests
 {
     const string Hud = "GameManager/uiComponents/";
-    const string Profile = "GameManager/uiWindows/userProfile/";
+    const string W = "GameManager/uiWindows/";
+    const string Profile = W + "userProfile/";
     const string Modals = "GameManager/uiComponents/uiModalHolder/";
-    const string More = "GameManager/uiWindows/moreWindows/windows/";
-    const string Overlay = "GameManager/uiWindows/signInOverlay/";
+    const string More = W + "moreWindows/windows/";
+    const string Overlay = W + "signInOverlay/";
     const string Fb = "GameManager/uiModals/facebookModal";
     const string Prompt = "GameManager/uiModals/generalModalWithConfirmation";
     readonly GameFixture m_Game;
@@ -105,7 +106,7 @@ public class AccountTests
         Run("click " + Hud + "userAvatar");
         Assert.True(Until(() => Active(Profile)));
         Run("click " + Profile + "changeAvatarButton");
-        Assert.True(Until(() => Active("GameManager/uiWindows/selectUserAvatar") && !Active(Profile)));
+        Assert.True(Until(() => Active(W + "selectUserAvatar") && !Active(Profile)));
         UIWindow.GoBack();
         Assert.True(Active(Profile));
         UIWindow.ShowClean();
@@ -161,13 +162,13 @@ public class AccountTests
         Run("click " + Hud + "userAvatar");
         Run("wait 0.2");
         Run("click " + Profile + "changeSideButton");
-        Assert.True(Until(() => Active("GameManager/uiWindows/selectPlayerSide")));
-        Run("click GameManager/uiWindows/selectPlayerSide/southButton");
-        Assert.True(Until(() => (int)Me.User["side"] == 2 && !Active("GameManager/uiWindows/selectPlayerSide")));
+        Assert.True(Until(() => Active(W + "selectPlayerSide")));
+        Run("click " + W + "selectPlayerSide/southButton");
+        Assert.True(Until(() => (int)Me.User["side"] == 2 && !Active(W + "selectPlayerSide")));
         Run("click " + Profile + "changeAvatarButton");
         Run("wait 0.2");
-        Run("call GameManager/uiWindows/selectUserAvatar SelectAvatar 3");
-        Run("click GameManager/uiWindows/selectUserAvatar/confirmButton");
+        Run("call " + W + "selectUserAvatar SelectAvatar 3");
+        Run("click " + W + "selectUserAvatar/confirmButton");
         Assert.True(Until(() => (int)Me.User["avatarId"] == 3));
         Assert.True(Until(() => GameHost.Find(Hud + "userAvatar").GetComponent<UISprite>().spriteName == "2_avatar_3"));
         UIWindow.ShowClean();
@@ -292,7 +293,7 @@ public class AccountTests
     {
         m_Game.Server.GateCode = 2001;
         GameManager.Instance.InitGame();
-        Assert.True(Until(() => Active("GameManager/uiWindows/maintenance") && !GameManager.isInitialising, 10f));
+        Assert.True(Until(() => Active(W + "maintenance") && !GameManager.isInitialising, 10f));
         m_Game.Server.GateCode = 2003;
         GameManager.Instance.InitGame();
         Assert.True(Until(() => Active(Prompt) && !GameManager.isInitialising, 10f));
@@ -301,7 +302,7 @@ public class AccountTests
         UIModal.Instance.HideAll();
         int inits = Inits();
         GameManager.Instance.InitGame();
-        Assert.True(Relogged(inits, () => !Active("GameManager/uiWindows/maintenance")));
+        Assert.True(Relogged(inits, () => !Active(W + "maintenance")));
     }
 
     [Fact]
@@ -324,7 +325,7 @@ public class AccountTests
         Run("click " + Prompt + "/cancelButton");
         Assert.True(Until(() => !Active(Prompt)));
         Run("click " + Hud + "mainGoldButton");
-        Assert.True(Until(() => Active("GameManager/uiWindows/store") && m_Game.Logged("city.trackingHandler.store")));
+        Assert.True(Until(() => Active(W + "store") && m_Game.Logged("city.trackingHandler.store")));
         UIWindow.ShowClean();
     }
 

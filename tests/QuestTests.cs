@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("game")]
-public class QuestTests
+public class QuestTests : IDisposable
 {
     const string W = "GameManager/uiWindows/";
     readonly GameFixture m_Game;
@@ -13,6 +13,14 @@ public class QuestTests
     public QuestTests(GameFixture game)
     {
         m_Game = game;
+    }
+
+    // Each test leaves the city view as it found it: windows and modals closed.
+    public void Dispose()
+    {
+        UIModal.Instance.HideAll();
+        UIWindow.ShowClean();
+        m_Game.Host.Run(0.1f);
     }
 
     GameServer.Player Me

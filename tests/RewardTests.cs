@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("game")]
-public class RewardTests
+public class RewardTests : IDisposable
 {
     const string W = "GameManager/uiWindows/";
     const string Daily = W + "dailyRewardsModal/";
@@ -16,6 +16,14 @@ public class RewardTests
     public RewardTests(GameFixture game)
     {
         m_Game = game;
+    }
+
+    // Each test leaves the city view as it found it: windows and modals closed.
+    public void Dispose()
+    {
+        UIModal.Instance.HideAll();
+        UIWindow.ShowClean();
+        m_Game.Host.Run(0.1f);
     }
 
     GameServer.Player Me

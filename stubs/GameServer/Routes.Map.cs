@@ -45,6 +45,7 @@ namespace GameServer
 			routes["city.cityHandler.goHome"] = GoHome;
 			routes["city.cityHandler.startRally"] = StartRally;
 			routes["city.cityHandler.cancelRally"] = CancelRally;
+			routes["city.cityHandler.getTargetEmbassy"] = GetTargetEmbassy;
 			routes["city.bookmarkHandler.save"] = SaveBookmark;
 			routes["city.bookmarkHandler.delete"] = DeleteBookmark;
 			routes["city.wonderHandler.getTitles"] = GetWonderTitles;
@@ -1076,6 +1077,35 @@ namespace GameServer
 			PushTroops(p);
 			Push(p, "onRefreshRally", new JsonObject { ["cancelled"] = true, ["owner"] = new JsonObject { ["id"] = p.Id } });
 			return Ok();
+		}
+
+		// The embassy of the castle at x, y: its level and room for reinforcements (castles of the kingdom's lords have none).
+		private JsonObject GetTargetEmbassy(Player p, JsonObject msg)
+		{
+			JsonObject target;
+			lock (m_MapLock)
+			{
+				target = TileAt(Int(msg["x"]), Int(msg["y"]));
+			}
+			if (Kind(target) != "castle")
+			{
+				return Error("No castle there");
+			}
+			Player owner = FindPlayer(Int(target["id"]));
+			JsonObject o;
+			if (owner != null)
+			{
+				lock (owner)
+				{
+					o = (JsonObject)MilEmbassy(owner).DeepClone();
+				}
+			}
+			else
+			{
+				o = (JsonObject)JsonNode.Parse("{\"level\":0,\"troopCapacity\":0,\"reinforcements\":{\"received\":{},\"sent\":{}},\"totalReinforcements\":{\"received\":0,\"sent\":0}}");
+			}
+			o["code"] = 200;
+			return o;
 		}
 
 		private JsonObject SaveBookmark(Player p, JsonObject msg)

@@ -47,8 +47,9 @@ public static partial class SceneSetUp
         avatars.SetActive(false);
         OpensWindow(Child(profile, "changeAvatarButton"), avatars.GetComponent<UIPanel>());
 
-        // The more menu's buttons open its views (options, push settings, support, connectivity), which sit together.
-        GameObject views = s.uiMoreWindows.windows.connectivity.transform.parent.gameObject;
+        // The more menu's buttons open its views (options, push settings, support, connectivity), which sit together in the more window.
+        GameObject views = s.uiMoreWindows.gameObject;
+        s.uiMoreWindows.windows.connectivity.transform.SetParent(views.transform, false);
         UIConnectivityOptions connectivity = s.uiMoreWindows.windows.connectivity.AddComponent<UIConnectivityOptions>();
         GameObject options = s.uiOptions.gameObject;
         options.transform.SetParent(views.transform, false);

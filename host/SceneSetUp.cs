@@ -91,6 +91,14 @@ public static partial class SceneSetUp
         gm.uiModals.wonderForestTileDetails.gameObject.AddComponent<ForestTileDetailsWindow>();
         w.marchMenu.gameObject.AddComponent<UIMarchMenu>();
         w.uiBookmarksWindow.gameObject.AddComponent<UIBookmarksWindow>();
+        w.uiWonderAssignTitlesView.gameObject.AddComponent<UIWonderAssignTitlesView>();
+        // March presets: the slot list (a window of its own beside the troop selector) and the selector's shortcut bar.
+        GameObject marchPresets = Child(w.marchTroopSelector.transform.parent.gameObject, "marchPresets");
+        marchPresets.SetActive(false);
+        Prefab(marchPresets.AddComponent<UIMarchPresetsList>().marchPresetPrefab).AddComponent<UIMarchPresetItem>();
+        UIPresetButton marchShortcut = Prefab(Child(w.marchTroopSelector.gameObject, "presetShortcuts").AddComponent<UIPresetsHolder>().presetButtonPrefab).AddComponent<UIPresetButton>();
+        marchShortcut.activeButton.SetActive(false);
+        marchShortcut.lockedButton.SetActive(false);
         One(ref c.tileDisplayBonus, s.uiTileBonus);
         UIWindowButton marchMenuButton = c.marchMenuButton.AddComponent<UIWindowButton>();
         Object.DestroyImmediate(marchMenuButton.window.gameObject);
@@ -201,14 +209,17 @@ public static partial class SceneSetUp
         Object.DestroyImmediate(giftButton.view);
         giftButton.view = gm.uiModals.secretGiftModal.gameObject;
         giftButton.mAction = UIModalButton.ModalAction.Show;
-        Prefab(gm.uiModals.activateVIPModal.gameObject.AddComponent<UIActivateVIPModal>().levelBulletPrefab);
+        UIActivateVIPModal vipModal = gm.uiModals.activateVIPModal.gameObject.AddComponent<UIActivateVIPModal>();
+        Prefab(vipModal.levelBulletPrefab);
+        vipModal.statusButton.buttonLabelActiveKey = "VipActive";
+        vipModal.statusButton.buttonLabelInactiveKey = "ActivateVip";
 
         // Screens no holder names (the "more" menu opens them, uiMoreMenu.OpenWindow): the leaderboards menu, a button a board, and the board;
         // refer a friend with its referrals list.
         GameObject windows = w.cityQuests.transform.parent.gameObject;
         UIPanel board = Window(windows, "leaderboard");
         Prefab(board.gameObject.AddComponent<UILeaderboardDetails>().rowPrefab);
-        UIPanel boards = Window(s.uiMoreWindows.gameObject, "leaderboards");
+        UIPanel boards = Window(s.uiMoreWindows.windows.connectivity.transform.parent.gameObject, "leaderboards");
         foreach (UILeaderboardButton.LeaderboardRequestFor forWho in new[] { UILeaderboardButton.LeaderboardRequestFor.Kingdom, UILeaderboardButton.LeaderboardRequestFor.Alliance })
         {
             foreach (UILeaderboardButton.LeaderboardActionType type in new[] { UILeaderboardButton.LeaderboardActionType.Power, UILeaderboardButton.LeaderboardActionType.ResourceGathered, UILeaderboardButton.LeaderboardActionType.TroopsKilled, UILeaderboardButton.LeaderboardActionType.MonstersKilled })
@@ -220,7 +231,7 @@ public static partial class SceneSetUp
                 button.window = board;
             }
         }
-        UIReferAFriend refer = Window(s.uiMoreWindows.gameObject, "referAFriend").gameObject.AddComponent<UIReferAFriend>();
+        UIReferAFriend refer = Window(s.uiMoreWindows.windows.connectivity.transform.parent.gameObject, "referAFriend").gameObject.AddComponent<UIReferAFriend>();
         Prefab(refer.rewardPrefab).AddComponent<UIGameEventPrizeListing>();
         UIReferralsList referrals = Window(refer.gameObject, "referrals").gameObject.AddComponent<UIReferralsList>();
         Object.DestroyImmediate(referrals.uiReferAFriend.gameObject);

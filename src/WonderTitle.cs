@@ -15,6 +15,16 @@ public class WonderTitle
 		Reset();
 	}
 
+	public string Name
+	{
+		get { return m_Name; }
+	}
+
+	public string OwnerName
+	{
+		get { return m_OwnerName; }
+	}
+
 	public void Reset()
 	{
 		m_OwnerId = 0;

@@ -12,7 +12,7 @@ public class AccountTests
     const string W = "GameManager/uiWindows/";
     const string Profile = W + "userProfile/";
     const string Modals = "GameManager/uiComponents/uiModalHolder/";
-    const string More = W + "moreWindows/windows/";
+    const string More = W + "moreWindows/";
     const string Overlay = W + "signInOverlay/";
     const string Fb = "GameManager/uiModals/facebookModal";
     const string Prompt = "GameManager/uiModals/generalModalWithConfirmation";

@@ -157,7 +157,7 @@ public class RewardTests : IDisposable
         Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.VipState.IsActive, 2f));
     }
 
-    const string More = W + "moreWindows/";
+    const string More = W + "moreWindows/windows/";
 
     // Another player logs in on a connection of its own, sends one request, and leaves.
     GameServer.Player Friend(string device, string route = null, string key = null, string value = null)

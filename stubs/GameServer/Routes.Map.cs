@@ -50,6 +50,8 @@ namespace GameServer
 			routes["city.bookmarkHandler.delete"] = DeleteBookmark;
 			routes["city.wonderHandler.getTitles"] = GetWonderTitles;
 			routes["city.wonderHandler.assignTitle"] = AssignWonderTitle;
+			routes["city.cityHandler.recallReinforcements"] = RecallReinforcements;
+			routes["city.presetsHandler.save"] = SaveMarchPreset;
 			Func<Player, JsonObject, JsonObject> initGame = routes["city.cityHandler.initGame"];
 			routes["city.cityHandler.initGame"] = (p, msg) =>
 			{
@@ -178,6 +180,17 @@ namespace GameServer
 			wood["resourceType"] = 2;
 			Place(wood);
 			Place(NewTile("monster", x + 1, y - 3, 1));
+			JsonObject rival = Castle(m_NextNpcId++, "Brand", x + 3, y - 2, 8, 900);
+			rival["allianceId"] = 3;
+			rival["allianceAcronym"] = "SHK";
+			rival["allianceName"] = "SilverHawks";
+			Place(rival);
+			JsonObject ally = Castle(m_NextNpcId++, "Greta", x - 3, y + 1, 7, 31000);
+			ally["allianceId"] = 1;
+			ally["allianceAcronym"] = "IWF";
+			ally["allianceName"] = "IronWolves";
+			ally["embassyCapacity"] = 500;
+			Place(ally);
 			bool wonderNear = m_Tiles.Values.Any(t => Kind(t) == "wonder" && Math.Abs(Int(t["x"]) - x) < 20 && Math.Abs(Int(t["y"]) - y) < 20);
 			if (!wonderNear)
 			{
@@ -427,6 +440,17 @@ namespace GameServer
 			int toY = Int(msg["finishCoordinateY"]);
 			JsonObject troops = msg["troops"] as JsonObject ?? new JsonObject();
 			JsonObject resources = msg["resources"] as JsonObject;
+			if (resources != null)
+			{
+				string[] names = { "", "stone", "wood", "iron", "food", "silver" };
+				JsonObject byIndex = new JsonObject();
+				foreach (KeyValuePair<string, JsonNode> r in resources)
+				{
+					int i = Array.IndexOf(names, r.Key);
+					byIndex[i > 0 ? i.ToString() : r.Key] = Int(r.Value);
+				}
+				resources = byIndex;
+			}
 			if (type != 2 && type != 7 && TroopCount(troops) <= 0)
 			{
 				return Error("No troops in the march");
@@ -571,6 +595,10 @@ namespace GameServer
 						Push(ally, "onRefreshResources", ally.State["resources"].DeepClone());
 					}
 				}
+			}
+			else if (m.Type == 4 && kind == "castle" && Stay(m, target))
+			{
+				return;
 			}
 			int back = m.Type == 1 ? 5 : m.Type == 10 ? 11 : m.Type == 2 ? 6 : m.Type == 7 ? 8 : m.Type == 4 ? 9 : 15;
 			ReturnHome(m, back, m.Troops != null ? Scaled(m.Troops, survivors) : null, null);
@@ -1014,7 +1042,7 @@ namespace GameServer
 				JsonObject node = new JsonObject();
 				node["owner"] = new JsonObject { ["id"] = p.Id, ["allianceId"] = alliance };
 				node["target"] = new JsonObject { ["id"] = Int(target["id"]), ["name"] = (string)target["name"], ["allianceAcronym"] = (string)target["allianceAcronym"] ?? "", ["x"] = x, ["y"] = y };
-				node["members"] = new JsonArray(new JsonObject { ["id"] = p.Id, ["troops"] = TroopCount(troops) });
+				node["members"] = new JsonArray();
 				node["minutes"] = Math.Max(1, Int(msg["minutes"]));
 				node["createdAt"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
 				node["hasHero"] = msg["useHero"] != null;
@@ -1023,6 +1051,7 @@ namespace GameServer
 			}
 			PushTroops(p);
 			Push(p, "onRefreshRally", r.Node.DeepClone());
+			Push(p, "onRefreshRallyMember", new JsonObject { ["rallyId"] = p.Id, ["member"] = new JsonObject { ["id"] = p.Id, ["troops"] = TroopCount(troops) } });
 			After(MARCH_SECONDS * 2, () =>
 			{
 				lock (m_MapLock)
@@ -1103,6 +1132,17 @@ namespace GameServer
 			else
 			{
 				o = (JsonObject)JsonNode.Parse("{\"level\":0,\"troopCapacity\":0,\"reinforcements\":{\"received\":{},\"sent\":{}},\"totalReinforcements\":{\"received\":0,\"sent\":0}}");
+				if (Int(target["embassyCapacity"]) > 0)
+				{
+					int held;
+					lock (m_MapLock)
+					{
+						held = m_Reinforcements.Values.Where(r => r.TargetId == Int(target["id"])).Sum(r => TroopCount(r.March.Troops));
+					}
+					o["level"] = 1;
+					o["troopCapacity"] = Int(target["embassyCapacity"]);
+					o["totalReinforcements"]["received"] = held;
+				}
 			}
 			o["code"] = 200;
 			return o;
@@ -1173,39 +1213,139 @@ namespace GameServer
 			JsonArray titles = new JsonArray();
 			lock (m_MapLock)
 			{
-				for (int id = 1; id <= 12; id++)
+				foreach (KeyValuePair<string, JsonObject> t in m_WonderTitles)
 				{
-					JsonObject t;
-					if (!m_WonderTitles.TryGetValue(Str(msg, "kingdomId") + ":" + id, out t))
+					if (t.Key.StartsWith(Str(msg, "kingdomId") + ":"))
 					{
-						t = new JsonObject();
-						t["titleId"] = id;
+						titles.Add(t.Value.DeepClone());
 					}
-					titles.Add(t.DeepClone());
 				}
 			}
 			o["titles"] = titles;
 			return o;
 		}
 
+		// The kingdom's king gives a title to a player or to a castle's owner on the map.
 		private JsonObject AssignWonderTitle(Player p, JsonObject msg)
 		{
 			if (!(p.User["titles"] is JsonObject mine) || Int(mine[Str(msg, "kingdomId") ?? ""]) != 1)
 			{
 				return Error("Only the king gives titles");
 			}
-			Player target = FindPlayer(Int(msg["userId"]));
-			if (target == null)
+			int userId = Int(msg["userId"]);
+			Player target = FindPlayer(userId);
+			JsonObject castle;
+			lock (m_MapLock)
+			{
+				castle = m_Tiles.Values.FirstOrDefault(x => Kind(x) == "castle" && Int(x["id"]) == userId);
+			}
+			if (target == null && castle == null)
 			{
 				return Error("No such player");
 			}
 			JsonObject t = new JsonObject();
 			t["titleId"] = Int(msg["titleId"]);
-			t["userId"] = target.Id;
-			t["name"] = target.Name;
+			t["ownerId"] = userId;
+			t["ownerName"] = target != null ? target.Name : (string)castle["name"];
+			t["ownerAllianceAcronym"] = castle != null ? (string)castle["allianceAcronym"] ?? "" : "";
 			lock (m_MapLock)
 			{
 				m_WonderTitles[Str(msg, "kingdomId") + ":" + Int(msg["titleId"])] = t;
+			}
+			return Ok();
+		}
+
+		private class SentReinforcement
+		{
+			public Player Owner;
+			public int TargetId;
+			public JsonObject Node;
+			public MapMarch March;
+		}
+
+		private readonly Dictionary<string, SentReinforcement> m_Reinforcements = new Dictionary<string, SentReinforcement>();
+
+		// A reinforcement march at an ally's castle: the troops stay there (a player's embassy takes them in) until recalled.
+		private bool Stay(MapMarch m, JsonObject target)
+		{
+			Player ally = FindPlayer(Int(target["id"]));
+			if (ally != null && !Reinforce(m.Owner.Id, ally, m.Troops))
+			{
+				return false;
+			}
+			SentReinforcement r = new SentReinforcement { Owner = m.Owner, TargetId = Int(target["id"]), March = m };
+			r.Node = new JsonObject { ["playerId"] = r.TargetId, ["playerName"] = (string)target["name"], ["troops"] = TroopCount(m.Troops), ["x"] = m.ToX, ["y"] = m.ToY };
+			lock (m_MapLock)
+			{
+				m_Marches.Remove(m.Id);
+				m_Reinforcements[m.Owner.Id + ":" + r.TargetId] = r;
+			}
+			Push(m.Owner, "onReinforcementsSent", r.Node.DeepClone());
+			return true;
+		}
+
+		private JsonObject RecallReinforcements(Player p, JsonObject msg)
+		{
+			SentReinforcement r;
+			lock (m_MapLock)
+			{
+				if (!m_Reinforcements.TryGetValue(p.Id + ":" + Int(msg["playerId"]), out r))
+				{
+					return Error("No reinforcements there");
+				}
+				m_Reinforcements.Remove(p.Id + ":" + r.TargetId);
+			}
+			Player ally = FindPlayer(r.TargetId);
+			if (ally != null)
+			{
+				lock (ally)
+				{
+					JsonObject embassy = MilEmbassy(ally);
+					JsonObject received = (JsonObject)embassy["reinforcements"]["received"];
+					foreach (KeyValuePair<string, JsonNode> tier in r.March.Troops)
+					{
+						foreach (KeyValuePair<string, JsonNode> type in (JsonObject)tier.Value)
+						{
+							MilAddTroops(received, tier.Key, type.Key, -MilInt(type.Value), true);
+						}
+					}
+					embassy["totalReinforcements"]["received"] = Math.Max(0, Int(embassy["totalReinforcements"]["received"]) - TroopCount(r.March.Troops));
+					(ally.State["reinforcementsFrom"] as JsonObject)?.Remove(p.Id.ToString());
+					Push(ally, "onRefreshEmbassy", embassy.DeepClone());
+				}
+			}
+			ReturnHome(r.March, 9, r.March.Troops, null);
+			return Ok();
+		}
+
+		// A march preset in an unlocked slot (research 41's benefit): kept with the hero presets, sent back at initGame.
+		private JsonObject SaveMarchPreset(Player p, JsonObject msg)
+		{
+			string name = Str(msg, "name");
+			int slot = Int(msg["slot"]);
+			int level = Int(p.State["researches"]?["41"]);
+			int unlocked = level > 0 ? Int(m_Data["config"]["researches"]["41"]?[level.ToString()]?["totalBenefits"]) : 0;
+			if (string.IsNullOrWhiteSpace(name) || !(msg["preset"] is JsonObject preset))
+			{
+				return Error("a preset needs a name");
+			}
+			if (slot <= 0 || slot > unlocked)
+			{
+				return Error("preset slot locked");
+			}
+			lock (p)
+			{
+				if (!(p.Data["heroPresets"] is JsonObject presets))
+				{
+					p.Data["heroPresets"] = presets = new JsonObject();
+				}
+				if (!(presets["march"] is JsonObject march))
+				{
+					presets["march"] = march = new JsonObject();
+				}
+				JsonObject saved = (JsonObject)preset.DeepClone();
+				saved["name"] = name;
+				march[slot.ToString()] = saved;
 			}
 			return Ok();
 		}

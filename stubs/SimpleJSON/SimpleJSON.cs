@@ -32,29 +32,7 @@ namespace SimpleJSON
 
 		internal override void Write(StringBuilder sb)
 		{
-			sb.Append('"');
-			foreach (char c in m_Data)
-			{
-				switch (c)
-				{
-					case '"': sb.Append("\\\""); break;
-					case '\\': sb.Append("\\\\"); break;
-					case '\n': sb.Append("\\n"); break;
-					case '\r': sb.Append("\\r"); break;
-					case '\t': sb.Append("\\t"); break;
-					default:
-						if (c < ' ')
-						{
-							sb.Append("\\u").Append(((int)c).ToString("x4"));
-						}
-						else
-						{
-							sb.Append(c);
-						}
-						break;
-				}
-			}
-			sb.Append('"');
+			SimpleJson.JSONNode.WriteString(sb, m_Data);
 		}
 	}
 

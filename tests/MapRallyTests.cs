@@ -1,0 +1,215 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Kingdom map with an alliance: rallies (E4, E14, F5, P7), reinforcements (E5, E13), sending resources (E6).
+[Collection("game")]
+public class MapRallyTests : System.IDisposable
+{
+    const string Map = "GameManager/uiWindows/kingdomView/scrollView/";
+    const string Details = "GameManager/uiModals/kingdomTileDetails";
+    const string Selector = "GameManager/uiWindows/marchTroopSelector/";
+    const string Menu = "GameManager/uiWindows/marchMenu/grid/";
+    const string Confirm = "GameManager/uiModals/generalModalWithConfirmation/";
+    readonly GameFixture m_Game;
+
+    public MapRallyTests(GameFixture game)
+    {
+        m_Game = game;
+    }
+
+    // Back in the city and out of the alliance the test joined.
+    public void Dispose()
+    {
+        UIModal.Instance.HideAll();
+        Exec("call GameManager/uiComponents/switchViewButton OpenCityView");
+        if (Game.Instance.User.IsInAlliance)
+        {
+            Exec("call GameManager LeaveAlliance");
+            m_Game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance, 3f);
+        }
+        m_Game.Host.Run(0.3f);
+    }
+
+    GameServer.Player Me
+    {
+        get { return m_Game.Server.FindPlayer(Game.Instance.User.Id); }
+    }
+
+    string Exec(string command)
+    {
+        string output = m_Game.Host.Execute(command);
+        m_Game.Host.Run(0.2f);
+        return output;
+    }
+
+    static bool Active(string path)
+    {
+        GameObject go = GameHost.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    int Troops(string tier, string type)
+    {
+        lock (Me)
+            return (int)Me.State["troops"][tier][type];
+    }
+
+    // In the IronWolves, no march on the way, the map open on the city and the tile at dx, dy tapped.
+    void TapAsAlly(int dx, int dy, string name)
+    {
+        if (!Game.Instance.User.IsInAlliance)
+            Exec("call GameManager JointAlliance 1");
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.User.AllianceId == 1, 3f));
+        Tap(dx, dy, name);
+    }
+
+    void Tap(int dx, int dy, string name)
+    {
+        m_Game.Host.RunUntil(() => GameManager.Instance.PlayerMarchesInfo.Count == 0 && Game.Instance.ActiveReinforcements.Count == 0 && Game.Instance.Rallies.Count == 0, 15f);
+        UIModal.Instance.HideAll();
+        Exec("call GameManager/uiComponents/switchViewButton OpenKingdomView");
+        Exec("click GameManager/uiScripts/uiMapHomeIndicator");
+        string tile = "Tile_" + (Game.Instance.User.X + dx) + "_" + (Game.Instance.User.Y + dy);
+        Assert.True(m_Game.Host.RunUntil(() => (GameFixture.Text(Map + tile + "/nameLabel") ?? "").EndsWith(name), 5f));
+        Exec("click " + Map + tile);
+        m_Game.Host.Run(0.3f);
+    }
+
+    void March(string openCommand, int amount)
+    {
+        Assert.Equal("", Exec(openCommand));
+        Assert.True(m_Game.Host.RunUntil(() => Active(Selector + "grid/1_1"), 2f));
+        Exec("type " + Selector + "grid/1_1 " + amount);
+        Exec("click " + Selector + "marchButton");
+    }
+
+    string Row(string prefix)
+    {
+        Exec("click GameManager/uiComponents/marchMenuButton");
+        m_Game.Host.RunUntil(() => GameHost.Find(Menu).transform.Cast<Transform>().Any(t => t.name.StartsWith(prefix)), 3f);
+        return Menu + GameHost.Find(Menu).transform.Cast<Transform>().First(t => t.name.StartsWith(prefix)).name + "/";
+    }
+
+    [Fact]
+    public void RallyOpensItsWindowAndCanBeCancelled()
+    {
+        TapAsAlly(3, -2, "Brand");
+        int troops = Troops("1", "1");
+        March("call " + Details + " OpenRally", 5);
+        uint id = (uint)Game.Instance.User.Id;
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.Rallies.ContainsKey(id) && Game.Instance.Rallies[id].Members.ContainsKey(id), 3f));
+        Assert.Equal(troops - 5, Troops("1", "1"));
+
+        Exec("call " + Details + " OpenRally");
+        Assert.Equal("OneRallyPerPlayerTitle", GameFixture.Text("UINotification/titleLabel"));
+
+        UIQueueTimer bar = GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().First(b => b.QueueTimer is StartRallyTimer);
+        Exec("click GameManager/uiComponents/queueDisplay/" + bar.name + "/detailsButton");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiWindows/rally"), 2f));
+        Assert.Equal("<SHK>Brand", GameFixture.Text("GameManager/uiWindows/rally/target"));
+        Assert.Equal("5", GameFixture.Text("GameManager/uiWindows/rally/troops"));
+        Exec("click GameManager/uiWindows/rally/membersButton");
+        Assert.Equal(id + "", GameFixture.Text("GameManager/uiScripts/rallyMembersInformationOverlay/grid/" + id));
+
+        UIHallOfWarWindow hall = GameManager.Instance.uiScripts.uiHallOfWarWindow;
+        hall.gameObject.SetActive(true);
+        Assert.Equal("1", hall.warRallyTabNotification.text);
+        hall.gameObject.SetActive(false);
+
+        UIWindow.ShowClean(null, true);
+        string row = Row("rally_");
+        Exec("click " + row + "button1");
+        Exec("click " + Confirm + "okButton");
+        Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.Rallies.ContainsKey(id) && Troops("1", "1") == troops, 3f));
+    }
+
+    [Fact]
+    public void ReinforceAnAllyAndRecall()
+    {
+        TapAsAlly(-3, 1, "Greta");
+        int troops = Troops("1", "1");
+        Exec("call " + Details + " SendReinforcements");
+        const string Modal = "GameManager/uiModals/reinforceStatusModal/";
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Modal + "progressBarLabel") == "0 / 500", 3f));
+        March("click " + Modal + "sendReinforcementsButton", 4);
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.ActiveReinforcements.Values.Any(r => r.PlayerName == "Greta" && r.Troops == 4), 5f));
+        Exec("click " + Row("reinforcement_") + "button1");
+        Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.cityHandler.recallReinforcements [" + Game.Instance.User.Id + "] -> 200"), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => Troops("1", "1") == troops, 5f));
+    }
+
+    [Fact]
+    public void SendResourcesToAnAlly()
+    {
+        TapAsAlly(-3, 1, "Greta");
+        int wood = (int)Me.State["resources"]["2"]["amount"];
+        Exec("call " + Details + " ShowSendResourcesWindow");
+        const string Window = "GameManager/uiWindows/sendResources/";
+        Assert.True(m_Game.Host.RunUntil(() => Active(Window + "sendButton"), 2f));
+        Assert.Equal("Greta", GameFixture.Text(Window + "targetName"));
+        UIInput input = GameManager.Instance.uiScripts.uiSendResources.resourceInputs[ResourcesTypes.WOOD];
+        string path = input.name;
+        for (Transform t = input.transform.parent; t != null; t = t.parent)
+            path = t.name + "/" + path;
+        Exec("type " + path + " 999999");
+        Assert.Equal(Game.Instance.getResource(ResourcesTypes.WOOD).Amount.ToString(), input.value);
+        Exec("type " + path + " 300");
+        Exec("click " + Window + "sendButton");
+        Assert.True(m_Game.Host.RunUntil(() => (int)Me.State["resources"]["2"]["amount"] == wood - 300, 3f));
+        m_Game.Host.RunUntil(() => GameManager.Instance.PlayerMarchesInfo.Count == 0, 10f);
+        lock (Me)
+            Me.State["resources"]["2"]["amount"] = (int)Me.State["resources"]["2"]["amount"] + 300;
+        m_Game.Server.Push(Me, "onRefreshResources", Me.State["resources"].DeepClone());
+    }
+
+    [Fact]
+    public void KingGivesAWonderTitle()
+    {
+        const string Titles = "GameManager/uiWindows/uiWonderAssignTitlesView/grid/";
+        Tap(2, 1, "Ulric");
+        Exec("call " + Details + " AssignTitle");
+        Assert.True(m_Game.Host.RunUntil(() => Active(Titles + "2"), 2f));
+        Exec("click " + Titles + "2");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/titleLabel") == "ActionNotCompleted", 2f));
+        lock (Me)
+            Me.User["titles"] = new System.Text.Json.Nodes.JsonObject { ["1"] = 1 };
+        Exec("click " + Titles + "2");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Titles + "2") == "Queen: Ulric", 2f));
+        lock (Me)
+            Me.User.Remove("titles");
+    }
+
+    [Fact]
+    public void SaveAMarchPresetAndApplyItFromTheShortcutBar()
+    {
+        const string Presets = "GameManager/uiWindows/marchPresets/grid/";
+        GameHost.Find("GameManager/uiWindows/marchPresets").SetActive(true);
+        UIMarchPresetItem[] slots = GameHost.Find(Presets).GetComponentsInChildren<UIMarchPresetItem>(true);
+        Assert.Equal(10, slots.Length);
+        Assert.Equal(2, slots.Count(x => !x.lockedIndicator.gameObject.activeSelf));
+        slots[2].OnOpenPresetClick();
+        Assert.True(m_Game.Host.RunUntil(() => Active(Confirm + "okButton"), 2f));
+        UIModal.Instance.HideAll();
+        slots[0].OnOpenPresetClick();
+        Assert.True(m_Game.Host.RunUntil(() => Active(Selector + "presetName"), 2f));
+        Exec("type " + Selector + "presetName Vanguard");
+        Exec("type " + Selector + "grid/1_1 7");
+        Exec("click " + Selector + "saveButton");
+        Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.presetsHandler.save [" + Game.Instance.User.Id + "] -> 200"), 2f));
+        GameHost.Find("GameManager/uiWindows/marchPresets").SetActive(false);
+        GameHost.Find("GameManager/uiWindows/marchPresets").SetActive(true);
+        Assert.Equal("Vanguard", GameHost.Find(Presets).GetComponentsInChildren<UIMarchPresetItem>(true)[0].presetName.text);
+        GameHost.Find("GameManager/uiWindows/marchPresets").SetActive(false);
+
+        Tap(2, 1, "Ulric");
+        Exec("call " + Details + " ShowAttackSelectTroops");
+        Assert.True(m_Game.Host.RunUntil(() => Active(Selector + "presetShortcuts/grid") && GameHost.Find(Selector + "presetShortcuts/grid").transform.childCount == 10, 2f));
+        Exec("click " + Selector + "presetShortcuts/grid/" + GameHost.Find(Selector + "presetShortcuts/grid").transform.GetChild(0).name);
+        Assert.Equal("7", GameHost.Find(Selector + "grid/1_1").GetComponent<UIInput>().value);
+        UIWindow.ShowClean(null, true);
+        Game.Instance.MarchPresets.Remove(1);
+        lock (Me)
+            ((System.Text.Json.Nodes.JsonObject)Me.Data["heroPresets"]["march"]).Remove("1");
+    }
+}

@@ -99,6 +99,7 @@ public static partial class SceneSetUp
         UIPresetButton marchShortcut = Prefab(Child(w.marchTroopSelector.gameObject, "presetShortcuts").AddComponent<UIPresetsHolder>().presetButtonPrefab).AddComponent<UIPresetButton>();
         marchShortcut.activeButton.SetActive(false);
         marchShortcut.lockedButton.SetActive(false);
+        marchShortcut.gameObject.AddComponent<UIButton>();
         One(ref c.tileDisplayBonus, s.uiTileBonus);
         UIWindowButton marchMenuButton = c.marchMenuButton.AddComponent<UIWindowButton>();
         Object.DestroyImmediate(marchMenuButton.window.gameObject);

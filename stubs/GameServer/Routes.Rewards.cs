@@ -29,7 +29,8 @@ namespace GameServer
 			routes["city.facebookHandler.getGoldSent"] = GetGoldSent;
 			routes["city.facebookHandler.sendGold"] = SendGold;
 			routes["city.facebookHandler.collectGoldReceived"] = CollectGoldReceived;
-			foreach (string route in new[] { "city.trackingHandler.onboarding", "city.trackingHandler.tutorial", "city.facebookHandler.logInviteRequest" })
+			routes["city.facebookHandler.logInviteRequest"] = LogInviteRequest;
+			foreach (string route in new[] { "city.trackingHandler.onboarding", "city.trackingHandler.tutorial" })
 			{
 				if (!routes.ContainsKey(route))
 				{
@@ -283,6 +284,29 @@ namespace GameServer
 		private static string Stamp(DateTime t)
 		{
 			return t.ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
+		}
+
+		// Keeps the invited friends' tokens in player.facebookInviteTokens (initGame gives them back, so they are not offered again).
+		private JsonObject LogInviteRequest(Player p, JsonObject msg)
+		{
+			JsonArray tokens = msg["inviteTokens"] as JsonArray;
+			if (tokens == null || tokens.Count == 0)
+			{
+				return Error("no friends invited");
+			}
+			lock (p)
+			{
+				JsonArray kept = p.Data["facebookInviteTokens"] as JsonArray;
+				if (kept == null)
+				{
+					p.Data["facebookInviteTokens"] = kept = new JsonArray();
+				}
+				foreach (JsonNode t in tokens)
+				{
+					kept.Add((string)t);
+				}
+			}
+			return Ok();
 		}
 
 		// player.goldSent [{receiverId, sentOn}]: one gift a friend a day.

@@ -1,0 +1,251 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[Collection("game")]
+public class RewardsMoreTests : IDisposable
+{
+    const string W = "GameManager/uiWindows/";
+    readonly GameFixture m_Game;
+    string m_FbId;
+
+    public RewardsMoreTests(GameFixture game)
+    {
+        m_Game = game;
+    }
+
+    public void Dispose()
+    {
+        Facebook.Unity.FB.LogOut();
+        Facebook.Unity.FB.SetTestUser(null, null, null, null);
+        AccountManager.IsFbAuthentificated = false;
+        Game.Instance.FBUserName = string.Empty;
+        if (m_FbId != null)
+            lock (Me)
+                Me.FacebookId = m_FbId;
+        UIModal.Instance.HideAll();
+        UIWindow.ShowClean();
+        m_Game.Host.Run(0.1f);
+    }
+
+    GameServer.Player Me
+    {
+        get { return m_Game.Server.FindPlayer(Game.Instance.User.Id); }
+    }
+
+    static bool Active(string path)
+    {
+        GameObject go = GameHost.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    // Signs me in to the Facebook stand-in with one friend who plays the game.
+    GameServer.Player SignInWithAFriend()
+    {
+        GameServer.Player friend = m_Game.Server.Players.FirstOrDefault(p => p.FacebookId != null && p.FacebookId.StartsWith("fb-pal-") && p != Me);
+        if (friend == null)
+        {
+            Pomelo.DotNetClient.PomeloClient client = new Pomelo.DotNetClient.PomeloClient("127.0.0.1", m_Game.Server.ConnectorPort);
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            string device = "fb-pal-" + Guid.NewGuid();
+            client.Connect(_ =>
+            {
+                SimpleJson.JSONClass entry = new SimpleJson.JSONClass();
+                entry.Add("newUid", device);
+                client.request("connector.entryHandler.entry", entry, r => done.Set());
+            });
+            Assert.True(done.Wait(5000));
+            client.disconnect();
+            friend = m_Game.Server.Players.Find(p => p.DeviceId == device);
+            friend.FacebookId = "fb-pal-" + friend.Id;
+        }
+        lock (friend)
+            friend.Data.Remove("fbGoldReceived");
+        lock (Me)
+        {
+            m_FbId = Me.FacebookId;
+            Me.FacebookId = "fb-me-" + Me.Id;
+            Me.Data.Remove("goldSent");
+        }
+        Facebook.Unity.FB.SetTestUser(Me.FacebookId, "Me", new Dictionary<string, string> { { friend.FacebookId, friend.Name } }, new Dictionary<string, string>());
+        AccountManager.IsFbAuthentificated = true;
+        return friend;
+    }
+
+    int Received(GameServer.Player friend)
+    {
+        lock (friend)
+            return (friend.Data["fbGoldReceived"] as JsonArray ?? new JsonArray()).Count;
+    }
+
+    int GoldSentAsked()
+    {
+        lock (m_Game.ServerLog)
+            return m_Game.ServerLog.Count(l => l.StartsWith("city.facebookHandler.getGoldSent [" + Me.Id + "] -> 200"));
+    }
+
+    [Fact]
+    public void GoldIsGiftedToAllFriendsThenInvitingIsOffered()
+    {
+        GameServer.Player friend = SignInWithAFriend();
+        Facebook.Unity.FB.LogInWithReadPermissions(null, null);
+        m_Game.Host.Run(0.1f);
+        int asked = GoldSentAsked();
+        UIWindow.ShowClean(GameManager.Instance.uiWindows.collectGold);
+        Assert.True(m_Game.Host.RunUntil(() => GoldSentAsked() > asked, 2f));
+        m_Game.Host.Run(0.1f);
+        m_Game.Host.Execute("call " + W + "collectGold GiftAll");
+        Assert.True(m_Game.Host.RunUntil(() => { lock (Me) return (Me.Data["goldSent"] as JsonArray)?.Count > 0; }, 2f), string.Join("\n", m_Game.ServerLog.TakeLast(8)) + GameHost.Show(GameHost.Find(W + "collectGold")));
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/messageLabel") == I2.Loc.ScriptLocalization.GoldGiftSentNotificationsMessage, 2f));
+        Assert.True(Active(W + "collectGold/inviteFriendsButton"));
+        Assert.False(Active(W + "collectGold/giftAllButton"));
+    }
+
+    [Fact]
+    public void GoldIsGiftedToOneFriendOnceADayAndTheRowCountsDown()
+    {
+        GameServer.Player friend = SignInWithAFriend();
+        UIGoldMineWindow mine = GameManager.Instance.uiScripts.uiGoldMineWindow;
+        mine.gameObject.SetActive(true);
+        UIFBFriendListing row = null;
+        Assert.True(m_Game.Host.RunUntil(() => (row = mine.GetComponentsInChildren<UIFBFriendListing>().FirstOrDefault()) != null, 3f), GameHost.Show(mine.gameObject));
+        Assert.True(mine.giftAllButton.isEnabled);
+        Assert.Equal("_" + friend.Name, row.name);
+        row.helpButton.SendMessage("OnClick");
+        Assert.True(m_Game.Host.RunUntil(() => Received(friend) == 1, 2f));
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.GoldGiftSentNotificationTitle, 2f));
+        Assert.StartsWith("23:59:", row.timeLeft.text);
+        mine.GiftAll();
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/messageLabel") == I2.Loc.ScriptLocalization.GoldMineErrorMessage, 2f));
+        Assert.Equal(1, Received(friend));
+        mine.gameObject.SetActive(false);
+    }
+
+    [Fact]
+    public void EachFriendsGiftIsListedWithItsSenderAndExpiry()
+    {
+        GameServer.Player friend = SignInWithAFriend();
+        GameManager.Instance.fbGoldReceived.Clear();
+        lock (friend)
+            Assert.Equal(200, (int)m_Game.Server.Routes["city.facebookHandler.sendGold"](friend, new JsonObject { ["fbUsers"] = new JsonArray(Me.FacebookId), ["fbName"] = friend.Name })["code"]);
+        Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.fbGoldReceived.Count == 1, 2f));
+        Facebook.Unity.FB.LogInWithReadPermissions(null, null);
+        UIWindow.ShowClean(GameManager.Instance.uiWindows.collectGold);
+        UIReceivedGoldListing row = null;
+        Assert.True(m_Game.Host.RunUntil(() => (row = GameManager.Instance.uiScripts.uiCollectGold.receivedGoldListings.FirstOrDefault()) != null && row.title.text != "", 3f));
+        Assert.Equal(I2.Loc.ScriptLocalization.FriendSentGold.Replace("{FRIEND_NAME}", friend.Name), row.title.text);
+        Assert.Contains(GameManager.Instance.uiScripts.uiCollectGold.sendingUsers, u => u.UserName == friend.Name);
+        Assert.StartsWith(I2.Loc.ScriptLocalization.ExpiresIn + ": [FAFBAA]23:59:", row.expireStatus.text);
+        GameManager.Instance.fbGoldReceived.Clear();
+        GameManager.Instance.uiScripts.uiCollectGold.receivedGoldListings.Clear();
+        lock (Me)
+            Me.Data.Remove("fbGoldReceived");
+    }
+
+    [Fact]
+    public void FacebookFriendsAreSearchedAndInvitedOnce()
+    {
+        SignInWithAFriend();
+        Facebook.Unity.FB.SetTestUser(Me.FacebookId, "Me", null, new Dictionary<string, string> { { "inv-1", "Ann Lee" }, { "inv-2", "Bob Ray" } });
+        UIFacebookInviteFriends invite = GameManager.Instance.uiScripts.uiFacebookInviteFriends;
+        const string O = W + "inviteFriendsOverlay/";
+        UIWindow.ShowClean(GameManager.Instance.uiWindows.collectGold);
+        m_Game.Host.Execute("call " + W + "collectGold OpenFriendsNotPlaying");
+        Assert.True(m_Game.Host.RunUntil(() => invite.grid.transform.childCount == 2, 2f), GameHost.Show(invite.gameObject));
+        m_Game.Host.Run(0.1f);
+        m_Game.Host.Execute("call " + O + " ToggleSelectedFriends");
+        Assert.Equal("Invite 2 / 2 friends", invite.friendsInvited.text);
+        m_Game.Host.Execute("type " + O + "searchFriendInput ann");
+        Assert.True(Active(O + "grid/Ann Lee"));
+        Assert.False(Active(O + "grid/Bob Ray"));
+        m_Game.Host.Execute("click " + O + "inviteButton");
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.FacebookInvitedTokens.Count == 2 && m_Game.Logged("logInviteRequest [" + Me.Id + "] -> 200"), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => !Active(W + "inviteFriendsOverlay"), 1f));
+        lock (Me)
+            Assert.Equal("[\"inv-1\",\"inv-2\"]", Me.Data["facebookInviteTokens"].ToJsonString());
+        UIWindow.ShowClean(GameManager.Instance.uiWindows.inviteFriendsOverlay);
+        Assert.True(m_Game.Host.RunUntil(() => invite.grid.transform.childCount == 0 && !invite.preloader.activeSelf, 2f));
+        Game.Instance.FacebookInvitedTokens.Clear();
+        lock (Me)
+            Me.Data.Remove("facebookInviteTokens");
+    }
+
+    [Fact]
+    public void EveryReferralRewardTierIsListed()
+    {
+        GameObject go = new GameObject("referralRewardsOverlay");
+        UIReferralRewardsOverlay overlay = go.AddComponent<UIReferralRewardsOverlay>();
+        m_Game.Host.Run(0.2f);
+        Assert.Equal(Game.Instance.ReferralRewards.Count, overlay.table.transform.childCount);
+        Assert.Equal("200 Gold", overlay.table.transform.Find("5").GetComponentsInChildren<UIGameEventLeaderboardsPrizeDisplay>()[0].prizeName.text);
+        UnityEngine.Object.Destroy(go);
+    }
+
+    [Fact]
+    public void MyReferrerAndTheCastleLevelFiveRewardsAreShown()
+    {
+        const string R = W + "moreWindows/windows/referAFriend/";
+        lock (Me)
+        {
+            Me.Data["referrer"] = new JsonObject { ["id"] = 2001, ["name"] = "Wolfgang", ["allianceAcronym"] = "IWF", ["castle"] = new JsonObject { ["level"] = 4 } };
+            Game.Instance.ReferrerDetails = SimpleJson.JSON.Parse(Me.Data["referrer"].ToJsonString());
+        }
+        m_Game.Host.Execute("click GameManager/uiScripts/uiMoreMenu/referAFriendButton");
+        Assert.True(m_Game.Host.RunUntil(() => Active(R + "withReferrerState"), 2f));
+        Assert.False(Active(R + "noReferrerState"));
+        UIReferAFriend refer = GameManager.Instance.uiScripts.uiMoreWindows.GetComponentInChildren<UIReferAFriend>();
+        Assert.Equal("<IWF>Wolfgang", refer.referrerState.playerName.text);
+        Assert.Equal("Castle Level: 4", refer.referrerState.castleLevel.text);
+        Assert.Equal(I2.Loc.ScriptLocalization.CastleRewardsTitle.Replace("{LEVEL}", "5"), refer.rewardTitle.text);
+        Assert.True(m_Game.Host.RunUntil(() => refer.goldRewardValue == "200 Gold", 1f));
+        Assert.Equal(2, refer.rewardGrid.transform.childCount);
+        Game.Instance.ReferrerDetails = null;
+        lock (Me)
+            Me.Data.Remove("referrer");
+    }
+
+    [Fact]
+    public void PastEventsAreListedWithTheirWinners()
+    {
+        GameEvent.EventType type = GameManager.Instance.uiScripts.uiGameEvent.eventType;
+        GameManager.Instance.uiScripts.uiGameEvent.eventType = GameEvent.EventType.UserEvent;
+        GameObject go = new GameObject("eventHistory");
+        go.SetActive(false);
+        go.AddComponent<UIScrollView>();
+        UIEventHistory history = go.AddComponent<UIEventHistory>();
+        go.SetActive(true);
+        Assert.True(m_Game.Host.RunUntil(() => !history.preloader.activeSelf, 2f));
+        Assert.True(history.holderTable.transform.childCount > 1, GameHost.Show(go));
+        Assert.Contains(history.holderTable.GetComponentsInChildren<UILabel>(), l => l.text.Contains(m_Game.Server.Players.OrderByDescending(x => (long)x.User["power"]).First().Name));
+        UnityEngine.Object.Destroy(go);
+        GameManager.Instance.uiScripts.uiGameEvent.eventType = type;
+    }
+
+    [Fact]
+    public void TheLiveEventShowsItsCountdownPointsAndPrizes()
+    {
+        string finish = DateTime.UtcNow.AddDays(1).ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
+        SimpleJson.JSONNode json = SimpleJson.JSON.Parse("{\"type\":\"train\",\"difficulty\":\"1\",\"startAt\":\"" + DateTime.UtcNow.AddHours(-1).ToString("yyyy-MM-ddTHH:mm:ss.fffZ") + "\",\"finishAt\":\"" + finish + "\",\"points\":1234,\"howToEarnPoints\":{\"train\":5},\"prizesTop100\":{\"1\":[{\"id\":\"2\",\"amount\":3}]},\"prizes\":[]}");
+        UserGameEvent live = new UserGameEvent(json);
+        Game.Instance.GameEvents.Add(live);
+        UIGameEventWindow window = GameManager.Instance.uiScripts.uiGameEvent;
+        window.ShowUserEvent();
+        m_Game.Host.Run(0.1f);
+        Assert.True(window.gameObject.activeInHierarchy);
+        Assert.Equal(live.Title, window.title.text);
+        Assert.Equal("1,234", window.points.text);
+        Assert.StartsWith(I2.Loc.ScriptLocalization.EndsIn + " 23:59:", window.timeLeft.text);
+        Assert.Equal("train: 5", window.howToEarnPoints.text);
+        window.prizesButton.SendMessage("OnClick");
+        m_Game.Host.Run(0.1f);
+        UIGameEventLeaderboardPrizes prizes = GameManager.Instance.uiScripts.uiGameEventLeaderboardPrizes;
+        Assert.True(prizes.gameObject.activeInHierarchy);
+        Assert.Equal(live.Title, prizes.title.text);
+        Assert.NotNull(prizes.table.transform.Find("1"));
+        Game.Instance.GameEvents.Remove(live);
+    }
+}

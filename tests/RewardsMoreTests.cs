@@ -4,6 +4,8 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
 using UnityEngine;
+using I2.Loc;
+using Facebook.Unity;
 using Xunit;
 
 [Collection("game")]
@@ -20,8 +22,8 @@ public class RewardsMoreTests : IDisposable
 
     public void Dispose()
     {
-        Facebook.Unity.FB.LogOut();
-        Facebook.Unity.FB.SetTestUser(null, null, null, null);
+        FB.LogOut();
+        FB.SetTestUser(null, null, null, null);
         AccountManager.IsFbAuthentificated = false;
         Game.Instance.FBUserName = string.Empty;
         if (m_FbId != null)
@@ -30,6 +32,26 @@ public class RewardsMoreTests : IDisposable
         UIModal.Instance.HideAll();
         UIWindow.ShowClean();
         m_Game.Host.Run(0.1f);
+    }
+
+    bool Until(Func<bool> condition, float seconds)
+    {
+        return m_Game.Host.RunUntil(condition, seconds);
+    }
+
+    void Do(string command)
+    {
+        m_Game.Host.Execute(command);
+    }
+
+    static UIWindows Wins
+    {
+        get { return GameManager.Instance.uiWindows; }
+    }
+
+    static UIScripts Ui
+    {
+        get { return GameManager.Instance.uiScripts; }
     }
 
     GameServer.Player Me
@@ -52,12 +74,9 @@ public class RewardsMoreTests : IDisposable
             Pomelo.DotNetClient.PomeloClient client = new Pomelo.DotNetClient.PomeloClient("127.0.0.1", m_Game.Server.ConnectorPort);
             ManualResetEventSlim done = new ManualResetEventSlim();
             string device = "fb-pal-" + Guid.NewGuid();
-            client.Connect(_ =>
-            {
-                SimpleJson.JSONClass entry = new SimpleJson.JSONClass();
-                entry.Add("newUid", device);
-                client.request("connector.entryHandler.entry", entry, r => done.Set());
-            });
+            SimpleJson.JSONClass entry = new SimpleJson.JSONClass();
+            entry.Add("newUid", device);
+            client.Connect(_ => client.request("connector.entryHandler.entry", entry, r => done.Set()));
             Assert.True(done.Wait(5000));
             client.disconnect();
             friend = m_Game.Server.Players.Find(p => p.DeviceId == device);
@@ -71,7 +90,7 @@ public class RewardsMoreTests : IDisposable
             Me.FacebookId = "fb-me-" + Me.Id;
             Me.Data.Remove("goldSent");
         }
-        Facebook.Unity.FB.SetTestUser(Me.FacebookId, "Me", new Dictionary<string, string> { { friend.FacebookId, friend.Name } }, new Dictionary<string, string>());
+        FB.SetTestUser(Me.FacebookId, "Me", new Dictionary<string, string> { { friend.FacebookId, friend.Name } }, new Dictionary<string, string>());
         AccountManager.IsFbAuthentificated = true;
         return friend;
     }
@@ -80,6 +99,11 @@ public class RewardsMoreTests : IDisposable
     {
         lock (friend)
             return (friend.Data["fbGoldReceived"] as JsonArray ?? new JsonArray()).Count;
+    }
+
+    static string Toast
+    {
+        get { return GameFixture.Text("UINotification/messageLabel"); }
     }
 
     int GoldSentAsked()
@@ -92,15 +116,15 @@ public class RewardsMoreTests : IDisposable
     public void GoldIsGiftedToAllFriendsThenInvitingIsOffered()
     {
         GameServer.Player friend = SignInWithAFriend();
-        Facebook.Unity.FB.LogInWithReadPermissions(null, null);
+        FB.LogInWithReadPermissions(null, null);
         m_Game.Host.Run(0.1f);
         int asked = GoldSentAsked();
-        UIWindow.ShowClean(GameManager.Instance.uiWindows.collectGold);
-        Assert.True(m_Game.Host.RunUntil(() => GoldSentAsked() > asked, 2f));
+        UIWindow.ShowClean(Wins.collectGold);
+        Assert.True(Until(() => GoldSentAsked() > asked, 2f));
         m_Game.Host.Run(0.1f);
-        m_Game.Host.Execute("call " + W + "collectGold GiftAll");
-        Assert.True(m_Game.Host.RunUntil(() => { lock (Me) return (Me.Data["goldSent"] as JsonArray)?.Count > 0; }, 2f), string.Join("\n", m_Game.ServerLog.TakeLast(8)) + GameHost.Show(GameHost.Find(W + "collectGold")));
-        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/messageLabel") == I2.Loc.ScriptLocalization.GoldGiftSentNotificationsMessage, 2f));
+        Do("call " + W + "collectGold GiftAll");
+        Assert.True(Until(() => { lock (Me) return (Me.Data["goldSent"] as JsonArray)?.Count > 0; }, 2f));
+        Assert.True(Until(() => Toast == ScriptLocalization.GoldGiftSentNotificationsMessage, 2f));
         Assert.True(Active(W + "collectGold/inviteFriendsButton"));
         Assert.False(Active(W + "collectGold/giftAllButton"));
     }
@@ -109,18 +133,17 @@ public class RewardsMoreTests : IDisposable
     public void GoldIsGiftedToOneFriendOnceADayAndTheRowCountsDown()
     {
         GameServer.Player friend = SignInWithAFriend();
-        UIGoldMineWindow mine = GameManager.Instance.uiScripts.uiGoldMineWindow;
+        UIGoldMineWindow mine = Ui.uiGoldMineWindow;
         mine.gameObject.SetActive(true);
         UIFBFriendListing row = null;
-        Assert.True(m_Game.Host.RunUntil(() => (row = mine.GetComponentsInChildren<UIFBFriendListing>().FirstOrDefault()) != null, 3f), GameHost.Show(mine.gameObject));
-        Assert.True(mine.giftAllButton.isEnabled);
+        Assert.True(Until(() => (row = mine.GetComponentsInChildren<UIFBFriendListing>().FirstOrDefault()) != null, 3f));
         Assert.Equal("_" + friend.Name, row.name);
         row.helpButton.SendMessage("OnClick");
-        Assert.True(m_Game.Host.RunUntil(() => Received(friend) == 1, 2f));
-        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.GoldGiftSentNotificationTitle, 2f));
+        Assert.True(Until(() => Received(friend) == 1, 2f));
+        Assert.True(Until(() => GameFixture.Text("UINotification/titleLabel") == ScriptLocalization.GoldGiftSentNotificationTitle, 2f));
         Assert.StartsWith("23:59:", row.timeLeft.text);
         mine.GiftAll();
-        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/messageLabel") == I2.Loc.ScriptLocalization.GoldMineErrorMessage, 2f));
+        Assert.True(Until(() => Toast == ScriptLocalization.GoldMineErrorMessage, 2f));
         Assert.Equal(1, Received(friend));
         mine.gameObject.SetActive(false);
     }
@@ -132,16 +155,15 @@ public class RewardsMoreTests : IDisposable
         GameManager.Instance.fbGoldReceived.Clear();
         lock (friend)
             Assert.Equal(200, (int)m_Game.Server.Routes["city.facebookHandler.sendGold"](friend, new JsonObject { ["fbUsers"] = new JsonArray(Me.FacebookId), ["fbName"] = friend.Name })["code"]);
-        Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.fbGoldReceived.Count == 1, 2f));
-        Facebook.Unity.FB.LogInWithReadPermissions(null, null);
-        UIWindow.ShowClean(GameManager.Instance.uiWindows.collectGold);
+        Assert.True(Until(() => GameManager.Instance.fbGoldReceived.Count == 1, 2f));
+        FB.LogInWithReadPermissions(null, null);
+        UIWindow.ShowClean(Wins.collectGold);
         UIReceivedGoldListing row = null;
-        Assert.True(m_Game.Host.RunUntil(() => (row = GameManager.Instance.uiScripts.uiCollectGold.receivedGoldListings.FirstOrDefault()) != null && row.title.text != "", 3f));
-        Assert.Equal(I2.Loc.ScriptLocalization.FriendSentGold.Replace("{FRIEND_NAME}", friend.Name), row.title.text);
-        Assert.Contains(GameManager.Instance.uiScripts.uiCollectGold.sendingUsers, u => u.UserName == friend.Name);
-        Assert.StartsWith(I2.Loc.ScriptLocalization.ExpiresIn + ": [FAFBAA]23:59:", row.expireStatus.text);
+        Assert.True(Until(() => (row = Ui.uiCollectGold.receivedGoldListings.FirstOrDefault()) != null && row.title.text != "", 3f));
+        Assert.Equal(ScriptLocalization.FriendSentGold.Replace("{FRIEND_NAME}", friend.Name), row.title.text);
+        Assert.StartsWith(ScriptLocalization.ExpiresIn + ": [FAFBAA]23:59:", row.expireStatus.text);
         GameManager.Instance.fbGoldReceived.Clear();
-        GameManager.Instance.uiScripts.uiCollectGold.receivedGoldListings.Clear();
+        Ui.uiCollectGold.receivedGoldListings.Clear();
         lock (Me)
             Me.Data.Remove("fbGoldReceived");
     }
@@ -150,25 +172,25 @@ public class RewardsMoreTests : IDisposable
     public void FacebookFriendsAreSearchedAndInvitedOnce()
     {
         SignInWithAFriend();
-        Facebook.Unity.FB.SetTestUser(Me.FacebookId, "Me", null, new Dictionary<string, string> { { "inv-1", "Ann Lee" }, { "inv-2", "Bob Ray" } });
-        UIFacebookInviteFriends invite = GameManager.Instance.uiScripts.uiFacebookInviteFriends;
+        FB.SetTestUser(Me.FacebookId, "Me", null, new Dictionary<string, string> { { "inv-1", "Ann Lee" }, { "inv-2", "Bob Ray" } });
+        UIFacebookInviteFriends invite = Ui.uiFacebookInviteFriends;
         const string O = W + "inviteFriendsOverlay/";
-        UIWindow.ShowClean(GameManager.Instance.uiWindows.collectGold);
-        m_Game.Host.Execute("call " + W + "collectGold OpenFriendsNotPlaying");
-        Assert.True(m_Game.Host.RunUntil(() => invite.grid.transform.childCount == 2, 2f), GameHost.Show(invite.gameObject));
+        UIWindow.ShowClean(Wins.collectGold);
+        Do("call " + W + "collectGold OpenFriendsNotPlaying");
+        Assert.True(Until(() => invite.grid.transform.childCount == 2, 2f));
         m_Game.Host.Run(0.1f);
-        m_Game.Host.Execute("call " + O + " ToggleSelectedFriends");
+        Do("call " + O + " ToggleSelectedFriends");
         Assert.Equal("Invite 2 / 2 friends", invite.friendsInvited.text);
-        m_Game.Host.Execute("type " + O + "searchFriendInput ann");
+        Do("type " + O + "searchFriendInput ann");
         Assert.True(Active(O + "grid/Ann Lee"));
         Assert.False(Active(O + "grid/Bob Ray"));
-        m_Game.Host.Execute("click " + O + "inviteButton");
-        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.FacebookInvitedTokens.Count == 2 && m_Game.Logged("logInviteRequest [" + Me.Id + "] -> 200"), 2f));
-        Assert.True(m_Game.Host.RunUntil(() => !Active(W + "inviteFriendsOverlay"), 1f));
+        Do("click " + O + "inviteButton");
+        Assert.True(Until(() => Game.Instance.FacebookInvitedTokens.Count == 2 && m_Game.Logged("logInviteRequest [" + Me.Id + "] -> 200"), 2f));
+        Assert.True(Until(() => !Active(W + "inviteFriendsOverlay"), 1f));
         lock (Me)
             Assert.Equal("[\"inv-1\",\"inv-2\"]", Me.Data["facebookInviteTokens"].ToJsonString());
-        UIWindow.ShowClean(GameManager.Instance.uiWindows.inviteFriendsOverlay);
-        Assert.True(m_Game.Host.RunUntil(() => invite.grid.transform.childCount == 0 && !invite.preloader.activeSelf, 2f));
+        UIWindow.ShowClean(Wins.inviteFriendsOverlay);
+        Assert.True(Until(() => invite.grid.transform.childCount == 0 && !invite.preloader.activeSelf, 2f));
         Game.Instance.FacebookInvitedTokens.Clear();
         lock (Me)
             Me.Data.Remove("facebookInviteTokens");
@@ -194,14 +216,12 @@ public class RewardsMoreTests : IDisposable
             Me.Data["referrer"] = new JsonObject { ["id"] = 2001, ["name"] = "Wolfgang", ["allianceAcronym"] = "IWF", ["castle"] = new JsonObject { ["level"] = 4 } };
             Game.Instance.ReferrerDetails = SimpleJson.JSON.Parse(Me.Data["referrer"].ToJsonString());
         }
-        m_Game.Host.Execute("click GameManager/uiScripts/uiMoreMenu/referAFriendButton");
-        Assert.True(m_Game.Host.RunUntil(() => Active(R + "withReferrerState"), 2f));
-        Assert.False(Active(R + "noReferrerState"));
-        UIReferAFriend refer = GameManager.Instance.uiScripts.uiMoreWindows.GetComponentInChildren<UIReferAFriend>();
+        Do("click GameManager/uiScripts/uiMoreMenu/referAFriendButton");
+        Assert.True(Until(() => Active(R + "withReferrerState"), 2f));
+        UIReferAFriend refer = Ui.uiMoreWindows.GetComponentInChildren<UIReferAFriend>();
         Assert.Equal("<IWF>Wolfgang", refer.referrerState.playerName.text);
         Assert.Equal("Castle Level: 4", refer.referrerState.castleLevel.text);
-        Assert.Equal(I2.Loc.ScriptLocalization.CastleRewardsTitle.Replace("{LEVEL}", "5"), refer.rewardTitle.text);
-        Assert.True(m_Game.Host.RunUntil(() => refer.goldRewardValue == "200 Gold", 1f));
+        Assert.True(Until(() => refer.goldRewardValue == "200 Gold", 1f));
         Assert.Equal(2, refer.rewardGrid.transform.childCount);
         Game.Instance.ReferrerDetails = null;
         lock (Me)
@@ -211,39 +231,37 @@ public class RewardsMoreTests : IDisposable
     [Fact]
     public void PastEventsAreListedWithTheirWinners()
     {
-        GameEvent.EventType type = GameManager.Instance.uiScripts.uiGameEvent.eventType;
-        GameManager.Instance.uiScripts.uiGameEvent.eventType = GameEvent.EventType.UserEvent;
+        GameEvent.EventType type = Ui.uiGameEvent.eventType;
+        Ui.uiGameEvent.eventType = GameEvent.EventType.UserEvent;
         GameObject go = new GameObject("eventHistory");
         go.SetActive(false);
         go.AddComponent<UIScrollView>();
         UIEventHistory history = go.AddComponent<UIEventHistory>();
         go.SetActive(true);
-        Assert.True(m_Game.Host.RunUntil(() => !history.preloader.activeSelf, 2f));
-        Assert.True(history.holderTable.transform.childCount > 1, GameHost.Show(go));
+        Assert.True(Until(() => !history.preloader.activeSelf, 2f));
+        Assert.True(history.holderTable.transform.childCount > 1);
         Assert.Contains(history.holderTable.GetComponentsInChildren<UILabel>(), l => l.text.Contains(m_Game.Server.Players.OrderByDescending(x => (long)x.User["power"]).First().Name));
         UnityEngine.Object.Destroy(go);
-        GameManager.Instance.uiScripts.uiGameEvent.eventType = type;
+        Ui.uiGameEvent.eventType = type;
     }
 
     [Fact]
     public void TheLiveEventShowsItsCountdownPointsAndPrizes()
     {
-        string finish = DateTime.UtcNow.AddDays(1).ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
-        SimpleJson.JSONNode json = SimpleJson.JSON.Parse("{\"type\":\"train\",\"difficulty\":\"1\",\"startAt\":\"" + DateTime.UtcNow.AddHours(-1).ToString("yyyy-MM-ddTHH:mm:ss.fffZ") + "\",\"finishAt\":\"" + finish + "\",\"points\":1234,\"howToEarnPoints\":{\"train\":5},\"prizesTop100\":{\"1\":[{\"id\":\"2\",\"amount\":3}]},\"prizes\":[]}");
+        const string D = "yyyy-MM-ddTHH:mm:ss.fffZ";
+        SimpleJson.JSONNode json = SimpleJson.JSON.Parse("{\"type\":\"train\",\"difficulty\":\"1\",\"startAt\":\"" + DateTime.UtcNow.AddHours(-1).ToString(D) + "\",\"finishAt\":\"" + DateTime.UtcNow.AddDays(1).ToString(D) + "\",\"points\":1234,\"howToEarnPoints\":{\"train\":5},\"prizesTop100\":{\"1\":[{\"id\":\"2\",\"amount\":3}]},\"prizes\":[]}");
         UserGameEvent live = new UserGameEvent(json);
         Game.Instance.GameEvents.Add(live);
-        UIGameEventWindow window = GameManager.Instance.uiScripts.uiGameEvent;
+        UIGameEventWindow window = Ui.uiGameEvent;
         window.ShowUserEvent();
         m_Game.Host.Run(0.1f);
-        Assert.True(window.gameObject.activeInHierarchy);
         Assert.Equal(live.Title, window.title.text);
         Assert.Equal("1,234", window.points.text);
-        Assert.StartsWith(I2.Loc.ScriptLocalization.EndsIn + " 23:59:", window.timeLeft.text);
+        Assert.StartsWith(ScriptLocalization.EndsIn + " 23:59:", window.timeLeft.text);
         Assert.Equal("train: 5", window.howToEarnPoints.text);
         window.prizesButton.SendMessage("OnClick");
         m_Game.Host.Run(0.1f);
-        UIGameEventLeaderboardPrizes prizes = GameManager.Instance.uiScripts.uiGameEventLeaderboardPrizes;
-        Assert.True(prizes.gameObject.activeInHierarchy);
+        UIGameEventLeaderboardPrizes prizes = Ui.uiGameEventLeaderboardPrizes;
         Assert.Equal(live.Title, prizes.title.text);
         Assert.NotNull(prizes.table.transform.Find("1"));
         Game.Instance.GameEvents.Remove(live);

@@ -283,6 +283,7 @@ public class CityTests : IDisposable
         OpenResearch(type);
         Do("click " + Instant, () => Game.Instance.Researches[(int)type].CurrentLevel == level + 1);
         Assert.Equal(N(m_Gold["amount"]) - 1, N(Me.Data["gold"]["amount"]));
+        m_Game.Host.Run(0.5f);
         type = NextResearch();
         OpenResearch(type);
         Do("click " + Build, () => Bar<ResearchTimer>() != null && Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_blue");

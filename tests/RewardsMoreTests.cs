@@ -240,7 +240,8 @@ public class RewardsMoreTests : IDisposable
         go.SetActive(true);
         Assert.True(Until(() => !history.preloader.activeSelf, 2f));
         Assert.True(history.holderTable.transform.childCount > 1);
-        Assert.Contains(history.holderTable.GetComponentsInChildren<UILabel>(), l => l.text.Contains(m_Game.Server.Players.OrderByDescending(x => (long)x.User["power"]).First().Name));
+        string top = m_Game.Server.Players.OrderByDescending(x => double.Parse(x.User["power"]?.ToJsonString() ?? "0")).First().Name;
+        Assert.Contains(history.holderTable.GetComponentsInChildren<UILabel>(), l => l.text.Contains(top));
         UnityEngine.Object.Destroy(go);
         Ui.uiGameEvent.eventType = type;
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
@@ -190,6 +191,12 @@ public class StoreTests : System.IDisposable
     [Fact]
     public void VideoAdSpeedsUpATimerOnceAnInterval()
     {
+        // No earlier video and no running research (other tests may have left either).
+        lock (Me)
+            Me.Data.Remove("ads");
+        Game.Instance.LastViewedVideoAd = DateTime.MinValue;
+        m_Game.Server.SpeedUpCityTimer(Me, "research", 9999);
+        Assert.True(m_Game.Host.RunUntil(() => !GameManager.isResearchInProgress, 3f));
         int type = Enumerable.Range(1, 4).First(t => (int)Me.State["researches"][t.ToString()] == 0);
         GameManager.Instance.StartResearch(type, 1);
         UIQueueTimer bar = null;

@@ -285,7 +285,7 @@ namespace GameServer
 				}
 				JsonArray received = new JsonArray();
 				int opened = HeroInt(p.State["chestsOpened"]);
-				for (int i = 0; i < Math.Max(1, HeroInt(details["amount"])); i++)
+				for (int i = 0; i < Math.Max(1, HeroInt(details["amount"])) * Math.Max(1, HeroInt(msg["amount"])); i++)
 				{
 					int id = ids[(opened * 3 + i * 5) % ids.Count];
 					JsonObject item = OwnedEquipment(p, id);

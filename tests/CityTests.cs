@@ -35,7 +35,7 @@ public class CityTests : IDisposable
         Assert.True(Until(() => !GameManager.isBuildingInProgress && !GameManager.isResearchInProgress, 3f));
         UIModal.Instance.HideAll();
         UIWindow.ShowClean();
-        if (!GameManager.inCityView)
+        if (!GameManager.inCityView || !Active(W + "cityView")) // the view button brings the city back from any window
             m_Game.Host.Execute("call GameManager/uiComponents/switchViewButton SwitchGameView");
         Assert.True(Until(() => GameManager.inCityView && Active(W + "cityView/tiles0"), 3f));
         m_Game.Host.Run(0.1f);

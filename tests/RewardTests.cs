@@ -147,7 +147,7 @@ public class RewardTests : IDisposable
         uint gold = Game.Instance.GoldAmount;
         store.purchaseButton.SendMessage("OnClick");
         m_Game.Host.Execute("click GameManager/uiScripts/uiBuyUserItemOverlay/moreItemsSlider/actionButton");
-        Assert.True(m_Game.Host.RunUntil(() => Owned("50") > 0 && Game.Instance.GoldAmount == gold - 50, 2f));
+        Assert.True(m_Game.Host.RunUntil(() => Owned("50") > 0 && Game.Instance.GoldAmount == gold - 50 && Game.Instance.Items.GetMyItems("50").Count > 0, 2f));
         GameManager.Instance.UseItem(Game.Instance.Items.GetMyItems("50").First(), 1);
         Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiScripts/uiVipIndicator/activeIndicator"), 2f));
         Assert.True(Game.Instance.VipState.IsActive);

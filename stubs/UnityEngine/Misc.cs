@@ -89,8 +89,10 @@ namespace UnityEngine
             get { return RuntimePlatform.LinuxPlayer; }
         }
 
+        // No browser here: the address is written to the log.
         public static void OpenURL(string url)
         {
+            Debug.Log("OpenURL: " + url);
         }
     }
 

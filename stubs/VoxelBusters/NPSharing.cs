@@ -34,7 +34,8 @@ namespace VoxelBusters.NativePlugins.Sharing
 
         public void ShowView(IShareView _shareView, SharingCompletion _onCompletion)
         {
-            Debug.Log("NPBinding.Sharing: " + (_shareView == null ? "null" : _shareView.GetType().Name) + " closed");
+            MailShareComposer mail = _shareView as MailShareComposer;
+            Debug.Log("NPBinding.Sharing: " + (_shareView == null ? "null" : _shareView.GetType().Name) + (mail == null ? "" : " to " + string.Join(",", mail.ToRecipients ?? new string[0]) + " \"" + mail.Subject + "\"") + " closed");
             if (_onCompletion != null)
             {
                 _onCompletion(eShareResult.CLOSED);

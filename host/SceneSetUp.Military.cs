@@ -20,6 +20,15 @@ public static partial class SceneSetUp
         Child(content.barracks, "troopsTab").AddComponent<UITroopsTabContent>();
         One(ref s.uiBarracks.trainTroopsMenu, s.uiTrainTroopsMenu);
         One(ref content.hospital, s.uiHospital);
+        One(ref content.hallOfWar, s.uiHallOfWarWindow);
+        One(ref content.goldMine, s.uiGoldMineWindow);
+        Prefab(s.uiGoldMineWindow.playingFriendsDisplay.prefab);
+        // Each tab's rally counter sits in a holder of its own, which is hidden while the tab has no rally.
+        Under(s.uiHallOfWarWindow.warRallyTabNotification, Child(s.uiHallOfWarWindow.gameObject, "warRallyTabNotificationHolder").transform);
+        Under(s.uiHallOfWarWindow.defenseRallyTabNotification, Child(s.uiHallOfWarWindow.gameObject, "defenseRallyTabNotificationHolder").transform);
+        // The HUD's incoming-march icon, hidden until a march heads for the city, opens the watchtower.
+        gm.uiComponents.incomingMarchButton.SetActive(false);
+        gm.uiComponents.incomingMarchButton.AddComponent<UIIncomingMarchesButton>();
         Under(s.uiHealTroopsTypeMenu, s.uiHospital);
         s.uiHealTroopsTypeMenu.gameObject.SetActive(false);
         UIEmbassyWindow embassy = content.embassy.AddComponent<UIEmbassyWindow>();

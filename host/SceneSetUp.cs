@@ -241,6 +241,23 @@ public static partial class SceneSetUp
         OpensView(Child(s.uiMoreMenu.gameObject, "leaderboardsButton"), s.uiMoreMenu, boards.gameObject);
         OpensView(Child(s.uiMoreMenu.gameObject, "referAFriendButton"), s.uiMoreMenu, refer.gameObject);
         Taps(Child(refer.gameObject, "referralsButton"), () => referrals.gameObject.SetActive(true));
+        // Refer a friend also opens the referral reward tiers; the more menu's events view has a button an event kind (the
+        // alliance one opens the event window, or joining an alliance), and the event window opens its kind's history.
+        UIReferralRewardsOverlay tiers = Window(refer.gameObject, "referralRewards").gameObject.AddComponent<UIReferralRewardsOverlay>();
+        Taps(Child(refer.gameObject, "rewardTiersButton"), () => tiers.gameObject.SetActive(true));
+        Prefab(tiers.prizePrefab);
+        Prefab(tiers.rewardRowPrefab);
+        UIEventsListing events = Window(s.uiMoreWindows.windows.connectivity.transform.parent.gameObject, "events").gameObject.AddComponent<UIEventsListing>();
+        EventDelegate.Set(events.userEventButton.onClick, s.uiGameEvent.ShowUserEvent);
+        EventDelegate.Set(events.kvkEventButton.onClick, s.uiGameEvent.ShowKvKEvent);
+        events.allianceEventButton.gameObject.AddComponent<UIWindowButton>().action = UIWindowButton.Action.Show;
+        OpensView(Child(s.uiMoreMenu.gameObject, "eventsButton"), s.uiMoreMenu, events.gameObject);
+        UIPanel history = Window(s.uiGameEvent.transform.parent.gameObject, "eventHistory");
+        history.gameObject.AddComponent<UIScrollView>();
+        UIEventHistory rows = history.gameObject.AddComponent<UIEventHistory>();
+        foreach (Component template in new Component[] { rows.eventHistoryGrid, rows.eventHistoryMemberRow, rows.eventHistoryHeader, rows.eventHistorySectionKvK, rows.eventHistoryHeaderKvK })
+            Prefab(template.gameObject);
+        OpensWindow(Child(s.uiGameEvent.gameObject, "historyButton"), history);
         UICityQuests cityQuests = w.cityQuests.gameObject.AddComponent<UICityQuests>();
         Is(ref cityQuests.containerQuestsDisplay, cityQuests.table.gameObject);
         Prefab(cityQuests.headerQuestsPrefab);

@@ -112,10 +112,11 @@ public class MapRallyTests : System.IDisposable
         Exec("click GameManager/uiWindows/rally/membersButton");
         Assert.Equal(id + "", GameFixture.Text("GameManager/uiScripts/rallyMembersInformationOverlay/grid/" + id));
 
-        UIHallOfWarWindow hall = GameManager.Instance.uiScripts.uiHallOfWarWindow;
-        hall.gameObject.SetActive(true);
-        Assert.Equal("1", hall.warRallyTabNotification.text);
-        hall.gameObject.SetActive(false);
+        Exec("call GameManager/uiComponents/switchViewButton OpenCityView");
+        m_Game.Host.Run(0.2f);
+        Exec("click GameManager/uiWindows/cityView/tiles24"); // the Hall of War
+        Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.uiScripts.uiHallOfWarWindow.gameObject.activeInHierarchy, 2f));
+        Assert.Equal("1", GameManager.Instance.uiScripts.uiHallOfWarWindow.warRallyTabNotification.text);
 
         UIWindow.ShowClean(null, true);
         string row = Row("rally_");

@@ -272,4 +272,25 @@ public class MilitaryTests
         Assert.False(Active(Embassy + "sendReinforcementsHome"));
         Assert.False(Active(Embassy + "viewHolder/activeReinforcementsView"));
     }
+
+    [Fact]
+    public void AMarchHeadingForTheCityShowsTheWatchtowerIconThatOpensIt()
+    {
+        const int tile = 19;
+        UIModal.Instance.HideAll();
+        UIWindow.ShowClean();
+        lock (Me)
+            Me.Data["buildings"][tile] = new JsonObject { ["type"] = 13, ["level"] = 1 };
+        m_Game.Server.Push(Me, "onFinishUpgrade", new JsonObject { ["tile_id"] = tile, ["type"] = 13, ["level"] = 1 });
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.hasWatchtowerBuilding, 2f));
+        const string Icon = "GameManager/uiComponents/incomingMarchButton";
+        m_Game.Server.Push(Me, "onRefreshIncomingMarch", new JsonObject { ["id"] = 777, ["type"] = 1 });
+        Assert.True(m_Game.Host.RunUntil(() => Active(Icon), 2f));
+        Assert.Equal("watchtower_attack_icon", GameHost.Find(Icon).GetComponent<UIIncomingMarchesButton>().icon.spriteName);
+        Click(Icon);
+        Assert.True(m_Game.Host.RunUntil(() => Active(Details + "watchtower"), 2f));
+        m_Game.Server.Push(Me, "onFinishIncomingMarch", new JsonObject { ["id"] = 777 });
+        Assert.True(m_Game.Host.RunUntil(() => !Active(Icon), 2f));
+        UIWindow.ShowClean();
+    }
 }

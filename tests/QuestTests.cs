@@ -249,4 +249,18 @@ public class QuestTests : IDisposable
         helper.openQuestsButton.SendMessage("OnClick");
         Assert.True(m_Game.Host.RunUntil(() => Active(W + "cityQuests"), 2f));
     }
+
+    [Fact]
+    public void CompletingARateQuestAsksForARatingOnce()
+    {
+        Func<int> rated = () => { lock (m_Game.ServerLog) return m_Game.ServerLog.Count(l => l.StartsWith("city.trackingHandler.rateMyApp")); };
+        GameManager.shouldShowRateMyApp = true;
+        int before = rated();
+        m_Game.Server.Push(Me, "onQuestCompleted", new JsonObject { ["quest_id"] = 48 });
+        Assert.True(m_Game.Host.RunUntil(() => !GameManager.shouldShowRateMyApp && rated() == before + 1, 2f));
+        Assert.Equal("CompletedQuest", GameFixture.Text("UINotification/titleLabel"));
+        m_Game.Server.Push(Me, "onQuestCompleted", new JsonObject { ["quest_id"] = 103 });
+        m_Game.Host.Run(0.5f);
+        Assert.Equal(before + 1, rated());
+    }
 }

@@ -134,7 +134,15 @@ public class RewardsMoreTests : IDisposable
     {
         GameServer.Player friend = SignInWithAFriend();
         UIGoldMineWindow mine = Ui.uiGoldMineWindow;
-        mine.gameObject.SetActive(true);
+        const int tile = 45; // a gold mine, whose details are the friends' gold window
+        lock (Me)
+            Me.Data["buildings"][tile] = new JsonObject { ["type"] = 15, ["level"] = 1 };
+        m_Game.Server.Push(Me, "onFinishUpgrade", new JsonObject { ["tile_id"] = tile, ["type"] = 15, ["level"] = 1 });
+        Assert.True(Until(() => GameManager.buildingTiles[tile] != null, 2f));
+        GameManager.Instance.uiComponents.switchViewButton.GetComponent<UISwitchViewButton>().OpenCityView();
+        m_Game.Host.Run(0.3f);
+        Do("click " + W + "cityView/tiles" + tile);
+        Assert.True(Until(() => mine.gameObject.activeInHierarchy, 2f));
         UIFBFriendListing row = null;
         Assert.True(Until(() => (row = mine.GetComponentsInChildren<UIFBFriendListing>().FirstOrDefault()) != null, 3f));
         Assert.Equal("_" + friend.Name, row.name);
@@ -145,7 +153,6 @@ public class RewardsMoreTests : IDisposable
         mine.GiftAll();
         Assert.True(Until(() => Toast == ScriptLocalization.GoldMineErrorMessage, 2f));
         Assert.Equal(1, Received(friend));
-        mine.gameObject.SetActive(false);
     }
 
     [Fact]
@@ -199,12 +206,13 @@ public class RewardsMoreTests : IDisposable
     [Fact]
     public void EveryReferralRewardTierIsListed()
     {
-        GameObject go = new GameObject("referralRewardsOverlay");
-        UIReferralRewardsOverlay overlay = go.AddComponent<UIReferralRewardsOverlay>();
-        m_Game.Host.Run(0.2f);
-        Assert.Equal(Game.Instance.ReferralRewards.Count, overlay.table.transform.childCount);
+        const string R = W + "moreWindows/windows/referAFriend/";
+        Do("click GameManager/uiScripts/uiMoreMenu/referAFriendButton");
+        Do("click " + R + "rewardTiersButton");
+        UIReferralRewardsOverlay overlay = GameHost.Find(R + "referralRewards").GetComponent<UIReferralRewardsOverlay>();
+        Assert.True(Until(() => overlay.gameObject.activeInHierarchy && overlay.table.transform.childCount == Game.Instance.ReferralRewards.Count, 2f));
         Assert.Equal("200 Gold", overlay.table.transform.Find("5").GetComponentsInChildren<UIGameEventLeaderboardsPrizeDisplay>()[0].prizeName.text);
-        UnityEngine.Object.Destroy(go);
+        overlay.gameObject.SetActive(false);
     }
 
     [Fact]
@@ -231,19 +239,16 @@ public class RewardsMoreTests : IDisposable
     [Fact]
     public void PastEventsAreListedWithTheirWinners()
     {
-        GameEvent.EventType type = Ui.uiGameEvent.eventType;
-        Ui.uiGameEvent.eventType = GameEvent.EventType.UserEvent;
-        GameObject go = new GameObject("eventHistory");
-        go.SetActive(false);
-        go.AddComponent<UIScrollView>();
-        UIEventHistory history = go.AddComponent<UIEventHistory>();
-        go.SetActive(true);
-        Assert.True(Until(() => !history.preloader.activeSelf, 2f));
+        Do("click GameManager/uiScripts/uiMoreMenu/eventsButton");
+        Assert.True(Until(() => (GameFixture.Text(W + "moreWindows/windows/events/userEventTimeLeftLabel") ?? "").StartsWith(ScriptLocalization.EndsIn + " "), 2f));
+        Do("click " + W + "moreWindows/windows/events/userEventButton");
+        Assert.True(Until(() => Active(W + "eventWindow/historyButton"), 2f));
+        Do("click " + W + "eventWindow/historyButton");
+        UIEventHistory history = GameHost.Find(W + "eventHistory").GetComponent<UIEventHistory>();
+        Assert.True(Until(() => history.gameObject.activeInHierarchy && !history.preloader.activeSelf, 2f));
         Assert.True(history.holderTable.transform.childCount > 1);
         string top = m_Game.Server.Players.OrderByDescending(x => double.Parse(x.User["power"]?.ToJsonString() ?? "0")).First().Name;
         Assert.Contains(history.holderTable.GetComponentsInChildren<UILabel>(), l => l.text.Contains(top));
-        UnityEngine.Object.Destroy(go);
-        Ui.uiGameEvent.eventType = type;
     }
 
     [Fact]
@@ -252,6 +257,8 @@ public class RewardsMoreTests : IDisposable
         const string D = "yyyy-MM-ddTHH:mm:ss.fffZ";
         SimpleJson.JSONNode json = SimpleJson.JSON.Parse("{\"type\":\"train\",\"difficulty\":\"1\",\"startAt\":\"" + DateTime.UtcNow.AddHours(-1).ToString(D) + "\",\"finishAt\":\"" + DateTime.UtcNow.AddDays(1).ToString(D) + "\",\"points\":1234,\"howToEarnPoints\":{\"train\":5},\"prizesTop100\":{\"1\":[{\"id\":\"2\",\"amount\":3}]},\"prizes\":[]}");
         UserGameEvent live = new UserGameEvent(json);
+        List<GameEvent> given = Game.Instance.GameEvents.ToList();
+        Game.Instance.GameEvents.Clear();
         Game.Instance.GameEvents.Add(live);
         UIGameEventWindow window = Ui.uiGameEvent;
         window.ShowUserEvent();
@@ -265,6 +272,7 @@ public class RewardsMoreTests : IDisposable
         UIGameEventLeaderboardPrizes prizes = Ui.uiGameEventLeaderboardPrizes;
         Assert.Equal(live.Title, prizes.title.text);
         Assert.NotNull(prizes.table.transform.Find("1"));
-        Game.Instance.GameEvents.Remove(live);
+        Game.Instance.GameEvents.Clear();
+        Game.Instance.GameEvents.AddRange(given);
     }
 }

@@ -233,6 +233,8 @@ namespace GameServer
 				}
 			}
 			Push(x, "onRefreshUser", Wrap("user", x.User));
+			AllianceState a = allianceId == 0 ? null : FindAlliance(allianceId, null, null);
+			CastleAlliance(x, allianceId, a == null ? null : a.Acronym, a == null ? null : a.Name);
 		}
 
 		private JsonObject JoinAlliance(Player p, JsonObject msg)

@@ -416,6 +416,7 @@ namespace GameServer
 			building["level"] = level;
 			p.Data["buildings"][tile] = building;
 			CityAddPower(p, CityBuildingLevel(type, level));
+			CompleteBuildQuest(p);
 		}
 
 		private void CitySetResearch(Player p, int type, int level)

@@ -56,6 +56,10 @@ namespace GameServer
 			routes["city.cityHandler.initGame"] = (p, msg) =>
 			{
 				JsonObject o = initGame(p, msg);
+				lock (m_MapLock)
+				{
+					EnsureNeighbourhood(p); // the city stands on the map from the first login on
+				}
 				o["landmarks"] = Landmarks(p);
 				return o;
 			};
@@ -306,6 +310,29 @@ namespace GameServer
 		}
 
 		// A changed tile goes to every player who has its cell subscribed (emptyTile when nothing is left there).
+		// A player's castle on the map carries the alliance the player is in.
+		private void CastleAlliance(Player p, int allianceId, string acronym, string name)
+		{
+			JsonObject castle;
+			lock (m_MapLock)
+			{
+				castle = TileAt(Int(p.User["x"]), Int(p.User["y"]));
+				if (Kind(castle) != "castle" || Int(castle["id"]) != p.Id)
+				{
+					return;
+				}
+				castle["allianceId"] = allianceId;
+				castle.Remove("allianceAcronym");
+				castle.Remove("allianceName");
+				if (allianceId != 0)
+				{
+					castle["allianceAcronym"] = acronym;
+					castle["allianceName"] = name;
+				}
+			}
+			PushTile(Int(castle["x"]), Int(castle["y"]));
+		}
+
 		private void PushTile(int x, int y)
 		{
 			JsonObject body = new JsonObject();
@@ -543,9 +570,25 @@ namespace GameServer
 			}
 			PushTroops(p);
 			Push(p, "onRefreshMarch", MarchNode(m));
+			TellTarget(m, true);
 			m.OnEnd = () => Arrive(m);
 			Schedule(m);
 			return Ok();
+		}
+
+		// The player whose castle a march heads for sees it coming, until it arrives or turns back (the watchtower's icon).
+		private void TellTarget(MapMarch m, bool coming)
+		{
+			JsonObject target;
+			lock (m_MapLock)
+			{
+				target = TileAt(m.ToX, m.ToY);
+			}
+			Player defender = Kind(target) == "castle" ? FindPlayer(Int(target["id"])) : null;
+			if (defender != null && defender != m.Owner)
+			{
+				Push(defender, coming ? "onRefreshIncomingMarch" : "onFinishIncomingMarch", new JsonObject { ["id"] = m.Id, ["type"] = m.Type });
+			}
 		}
 
 		// The march reached its target: the battle, the gathering start or the delivery; then the way home.
@@ -561,6 +604,7 @@ namespace GameServer
 				m.Done = true;
 			}
 			Push(p, "onRefreshMarch", MarchNode(m));
+			TellTarget(m, false);
 			JsonObject target;
 			lock (m_MapLock)
 			{
@@ -944,6 +988,7 @@ namespace GameServer
 				m.Gen++;
 			}
 			Push(p, "onRefreshMarch", MarchNode(m));
+			TellTarget(m, false);
 			int back = m.Type == 7 ? 8 : m.Type == 2 ? 6 : 15;
 			MapMarch turned = new MapMarch { Id = m.Id, Owner = p, FromX = m.FromX, FromY = m.FromY, Hero = m.Hero };
 			double done = 1 - Math.Max(0, (m.EndsAt - DateTime.UtcNow).TotalSeconds) / MARCH_SECONDS;

@@ -34,6 +34,22 @@ namespace GameServer
 			};
 		}
 
+		// A finished construction completes the first open build quest: it moves to the completed list and the game is told.
+		private void CompleteBuildQuest(Player p)
+		{
+			JsonObject lists = p.State["quests"]?["questsLists"] as JsonObject;
+			JsonArray build = lists?["build"] as JsonArray;
+			if (build == null || build.Count == 0)
+			{
+				return;
+			}
+			JsonNode quest = build[0];
+			build.RemoveAt(0);
+			lists["completed"].AsArray().Add(quest);
+			Push(p, "onQuestCompleted", new JsonObject { ["quest_id"] = quest["id"].DeepClone() });
+			Push(p, "onRefreshQuests", Wrap("quests", p.State["quests"]));
+		}
+
 		private JsonObject CollectCityQuest(Player p, JsonObject msg)
 		{
 			int id = QuestIdOf(msg);

@@ -30,6 +30,12 @@ namespace GameServer
 			routes["city.facebookHandler.sendGold"] = SendGold;
 			routes["city.facebookHandler.collectGoldReceived"] = CollectGoldReceived;
 			routes["city.facebookHandler.logInviteRequest"] = LogInviteRequest;
+			// The answer to the rate-the-app prompt: it is not asked again.
+			routes["city.trackingHandler.rateMyApp"] = (p, msg) =>
+			{
+				p.Data["shouldShowRateMyApp"] = false;
+				return Ok();
+			};
 			foreach (string route in new[] { "city.trackingHandler.onboarding", "city.trackingHandler.tutorial" })
 			{
 				if (!routes.ContainsKey(route))
@@ -52,6 +58,13 @@ namespace GameServer
 				if (o["player"] is JsonObject player)
 				{
 					player["secretGift"] = SecretGiftNode(p);
+					// The running player event: a day of training, the player's points and the top ranks' prizes.
+					player["event"] = new JsonObject
+					{
+						["type"] = "train", ["difficulty"] = "1", ["points"] = RNum(p.Data["eventPoints"]),
+						["startAt"] = DateTime.UtcNow.Date.ToString("yyyy-MM-ddTHH:mm:ss.fffZ"), ["finishAt"] = DateTime.UtcNow.Date.AddDays(1).ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
+						["howToEarnPoints"] = new JsonObject { ["train"] = 5 }, ["prizesTop100"] = JsonNode.Parse("{\"1\":[{\"id\":\"2\",\"amount\":3}]}"), ["prizes"] = new JsonArray()
+					};
 				}
 				return o;
 			};

@@ -92,6 +92,14 @@ public static partial class SceneSetUp
         w.marchMenu.gameObject.AddComponent<UIMarchMenu>();
         w.uiBookmarksWindow.gameObject.AddComponent<UIBookmarksWindow>();
         w.uiWonderAssignTitlesView.gameObject.AddComponent<UIWonderAssignTitlesView>();
+        // A wonder tile's popup is the wonder's view: its buttons attack, scout, reinforce, or list the reinforcing troops.
+        UIWonderView wonder = w.uiWonderView.gameObject.AddComponent<UIWonderView>();
+        One(ref gm.uiModals.wonderBuildingTileDetails, wonder);
+        Taps(Child(wonder.gameObject, "attackButton"), wonder.Attack);
+        Taps(Child(wonder.gameObject, "scoutButton"), wonder.Scout);
+        Taps(Child(wonder.gameObject, "reinforceButton"), wonder.Reinforce);
+        Taps(Child(wonder.gameObject, "reinforcementsButton"), wonder.ShowReinforcements);
+        Prefab(w.uiWonderReinforcementsView.gameObject.AddComponent<UIWonderReinforcementsView>().rowPrefab).AddComponent<UITroopReinforcementListing>();
         // March presets: the slot list (a window of its own beside the troop selector) and the selector's shortcut bar.
         GameObject marchPresets = Child(w.marchTroopSelector.transform.parent.gameObject, "marchPresets");
         marchPresets.SetActive(false);

@@ -213,4 +213,30 @@ public class MapRallyTests : System.IDisposable
         lock (Me)
             ((System.Text.Json.Nodes.JsonObject)Me.Data["heroPresets"]["march"]).Remove("1");
     }
+
+    [Fact]
+    public void ReinforceTheAlliancesWonderAndListItsGarrison()
+    {
+        TapAsAlly(0, 0, Game.Instance.User.Name);
+        WonderCacheResource wonder = (WonderCacheResource)CellSubscriptionManager.MapCacheResources.First(r => r is WonderCacheResource);
+        KingdomGridHandler.Instance.CenterGridPosition(wonder.GridPosition);
+        string tile = Map + "Tile_" + wonder.GridPosition.x + "_" + wonder.GridPosition.y;
+        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(tile) != null, 3f));
+        UIModal.Instance.HideAll();
+        Exec("click " + tile);
+        const string View = "GameManager/uiModals/wonderBuildingTileDetails/";
+        Assert.True(m_Game.Host.RunUntil(() => Active(View + "reinforceButton"), 2f));
+        Assert.Equal("WonderAlliance: <IWF>IronWolves", GameFixture.Text(View + "alliance"));
+        int troops = Troops("1", "1");
+        Exec("click " + View + "reinforceButton");
+        Assert.True(m_Game.Host.RunUntil(() => (GameFixture.Text("GameManager/uiModals/reinforceStatusModal/progressBarLabel") ?? "").EndsWith(" / 5,000"), 3f));
+        March("click GameManager/uiModals/reinforceStatusModal/sendReinforcementsButton", 6);
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.ActiveReinforcements.Values.Any(r => r.Troops == 6), 5f));
+        Exec("click " + tile);
+        Exec("click " + View + "reinforcementsButton");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("GameManager/uiWindows/uiWonderReinforcementsView/grid/1_1/troopAmount") == "6", 3f));
+        UIWindow.ShowClean(null, true);
+        Exec("click " + Row("reinforcement_") + "button1");
+        Assert.True(m_Game.Host.RunUntil(() => Troops("1", "1") == troops, 6f));
+    }
 }

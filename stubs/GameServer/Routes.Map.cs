@@ -200,6 +200,13 @@ namespace GameServer
 			{
 				JsonObject wonder = NewTile("wonder", x + 9, y + 9, 1);
 				wonder["status"] = 2;
+				wonder["id"] = m_NextNpcId++;
+				wonder["name"] = "Wonder";
+				wonder["allianceId"] = 1;
+				wonder["allianceAcronym"] = "IWF";
+				wonder["allianceName"] = "IronWolves";
+				wonder["kingName"] = "Wolfgang";
+				wonder["embassyCapacity"] = 5000;
 				Place(wonder);
 			}
 		}
@@ -524,7 +531,8 @@ namespace GameServer
 						break;
 					case 4:
 					case 7:
-						if (kind != "castle" || own || Int(target["allianceId"]) == 0 || Int(target["allianceId"]) != Int(p.User["allianceId"]))
+						// Allies' castles take reinforcements and trade; a wonder held by the alliance takes reinforcements.
+						if ((kind != "castle" && !(kind == "wonder" && type == 4)) || own || Int(target["allianceId"]) == 0 || Int(target["allianceId"]) != Int(p.User["allianceId"]))
 						{
 							return Error("Target is not an ally");
 						}
@@ -640,7 +648,7 @@ namespace GameServer
 					}
 				}
 			}
-			else if (m.Type == 4 && kind == "castle" && Stay(m, target))
+			else if (m.Type == 4 && (kind == "castle" || kind == "wonder") && Stay(m, target))
 			{
 				return;
 			}
@@ -1161,7 +1169,7 @@ namespace GameServer
 			{
 				target = TileAt(Int(msg["x"]), Int(msg["y"]));
 			}
-			if (Kind(target) != "castle")
+			if (Kind(target) != "castle" && Kind(target) != "wonder")
 			{
 				return Error("No castle there");
 			}
@@ -1179,10 +1187,21 @@ namespace GameServer
 				o = (JsonObject)JsonNode.Parse("{\"level\":0,\"troopCapacity\":0,\"reinforcements\":{\"received\":{},\"sent\":{}},\"totalReinforcements\":{\"received\":0,\"sent\":0}}");
 				if (Int(target["embassyCapacity"]) > 0)
 				{
-					int held;
+					int held = 0;
+					JsonObject received = (JsonObject)o["reinforcements"]["received"];
 					lock (m_MapLock)
 					{
-						held = m_Reinforcements.Values.Where(r => r.TargetId == Int(target["id"])).Sum(r => TroopCount(r.March.Troops));
+						foreach (SentReinforcement r in m_Reinforcements.Values.Where(r => r.TargetId == Int(target["id"])))
+						{
+							held += TroopCount(r.March.Troops);
+							foreach (KeyValuePair<string, JsonNode> tier in r.March.Troops)
+							{
+								foreach (KeyValuePair<string, JsonNode> troop in (JsonObject)tier.Value)
+								{
+									MilAddTroops(received, tier.Key, troop.Key, MilInt(troop.Value));
+								}
+							}
+						}
 					}
 					o["level"] = 1;
 					o["troopCapacity"] = Int(target["embassyCapacity"]);

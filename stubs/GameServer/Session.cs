@@ -5,17 +5,12 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading;
+using Pomelo.DotNetClient;
 
 namespace GameServer
 {
 	public class Session
 	{
-		private const int PKG_HANDSHAKE = 1;
-		private const int PKG_HANDSHAKE_ACK = 2;
-		private const int PKG_HEARTBEAT = 3;
-		private const int PKG_DATA = 4;
-		private const int PKG_KICK = 5;
-
 		private readonly Server m_Server;
 		private readonly TcpClient m_Tcp;
 		private readonly NetworkStream m_Stream;
@@ -43,29 +38,26 @@ namespace GameServer
 
 		private void ReadLoop()
 		{
-			byte[] head = new byte[4];
 			try
 			{
 				while (!m_Closed)
 				{
-					ReadFully(head);
-					int len = (head[1] << 16) | (head[2] << 8) | head[3];
-					byte[] body = new byte[len];
-					ReadFully(body);
-					switch (head[0])
+					int type;
+					byte[] body = Protocol.ReadPackage(m_Stream, out type);
+					switch (type)
 					{
-						case PKG_HANDSHAKE:
+						case Protocol.PKG_HANDSHAKE:
 							JsonObject sys = new JsonObject();
 							sys["heartbeat"] = m_Server.HeartbeatSeconds;
 							JsonObject reply = new JsonObject();
 							reply["code"] = 200;
 							reply["sys"] = sys;
-							SendPackage(PKG_HANDSHAKE, Encoding.UTF8.GetBytes(reply.ToJsonString()));
+							SendPackage(Protocol.PKG_HANDSHAKE, Encoding.UTF8.GetBytes(reply.ToJsonString()));
 							break;
-						case PKG_HEARTBEAT:
-							SendPackage(PKG_HEARTBEAT, new byte[0]);
+						case Protocol.PKG_HEARTBEAT:
+							SendPackage(Protocol.PKG_HEARTBEAT, new byte[0]);
 							break;
-						case PKG_DATA:
+						case Protocol.PKG_DATA:
 							OnData(body);
 							break;
 					}
@@ -81,40 +73,12 @@ namespace GameServer
 			Close();
 		}
 
-		private void ReadFully(byte[] buf)
-		{
-			int got = 0;
-			while (got < buf.Length)
-			{
-				int n = m_Stream.Read(buf, got, buf.Length - got);
-				if (n <= 0)
-				{
-					throw new EndOfStreamException();
-				}
-				got += n;
-			}
-		}
-
 		private void OnData(byte[] body)
 		{
 			int pos = 0;
-			int type = (body[pos++] >> 1) & 0x7;
-			uint id = 0;
-			if (type == 0)
-			{
-				int shift = 0;
-				byte b;
-				do
-				{
-					b = body[pos++];
-					id |= (uint)(b & 0x7f) << shift;
-					shift += 7;
-				}
-				while ((b & 0x80) != 0);
-			}
-			int rlen = body[pos++];
-			string route = Encoding.UTF8.GetString(body, pos, rlen);
-			pos += rlen;
+			uint id;
+			string route;
+			int type = Protocol.ReadMessageHead(body, ref pos, out id, out route);
 			string text = Encoding.UTF8.GetString(body, pos, body.Length - pos);
 			JsonObject msg = (text.Trim().Length == 0 ? null : JsonNode.Parse(text) as JsonObject) ?? new JsonObject();
 			JsonNode response = m_Server.Handle(this, route, msg);
@@ -127,41 +91,28 @@ namespace GameServer
 
 		public void SendResponse(uint id, JsonNode body)
 		{
-			MemoryStream ms = new MemoryStream();
-			ms.WriteByte(2 << 1);
-			do
-			{
-				byte b = (byte)(id & 0x7f);
-				id >>= 7;
-				if (id != 0)
-				{
-					b |= 0x80;
-				}
-				ms.WriteByte(b);
-			}
-			while (id != 0);
-			byte[] data = Encoding.UTF8.GetBytes(body.ToJsonString());
-			ms.Write(data, 0, data.Length);
-			SendPackage(PKG_DATA, ms.ToArray());
+			Send(2, id, null, body);
 		}
 
 		public void Push(string route, JsonNode body)
 		{
+			Send(3, null, route, body);
+		}
+
+		private void Send(int messageType, uint? id, string route, JsonNode body)
+		{
 			MemoryStream ms = new MemoryStream();
-			ms.WriteByte(3 << 1);
-			byte[] r = Encoding.UTF8.GetBytes(route);
-			ms.WriteByte((byte)r.Length);
-			ms.Write(r, 0, r.Length);
+			Protocol.WriteMessageHead(ms, messageType, id, route);
 			byte[] data = Encoding.UTF8.GetBytes(body.ToJsonString());
 			ms.Write(data, 0, data.Length);
-			SendPackage(PKG_DATA, ms.ToArray());
+			SendPackage(Protocol.PKG_DATA, ms.ToArray());
 		}
 
 		public void Kick(string reason)
 		{
 			JsonObject body = new JsonObject();
 			body["reason"] = reason;
-			SendPackage(PKG_KICK, Encoding.UTF8.GetBytes(body.ToJsonString()));
+			SendPackage(Protocol.PKG_KICK, Encoding.UTF8.GetBytes(body.ToJsonString()));
 			Close();
 		}
 
@@ -171,12 +122,7 @@ namespace GameServer
 			{
 				return;
 			}
-			byte[] pkg = new byte[4 + body.Length];
-			pkg[0] = (byte)type;
-			pkg[1] = (byte)(body.Length >> 16);
-			pkg[2] = (byte)(body.Length >> 8);
-			pkg[3] = (byte)body.Length;
-			Buffer.BlockCopy(body, 0, pkg, 4, body.Length);
+			byte[] pkg = Protocol.Package(type, body);
 			try
 			{
 				lock (m_SendLock)

@@ -11,12 +11,6 @@ namespace Pomelo.DotNetClient
 {
 	public class PomeloClient
 	{
-		private const int PKG_HANDSHAKE = 1;
-		private const int PKG_HANDSHAKE_ACK = 2;
-		private const int PKG_HEARTBEAT = 3;
-		private const int PKG_DATA = 4;
-		private const int PKG_KICK = 5;
-
 		private TcpClient m_Tcp;
 		private NetworkStream m_Stream;
 		private readonly object m_SendLock = new object();
@@ -73,7 +67,7 @@ namespace Pomelo.DotNetClient
 			JSONClass msg = new JSONClass();
 			msg.Add("sys", sys);
 			msg.Add("user", new JSONClass());
-			Send(PKG_HANDSHAKE, Encoding.UTF8.GetBytes(msg.ToString()));
+			Send(Protocol.PKG_HANDSHAKE, Encoding.UTF8.GetBytes(msg.ToString()));
 		}
 
 		public void request(string route, JSONNode msg, Action<JSONNode> cb)
@@ -84,26 +78,11 @@ namespace Pomelo.DotNetClient
 				id = m_ReqId++;
 				m_Callbacks[id] = cb;
 			}
-			byte[] routeBytes = Encoding.UTF8.GetBytes(route);
 			byte[] body = Encoding.UTF8.GetBytes(msg == null ? "{}" : msg.ToString());
 			MemoryStream ms = new MemoryStream();
-			ms.WriteByte(0);
-			uint v = id;
-			do
-			{
-				byte b = (byte)(v & 0x7f);
-				v >>= 7;
-				if (v != 0)
-				{
-					b |= 0x80;
-				}
-				ms.WriteByte(b);
-			}
-			while (v != 0);
-			ms.WriteByte((byte)routeBytes.Length);
-			ms.Write(routeBytes, 0, routeBytes.Length);
+			Protocol.WriteMessageHead(ms, 0, id, route);
 			ms.Write(body, 0, body.Length);
-			Send(PKG_DATA, ms.ToArray());
+			Send(Protocol.PKG_DATA, ms.ToArray());
 		}
 
 		public void request(string route, Action<JSONNode> cb)
@@ -141,12 +120,7 @@ namespace Pomelo.DotNetClient
 			{
 				return;
 			}
-			byte[] pkg = new byte[4 + body.Length];
-			pkg[0] = (byte)type;
-			pkg[1] = (byte)(body.Length >> 16);
-			pkg[2] = (byte)(body.Length >> 8);
-			pkg[3] = (byte)body.Length;
-			Buffer.BlockCopy(body, 0, pkg, 4, body.Length);
+			byte[] pkg = Protocol.Package(type, body);
 			try
 			{
 				lock (m_SendLock)
@@ -162,25 +136,22 @@ namespace Pomelo.DotNetClient
 
 		private void ReadLoop()
 		{
-			byte[] head = new byte[4];
 			try
 			{
 				while (!m_Closed)
 				{
-					ReadFully(head);
-					int len = (head[1] << 16) | (head[2] << 8) | head[3];
-					byte[] body = new byte[len];
-					ReadFully(body);
+					int type;
+					byte[] body = Protocol.ReadPackage(m_Stream, out type);
 					Interlocked.Exchange(ref m_HeartbeatLastTicks, DateTime.Now.Ticks);
-					switch (head[0])
+					switch (type)
 					{
-						case PKG_HANDSHAKE:
+						case Protocol.PKG_HANDSHAKE:
 							OnHandshake(body);
 							break;
-						case PKG_DATA:
+						case Protocol.PKG_DATA:
 							OnData(body);
 							break;
-						case PKG_KICK:
+						case Protocol.PKG_KICK:
 							Close(true, true);
 							return;
 					}
@@ -190,20 +161,6 @@ namespace Pomelo.DotNetClient
 			{
 			}
 			Close(true, false);
-		}
-
-		private void ReadFully(byte[] buf)
-		{
-			int got = 0;
-			while (got < buf.Length)
-			{
-				int n = m_Stream.Read(buf, got, buf.Length - got);
-				if (n <= 0)
-				{
-					throw new EndOfStreamException();
-				}
-				got += n;
-			}
 		}
 
 		private void OnHandshake(byte[] body)
@@ -221,10 +178,10 @@ namespace Pomelo.DotNetClient
 				int.TryParse(sys["heartbeat"].Value, out seconds);
 				m_HeartbeatInterval = seconds * 1000;
 			}
-			Send(PKG_HANDSHAKE_ACK, new byte[0]);
+			Send(Protocol.PKG_HANDSHAKE_ACK, new byte[0]);
 			if (m_HeartbeatInterval > 0)
 			{
-				m_HeartbeatTimer = new Timer(delegate { Send(PKG_HEARTBEAT, new byte[0]); }, null, m_HeartbeatInterval, m_HeartbeatInterval);
+				m_HeartbeatTimer = new Timer(delegate { Send(Protocol.PKG_HEARTBEAT, new byte[0]); }, null, m_HeartbeatInterval, m_HeartbeatInterval);
 			}
 			Invoke(m_OnConnect, data);
 		}
@@ -232,28 +189,9 @@ namespace Pomelo.DotNetClient
 		private void OnData(byte[] body)
 		{
 			int pos = 0;
-			int flag = body[pos++];
-			int type = (flag >> 1) & 0x7;
-			uint id = 0;
-			if (type == 0 || type == 2)
-			{
-				int shift = 0;
-				byte b;
-				do
-				{
-					b = body[pos++];
-					id |= (uint)(b & 0x7f) << shift;
-					shift += 7;
-				}
-				while ((b & 0x80) != 0);
-			}
-			string route = null;
-			if (type != 2)
-			{
-				int rlen = body[pos++];
-				route = Encoding.UTF8.GetString(body, pos, rlen);
-				pos += rlen;
-			}
+			uint id;
+			string route;
+			int type = Protocol.ReadMessageHead(body, ref pos, out id, out route);
 			JSONNode msg = JSON.Parse(Encoding.UTF8.GetString(body, pos, body.Length - pos)) ?? new JSONClass();
 			if (type == 2)
 			{

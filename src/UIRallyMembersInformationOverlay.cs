@@ -17,7 +17,7 @@ public class UIRallyMembersInformationOverlay : MonoBehaviour
 		{
 			GameObject row = NGUITools.AddChild(grid.gameObject, rowPrefab);
 			row.name = member.Key.ToString();
-			row.GetComponent<UILabel>().text = member.Key + (member.Value.IsRemoved ? " (-)" : string.Empty);
+			row.GetComponent<UILabel>().text = member.Value.Name + ": " + Utils.FormatNumber(member.Value.Troops) + (member.Value.IsRemoved ? " (-)" : string.Empty);
 		}
 		grid.Reposition();
 		NGUITools.SetActive(gameObject, true);

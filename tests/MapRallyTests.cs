@@ -110,7 +110,7 @@ public class MapRallyTests : System.IDisposable
         Assert.Equal("<SHK>Brand", GameFixture.Text("GameManager/uiWindows/rally/target"));
         Assert.Equal("5", GameFixture.Text("GameManager/uiWindows/rally/troops"));
         Exec("click GameManager/uiWindows/rally/membersButton");
-        Assert.Equal(id + "", GameFixture.Text("GameManager/uiScripts/rallyMembersInformationOverlay/grid/" + id));
+        Assert.Equal(Game.Instance.User.Name + ": 5", GameFixture.Text("GameManager/uiScripts/rallyMembersInformationOverlay/grid/" + id));
 
         Exec("call GameManager/uiComponents/switchViewButton OpenCityView");
         m_Game.Host.Run(0.2f);

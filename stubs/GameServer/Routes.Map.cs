@@ -1104,7 +1104,7 @@ namespace GameServer
 			}
 			PushTroops(p);
 			Push(p, "onRefreshRally", r.Node.DeepClone());
-			Push(p, "onRefreshRallyMember", new JsonObject { ["rallyId"] = p.Id, ["member"] = new JsonObject { ["id"] = p.Id, ["troops"] = TroopCount(troops) } });
+			Push(p, "onRefreshRallyMember", new JsonObject { ["rallyId"] = p.Id, ["member"] = new JsonObject { ["id"] = p.Id, ["name"] = p.Name, ["troops"] = TroopCount(troops) } });
 			After(MARCH_SECONDS * 2, () =>
 			{
 				lock (m_MapLock)

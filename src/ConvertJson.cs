@@ -49,6 +49,8 @@ public static class ConvertJson
 	public static bool HasChildNodes(object value)
 	{
 		JSONNode node = value as JSONNode;
+		if (node is JSONData)
+			return node.Value.Length > 0;
 		return node != null && (node is JSONClass || node is JSONArray) && node.Count > 0;
 	}
 

@@ -167,8 +167,8 @@ public class Game
 
 	public Chatroom ActiveChatroom;
 	public string ActiveChannelName = string.Empty;
-	public string SelectedLanguageChat = "English";
-	public string[] LanguageChatNames = { "English", "Spanish", "Portuguese", "Russian", "Turkish", "Italian", "French", "German", "Arabic" };
+	public string SelectedLanguageChat = "language_English";
+	public string[] LanguageChatNames = { "language_English", "language_Spanish", "language_Portuguese", "language_Russian", "language_Turkish", "language_Italian", "language_French", "language_German", "language_Arabic" };
 	public List<ChatMessage> KingdomChatHistory = new List<ChatMessage>();
 	public List<ChatMessage> AllianceChatHistory = new List<ChatMessage>();
 	public List<ChatMessage> LanguageChatHistory = new List<ChatMessage>();

@@ -108,11 +108,13 @@ public class SocialTests : System.IDisposable
     {
         OpenRoom("language");
         Assert.True(m_Game.Host.RunUntil(() => Row("language", "Hello everyone") != null, 2f));
+        string ticker = GameFixture.Text("GameManager/uiComponents/chatPreview/languageTextDisplay");
+        Assert.Equal(ticker.IndexOf("Hello everyone"), ticker.LastIndexOf("Hello everyone"));
         Assert.Equal(ScriptLocalization.ChatLanguageTabTooltip.Replace("{LANGUAGE}", ScriptLocalization.Get("English")), GameFixture.Text(Chat + "languageChatTooltip/languageChatInfo"));
-        Do("click " + Chat + "changeLanguageChatButton", () => GameHost.Find(Chat + "changeLanguageChat/languageGrid/German") != null);
-        Do("click " + Chat + "changeLanguageChat/languageGrid/German", () => Active(W + "chat") && GameFixture.Text(Chat + "languageTabLabel") == ScriptLocalization.Get("German"));
+        Do("click " + Chat + "changeLanguageChatButton", () => GameHost.Find(Chat + "changeLanguageChat/languageGrid/language_German") != null);
+        Do("click " + Chat + "changeLanguageChat/languageGrid/language_German", () => Active(W + "chat") && GameFixture.Text(Chat + "languageTabLabel") == ScriptLocalization.Get("German"));
         Assert.True(m_Game.Logged("chat.chatHandler.leaveChannel [" + Me.Id + "] -> 200"));
-        Game.Instance.SelectedLanguageChat = "English";
+        Game.Instance.SelectedLanguageChat = "language_English";
     }
 
     [Fact]

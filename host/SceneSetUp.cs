@@ -470,6 +470,8 @@ public static partial class SceneSetUp
         On(ref button.window, panel);
         button.action = UIWindowButton.Action.Show;
         button.hideLauncher = false;
+        // The button shows the panel afresh: one still open inside the window is closed first.
+        button.gameObject.AddComponent<UIEventListener>().onClick = go => UIWindow.Hide(panel.GetComponent<UIPanel>());
         return panel;
     }
 

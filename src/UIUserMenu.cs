@@ -21,7 +21,7 @@ public class UIUserMenu : MonoBehaviour
 	{
 		m_UserId = userId;
 		m_UserName = name;
-		m_AllianceAcronym = allianceAcronym;
+		m_AllianceAcronym = allianceAcronym.Trim('<', '>');
 		avatar.spriteName = (int)side + "_avatar_" + avatarId;
 		userName.text = allianceAcronym + name;
 		UIWindow.Show(GetComponent<UIPanel>(), false);

@@ -135,6 +135,7 @@ public class SocialTests : System.IDisposable
     public void APlayersMenuFromChatBlocksAndTheBlockedListUnblocks()
     {
         OpenRoom("kingdom");
+        Do("click " + Chat + "blockedUsersButton", () => Active(Chat + "blockedUsers/noBlockedUsersStatus"));
         Assert.True(m_Game.Host.RunUntil(() => Row("kingdom", "Welcome to the kingdom!") != null, 2f));
         Do("click " + Chat + "chatEntry/kingdomChatScrollView/kingdomChatTable/" + Row("kingdom", "Welcome to the kingdom!").name, () => Active(Menu));
         Assert.Equal("<IWF>Wolfgang", GameFixture.Text(Menu + "userName"));
@@ -143,6 +144,7 @@ public class SocialTests : System.IDisposable
         Assert.Equal(2001, (int)Me.Data["blockedUsers"][0]["id"]);
         Do("click " + Chat + "blockedUsersButton", () => GameHost.Find(Chat + "blockedUsers/grid/Wolfgang") != null);
         Assert.False(Active(Chat + "blockedUsers/noBlockedUsersStatus"));
+        Assert.Equal("<IWF>Wolfgang", GameFixture.Text(Chat + "blockedUsers/grid/Wolfgang/userName"));
         Do("click " + Chat + "blockedUsers/grid/Wolfgang/unblockButton", () => Active("GameManager/uiModals/generalModalWithConfirmation"));
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameHost.Find(Chat + "blockedUsers/grid/Wolfgang") == null);
         Assert.False(GameManager.Instance.CheckIfUserIsBlocked(2001));

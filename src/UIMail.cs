@@ -46,12 +46,39 @@ public class UIMail : MonoBehaviour
 		{
 			GameObject row = NGUITools.AddChild(reportsGrid.gameObject, reportRowPrefab);
 			row.name = ConvertJson.ToString(report.GetValue("id"));
-			row.GetComponent<UILabel>().text = ConvertJson.ToString(report.GetValue("type")) + " " + Utils.FormatTimeToLocalFromString(ConvertJson.ToString(report.GetValue("timestamp")));
+			row.GetComponent<UILabel>().text = ReportTitle(report) + " " + Utils.FormatTimeToLocalFromString(ConvertJson.ToString(report.GetValue("timestamp")));
 			JSONNode r = report;
 			EventDelegate.Set(row.GetComponent<UIButton>().onClick, () => reportDetails.text = ReportText(r));
 		}
 		reportsGrid.Reposition();
 		GameManager.Instance.UnBlockUI();
+	}
+
+	// A report's title, read through its model class.
+	private static string ReportTitle(JSONNode report)
+	{
+		switch (ConvertJson.ToString(report.GetValue("type")))
+		{
+			case "scout":
+				ScoutReport scout = new ScoutReport(report);
+				return "Scout report: " + scout.ScouterUserName + " on " + scout.ScoutedUserName;
+			case "monster":
+				return "Monster report: level " + new MonsterReport(report).MonsterLevel;
+			case "attack":
+				JSONNode battle = report.GetValue("details");
+				return "Battle report: " + ConvertJson.ToString(battle.GetValue("attacker").GetValue("name")) + " on " + ConvertJson.ToString(battle.GetValue("defender").GetValue("name"));
+			case "gather":
+				return "Gathering report: " + new GatherReport(report).ResourceName;
+			case "invite":
+				return "Invitation from " + new InviteReport(report).SenderUserName;
+			case "kingTax":
+				return "King's tax";
+			case "shieldExpiration":
+				return "Shield ended";
+			case "rallyMember":
+				return "Rally report: " + new RallyMemberReport(report.GetValue("details"), string.Empty).Name;
+		}
+		return ConvertJson.ToString(report.GetValue("type"));
 	}
 
 	// What a report says, read through its model class.

@@ -213,6 +213,7 @@ public class SocialTests : System.IDisposable
     {
         m_Game.Host.Execute("click GameManager/uiComponents/unreadMail");
         Do("click " + W + "mail/reportsTab", () => GameHost.Find(W + "mail/reportsView/reportsGrid/7") != null);
+        Assert.StartsWith("Scout report: Wolfgang on You ", GameFixture.Text(W + "mail/reportsView/reportsGrid/1"));
         Do("click " + W + "mail/reportsView/reportsGrid/1", () => GameFixture.Text(W + "mail/reportsView/reportDetails") == "Wolfgang scouted You: about 70 troops");
         Do("click " + W + "mail/reportsView/reportsGrid/6", () => GameFixture.Text(W + "mail/reportsView/reportDetails") == "Shield of 08:00:00 ended: attack by Hawkeye");
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.UnreadReports == 0, 2f));

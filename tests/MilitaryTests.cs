@@ -134,6 +134,7 @@ public class MilitaryTests
         Assert.Equal("TroopsNeedResearch", GameFixture.Text(Confirm + "statementLabel"));
         Click(Confirm + "okButton");
         Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.uiWindows.researchTrees.gameObject.activeInHierarchy, 2f));
+        Assert.Equal("Level 0/1", GameFixture.Text("GameManager/uiWindows/researchTrees/content/Military/Military_Pikemen/levelLabel"));
     }
 
     [Fact]

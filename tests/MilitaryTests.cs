@@ -89,8 +89,12 @@ public class MilitaryTests
         Click(Barracks + "trainTroopsMenu/plusButton");
         Click(Barracks + "trainTroopsMenu/plusButton");
         Assert.Equal("3", GameFixture.Text(Barracks + "trainTroopsMenu/amountLabel"));
+        Assert.Equal("240", GameFixture.Text(Barracks + "trainTroopsMenu/display/foodResourceAmount"));
+        Assert.Equal("00:00:03", GameFixture.Text(Barracks + "trainTroopsMenu/display/trainDuration"));
+        int food = ServerCount("resources", "4", "amount");
         Click(Barracks + "trainTroopsMenu/trainButton");
         Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiComponents/queueDisplay/TrainTroopsTimer"), 2f));
+        Assert.Equal(food - 240, ServerCount("resources", "4", "amount"));
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.TrainTimer == null, 6f));
         Assert.Equal(before + 3, ServerCount("troops", "1", "3"));
         Assert.Equal("TrainCompleted", GameFixture.Text("UINotification/titleLabel"));

@@ -1,4 +1,4 @@
-// Stand-in for the game server: training, healing and the embassy's reinforcements.
+// Stand-in for the game server: training (the troop's costs and seconds of the config, by amount), healing and the embassy's reinforcements.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -7,7 +7,6 @@ namespace GameServer
 {
 	public partial class Server
 	{
-		public const int TrainSeconds = 3;
 		public const int HealSeconds = 3;
 		public const int HealGoldPerTroop = 2;
 
@@ -23,12 +22,15 @@ namespace GameServer
 			string tier = Str(msg, "tier");
 			string type = Str(msg, "type");
 			int amount = MilInt(msg["amount"]);
-			bool known = false;
+			JsonObject troop = null;
 			foreach (JsonNode t in m_Data["config"]["troops"].AsArray())
 			{
-				known |= Str((JsonObject)t, "tier") == tier && Str((JsonObject)t, "type") == type;
+				if (Str((JsonObject)t, "tier") == tier && Str((JsonObject)t, "type") == type)
+				{
+					troop = (JsonObject)t.DeepClone();
+				}
 			}
-			if (!known)
+			if (troop == null)
 			{
 				return Error("unknown troop");
 			}
@@ -40,9 +42,24 @@ namespace GameServer
 			{
 				return Error("a training is in progress");
 			}
-			p.State["trainTimer"] = MilTimer(TrainSeconds);
-			Push(p, "onRefreshTrainTimer", MilTimer(TrainSeconds));
-			After(TrainSeconds, delegate
+			// The config's requirements are those of one troop: the amount costs as many times its resources and its seconds.
+			if (troop["requirements"]?["resources"] is JsonObject costs)
+			{
+				foreach (string resource in new List<string>(((IDictionary<string, JsonNode>)costs).Keys))
+				{
+					costs[resource] = MilInt(costs[resource]) * amount;
+				}
+			}
+			string problem = CityCheckRequirements(p, troop);
+			if (problem != null)
+			{
+				return Error(problem);
+			}
+			CitySpend(p, troop);
+			int seconds = MilInt(troop["timeToComplete"]) * amount;
+			p.State["trainTimer"] = MilTimer(seconds);
+			Push(p, "onRefreshTrainTimer", MilTimer(seconds));
+			After(seconds, delegate
 			{
 				lock (p)
 				{

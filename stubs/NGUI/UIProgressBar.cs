@@ -1,4 +1,5 @@
 // Stand-in for NGUI's UIProgressBar (outside library that can't be had here).
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIProgressBar : UIWidgetContainer
@@ -6,6 +7,7 @@ public class UIProgressBar : UIWidgetContainer
 	[SerializeField] protected UIWidget m_FG;
 	[SerializeField] protected float m_Value = 1f;
 	[SerializeField] protected float m_Alpha = 1f;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	public UIWidget foregroundWidget
 	{
@@ -16,7 +18,12 @@ public class UIProgressBar : UIWidgetContainer
 	public float value
 	{
 		get { return m_Value; }
-		set { m_Value = Mathf.Clamp01(value); }
+		set
+		{
+			float before = m_Value;
+			m_Value = Mathf.Clamp01(value);
+			if (m_Value != before) EventDelegate.Execute(onChange);
+		}
 	}
 
 	public float alpha

@@ -377,17 +377,32 @@ public class Game
 			return false;
 		}
 		IEnumerator<KeyValuePair<string, JSONNode>> needed = Requirements.ConstructionRequirements.getBuildingsNeeded(buildingType, level);
-		if (needed == null)
-		{
-			return true;
-		}
-		while (needed.MoveNext())
+		while (needed != null && needed.MoveNext())
 		{
 			int builtLevel;
 			m_BuildingsMaxLevel.TryGetValue(ConvertJson.ToInt32(needed.Current.Key), out builtLevel);
 			if (builtLevel < ConvertJson.ToInt32(needed.Current.Value))
 			{
 				return false;
+			}
+		}
+		needed = Requirements.ConstructionRequirements.getResourcesNeeded(buildingType, level);
+		while (needed != null && needed.MoveNext())
+		{
+			if (getResource(ConvertJson.ToInt32(needed.Current.Key)).Amount < ConvertJson.ToUInt32(needed.Current.Value))
+			{
+				return false;
+			}
+		}
+		JSONNode items = Requirements.ConstructionRequirements.GetItemsNeeded(buildingType, level);
+		if ((object)items != null)
+		{
+			foreach (JSONNode item in items)
+			{
+				if (Items.GetItemsNoOwned(ConvertJson.ToString(DictionaryExtensions.GetValue(item, "id"))) < ConvertJson.ToInt64(DictionaryExtensions.GetValue(item, "amount")))
+				{
+					return false;
+				}
 			}
 		}
 		return true;

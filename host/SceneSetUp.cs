@@ -60,6 +60,12 @@ public static partial class SceneSetUp
         // Scene scripts no field names: the store manager, the modal stack, the HUD's top menu, gold button and power, the chat preview's panel.
         gm.gameObject.AddComponent<IAPStoreManager>();
         c.uiModalHolder.AddComponent<UIModal>();
+        // The confirmation prompt's two buttons hide it at once after their own action.
+        foreach (UIButton button in new[] { gm.uiModals.generalModalWithConfirmation.okButton, gm.uiModals.generalModalWithConfirmation.cancelButton })
+        {
+            ClosesModal(button.gameObject, gm.uiModals.generalModalWithConfirmation.gameObject);
+            button.GetComponent<UIModalButton>().delayModal = 0f;
+        }
         c.cityViewTopMenu.AddComponent<UICityViewTopMenu>();
         c.mainGoldButton.AddComponent<UIGoldButton>();
         c.headerPowerLabel.AddComponent<UIPowerDisplay>();

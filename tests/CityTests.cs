@@ -187,7 +187,8 @@ public class CityTests : IDisposable
             Me.State["resources"]["1"]["amount"] = 10;
         m_Game.Server.Push(Me, "onRefreshResources", Me.State["resources"].DeepClone());
         Assert.True(Until(() => Game.Instance.getResource(1).Amount < 100, 2f));
-        OpenEntry(EmptyTile(true), "urbanBuildings", "house");
+        Do("click " + Tile(EmptyTile(true)), () => GameFixture.Text(List + "urbanBuildings/gridHolder/house/houseWarningLabel") == "RequirementsNotMet");
+        Do("click " + List + "urbanBuildings/gridHolder/house", () => Active(Build));
         Assert.True(Until(() => !GameHost.Find(Build).GetComponent<UIButton>().isEnabled, 3f));
         Transform row = GameHost.Find(Req + "requirements/grid").GetComponentsInChildren<UIRequirementItem>().First(r => r.statusIcon.spriteName == "mark_x").transform;
         Assert.Contains("[CC0000]1", row.GetComponent<UIRequirementItem>().label.text);
@@ -219,7 +220,7 @@ public class CityTests : IDisposable
         OpenEntry(EmptyTile(false), "ruralBuildings", "ironMine");
         Do("click " + Build, () => Active(Modal + "okButton"));
         Assert.Equal("BuildingInProgress", GameFixture.Text(Modal + "headerLabel"));
-        Do("click " + Modal + "okButton", () => ItemTimer() == Game.Instance.UpgradeTimer);
+        Do("click " + Modal + "okButton", () => ItemTimer() == Game.Instance.UpgradeTimer && !Active(Modal + "okButton"));
         Assert.Equal("Upgrade HouseBuildingName Level 1", GameFixture.Text(SpeedUps + "timerName"));
         int owned = N(Me.Data["items"]["1"]);
         Do("click " + SpeedUps + "grid/itemPrefab(Clone)/useButton", () => Active(Tile(first) + "/level"), 2f);

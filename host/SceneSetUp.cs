@@ -322,6 +322,8 @@ public static partial class SceneSetUp
         }
         foreach (GameObject category in new[] { trees.researchCategories.Economy, trees.researchCategories.Military, trees.researchCategories.Combat })
             Under(category.transform, trees.content.transform);
+        // The building information overlay's close button goes back to the city.
+        WindowButton(Child(s.buildingInformationOverlay.gameObject, "closeButton"), null, UIWindowButton.Action.ShowClean);
         // The building information overlay's table: three headings, and row prefabs (kept apart) with sized value labels.
         InformationView table = s.buildingInformationOverlay.informationView;
         table.columnHeadings = new UILabel[3];

@@ -243,6 +243,8 @@ public class CityTests : IDisposable
         UIDetailRow[] rows = GameHost.Find("GameManager/uiScripts/buildingInformationOverlay/informationView/grid").GetComponentsInChildren<UIDetailRow>();
         Assert.Equal(new[] { "100", "200", "300" }, rows.Select(r => r.rightValues[1].text));
         Assert.Equal("00:00:10", rows[1].rightValues[0].text);
+        Do("click GameManager/uiScripts/buildingInformationOverlay/closeButton", () => !Active("GameManager/uiScripts/buildingInformationOverlay") && !Active(W + "buildingDetails"));
+        Do("click " + Tile(20), () => GameFixture.Text(Details + "windowTitle") == "BarracksBuildingName");
     }
 
     [Fact]

@@ -169,6 +169,7 @@ public class ItemTests : System.IDisposable
         Assert.True(m_Game.Host.RunUntil(() => Me.Data["boosts"]?["constructionSpeed"] != null, 3f));
         Assert.True(m_Game.Host.RunUntil(() => (GameFixture.Text("GameManager/uiScripts/boostsButton/timerLabel") ?? "").StartsWith("00:01:"), 2f));
         Assert.True(Active("GameManager/uiScripts/boostsButton/activeBoostsContainer"));
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.Bonuses.GetConstructionRealTime(600) < 600, 2f));
     }
 
     [Fact]

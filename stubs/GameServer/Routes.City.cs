@@ -50,7 +50,7 @@ namespace GameServer
 			}
 			JsonObject needed = CityBuildingLevel(type, level);
 			CitySpend(p, needed);
-			CityTimer t = new CityTimer { Kind = "upgrade", Tile = tile, Type = type, Level = level, RealTime = CityInt(needed, "timeToComplete") };
+			CityTimer t = new CityTimer { Kind = "upgrade", Tile = tile, Type = type, Level = level, RealTime = CityConstructionTime(p, needed) };
 			StartCityTimer(p, t);
 			p.Data["upgradeTimer"] = CityTimerNode(t);
 			JsonObject o = Ok();
@@ -74,7 +74,7 @@ namespace GameServer
 				return Error(problem);
 			}
 			JsonObject needed = CityBuildingLevel(type, level);
-			int gold = CityGoldFor(CityInt(needed, "timeToComplete"));
+			int gold = CityGoldFor(CityConstructionTime(p, needed));
 			if (CityGold(p) < gold)
 			{
 				return Error("not enough gold");
@@ -493,6 +493,12 @@ namespace GameServer
 		private JsonNode CityConfig(string key)
 		{
 			return m_Data["config"][key];
+		}
+
+		// A construction level's time, shortened by the player's construction speed bonus (id 3) as the client shortens it.
+		private static int CityConstructionTime(Player p, JsonObject needed)
+		{
+			return (int)Math.Ceiling(CityInt(needed, "timeToComplete") / (1 + CityNum(ItemBonuses(p)["3"]) / 100.0));
 		}
 
 		// A number however it is held (parsed, int, long or double).

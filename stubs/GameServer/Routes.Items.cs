@@ -234,6 +234,8 @@ namespace GameServer
 					boost["endsAt"] = DateTime.UtcNow.AddSeconds(ItemInt(item, "seconds")).ToString("o");
 					boost["bonus"] = ItemInt(item, "bonus");
 					boosts[Str(item, "boost")] = boost;
+					Push(p, "onRefreshBonuses", ItemBonuses(p));
+					After(ItemInt(item, "seconds"), delegate { lock (p) { Push(p, "onRefreshBonuses", ItemBonuses(p)); } });
 					break;
 				case "gold":
 					ItemSetGold(p, ItemGold(p) + each * amount);
@@ -258,6 +260,24 @@ namespace GameServer
 						one["bonus"] = b.Value["bonus"].DeepClone();
 						o[b.Key] = one;
 					}
+				}
+			}
+			return o;
+		}
+
+		// The bonus id (the client's Bonuses.Type) that a running boost of a kind adds its bonus to.
+		private static readonly Dictionary<string, string> ItemBoostBonusIds = new Dictionary<string, string> { { "constructionSpeed", "3" } };
+
+		// The player's bonuses as onRefreshBonuses carries them: the city's own, with the running boosts' on top.
+		private static JsonObject ItemBonuses(Player p)
+		{
+			JsonObject o = p.State["bonuses"] is JsonObject own ? (JsonObject)own.DeepClone() : new JsonObject();
+			foreach (KeyValuePair<string, JsonNode> b in ItemActiveBoosts(p))
+			{
+				string id;
+				if (ItemBoostBonusIds.TryGetValue(b.Key, out id))
+				{
+					o[id] = ItemInt(o, id) + ItemInt((JsonObject)b.Value, "bonus");
 				}
 			}
 			return o;

@@ -398,7 +398,7 @@ namespace GameServer
 			Push(p, "onRefreshTroopsInjured", Wrap("troopsInjured", st["troopsInjured"]));
 			Push(p, "onRefreshBuildingsCapacities", st["buildingsCapacities"].DeepClone());
 			Push(p, "onRefreshResearches", st["researches"].DeepClone());
-			Push(p, "onRefreshBonuses", st["bonuses"].DeepClone());
+			Push(p, "onRefreshBonuses", ItemBonuses(p));
 			Push(p, "onRefreshPower", Wrap("power", p.User["power"]));
 			Push(p, "onRefreshGold", Wrap("gold", p.Data["gold"]));
 			Push(p, "onRefreshUnreadMessages", st["unreadMessages"].DeepClone());

@@ -36,6 +36,7 @@ public class UIQueue : MonoBehaviour
 		GameObject bar = NGUITools.AddChild(Holder, progressBarPrefab);
 		bar.name = queueTimer.GetType().Name;
 		UIQueueTimer uiTimer = bar.GetComponent<UIQueueTimer>();
+		uiTimer.SetVideoIndicator(!keyed); // a video ad speeds up every city timer, not a march, gathering or rally
 		uiTimer.DisplayTimer(queueTimer);
 		if (queueTimer is ResearchTimer)
 		{

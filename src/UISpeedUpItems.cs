@@ -63,7 +63,7 @@ public class UISpeedUpItems : UIScrollableUIItemsList
 	{
 		yield return new WaitForEndOfFrame();
 		bool isMarch = timerPressed is MarchTimer;
-		NGUITools.SetActive(videoAdButton.gameObject, timerPressed != null && !isMarch);
+		NGUITools.SetActive(videoAdButton.gameObject, timerPressed != null && !isMarch && VideoAdHandler.CanShowVideoAd());
 		List<Item> items = Game.Instance.Items.GetMyAndStoreItems(ItemsHandler.ItemCategory.Speedup);
 		items.RemoveAll(x => (x is ItemMarchSpeedUp) != isMarch);
 		DisplayContent(items.OrderBy(x => x.ItemKind).ThenBy(x => x.Quantity).ToList());

@@ -201,12 +201,27 @@ public class StoreTests : System.IDisposable
         GameManager.Instance.StartResearch(type, 1);
         UIQueueTimer bar = null;
         Assert.True(m_Game.Host.RunUntil(() => (bar = GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().FirstOrDefault(b => b.QueueTimer is ResearchTimer)) != null, 2f));
-        bar.speedUpButton.SendMessage("OnClick");
+        Assert.True(m_Game.Host.RunUntil(() => bar.freeVideoAdButton.gameObject.activeSelf && bar.videoAd.gameObject.activeSelf, 2f));
+        bar.freeVideoAdButton.SendMessage("OnClick");
         Assert.True(m_Game.Host.RunUntil(() => Active(W + "speedUpItems/videoAdButton"), 2f));
         m_Game.Host.Execute("click " + W + "speedUpItems/videoAdButton");
         Assert.True(m_Game.Host.RunUntil(() => (int)Me.State["researches"][type.ToString()] == 1, 2f));
         Assert.True(m_Game.Logged("city.cityHandler.rewardVideoAdd [" + Me.Id + "] -> 200"));
         Assert.True(m_Game.Host.RunUntil(() => !VideoAdHandler.CanShowVideoAd(), 2f));
+        // Inside the interval the next research's bar and speed-up window offer no video.
+        int second = Enumerable.Range(1, 4).First(t => (int)Me.State["researches"][t.ToString()] == 0);
+        GameManager.Instance.StartResearch(second, 1);
+        Assert.True(m_Game.Host.RunUntil(() => (bar = GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().FirstOrDefault(b => b.QueueTimer is ResearchTimer)) != null && bar.speedUpButton.gameObject.activeSelf, 2f));
+        bar.speedUpButton.SendMessage("OnClick");
+        Assert.True(m_Game.Host.RunUntil(() => Active(W + "speedUpItems/timerName"), 2f));
+        m_Game.Host.Run(0.1f);
+        Assert.False(Active(W + "speedUpItems/videoAdButton") || bar.freeVideoAdButton.gameObject.activeSelf);
+        lock (Me)
+        {
+            m_Game.Server.SpeedUpCityTimer(Me, "research", 9999);
+            Me.State["researches"][second.ToString()] = 0;
+        }
+        m_Game.Server.Push(Me, "onRefreshResearches", Me.State["researches"].DeepClone());
         int before = m_Game.ServerLog.Count;
         GameManager.Instance.VideoAdSuccessView("research");
         Assert.True(m_Game.Host.RunUntil(() => m_Game.ServerLog.Skip(before).Any(l => l.Contains("rewardVideoAdd [" + Me.Id + "] -> 500")), 2f));

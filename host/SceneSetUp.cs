@@ -60,6 +60,12 @@ public static partial class SceneSetUp
         // Scene scripts no field names: the store manager, the modal stack, the HUD's top menu, gold button and power, the chat preview's panel.
         gm.gameObject.AddComponent<IAPStoreManager>();
         c.uiModalHolder.AddComponent<UIModal>();
+        // The confirmation prompt's two buttons hide it at once after their own action.
+        foreach (UIButton button in new[] { gm.uiModals.generalModalWithConfirmation.okButton, gm.uiModals.generalModalWithConfirmation.cancelButton })
+        {
+            ClosesModal(button.gameObject, gm.uiModals.generalModalWithConfirmation.gameObject);
+            button.GetComponent<UIModalButton>().delayModal = 0f;
+        }
         c.cityViewTopMenu.AddComponent<UICityViewTopMenu>();
         c.mainGoldButton.AddComponent<UIGoldButton>();
         c.headerPowerLabel.AddComponent<UIPowerDisplay>();
@@ -316,6 +322,8 @@ public static partial class SceneSetUp
         }
         foreach (GameObject category in new[] { trees.researchCategories.Economy, trees.researchCategories.Military, trees.researchCategories.Combat })
             Under(category.transform, trees.content.transform);
+        // The building information overlay's close button goes back to the city.
+        WindowButton(Child(s.buildingInformationOverlay.gameObject, "closeButton"), null, UIWindowButton.Action.ShowClean);
         // The building information overlay's table: three headings, and row prefabs (kept apart) with sized value labels.
         InformationView table = s.buildingInformationOverlay.informationView;
         table.columnHeadings = new UILabel[3];

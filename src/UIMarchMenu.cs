@@ -5,6 +5,7 @@ using UnityEngine;
 public class UIMarchMenu : MonoBehaviour
 {
 	public UIGrid grid;
+	public UIScrollView scrollView;
 	public UILabel emptyLabel;
 
 	void OnEnable()
@@ -28,6 +29,7 @@ public class UIMarchMenu : MonoBehaviour
 	{
 		GameObject row = new GameObject(name);
 		row.transform.SetParent(grid.transform, false);
+		row.AddComponent<UIDragScrollView>().scrollView = scrollView;
 		return row.AddComponent<UIMarchMenuItem>();
 	}
 

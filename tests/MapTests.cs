@@ -258,6 +258,7 @@ public class MapTests : System.IDisposable
         string home = Map + Tile(1, 0);
         Assert.Null(GameHost.Find(home));
         OpenMarchMenu("march_");
+        Assert.NotNull(GameHost.Find(Menu + FirstRow()).GetComponent<UIDragScrollView>().scrollView);
         Exec("click " + Menu + FirstRow() + "/button2");
         Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(home) != null && Active(home), 2f));
     }

@@ -100,10 +100,10 @@ public static partial class SceneSetUp
         Taps(Child(wonder.gameObject, "reinforceButton"), wonder.Reinforce);
         Taps(Child(wonder.gameObject, "reinforcementsButton"), wonder.ShowReinforcements);
         Prefab(w.uiWonderReinforcementsView.gameObject.AddComponent<UIWonderReinforcementsView>().rowPrefab).AddComponent<UITroopReinforcementListing>();
-        // March presets: the slot list (a window of its own beside the troop selector) and the selector's shortcut bar.
-        GameObject marchPresets = Child(w.marchTroopSelector.transform.parent.gameObject, "marchPresets");
-        marchPresets.SetActive(false);
-        Prefab(marchPresets.AddComponent<UIMarchPresetsList>().marchPresetPrefab).AddComponent<UIMarchPresetItem>();
+        // March presets: the slot list (a window of its own beside the troop selector, shown by the selector's presets button) and the selector's shortcut bar.
+        UIPanel marchPresets = Window(w.marchTroopSelector.transform.parent.gameObject, "marchPresets");
+        WindowButton(Child(w.marchTroopSelector.gameObject, "presetsButton"), marchPresets, UIWindowButton.Action.Show);
+        Prefab(marchPresets.gameObject.AddComponent<UIMarchPresetsList>().marchPresetPrefab).AddComponent<UIMarchPresetItem>();
         UIPresetButton marchShortcut = Prefab(Child(w.marchTroopSelector.gameObject, "presetShortcuts").AddComponent<UIPresetsHolder>().presetButtonPrefab).AddComponent<UIPresetButton>();
         marchShortcut.activeButton.SetActive(false);
         marchShortcut.lockedButton.SetActive(false);

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using SimpleJson;
 using UnityEngine;
@@ -196,8 +197,15 @@ public class UISelectMarchTroops : MonoBehaviour
 
 	private void SavePreset()
 	{
+		StartCoroutine(ISavePreset());
+	}
+
+	// The preset is kept here only once the server has saved it.
+	private IEnumerator ISavePreset()
+	{
 		JSONClass troops = TroopsJson();
-		GameManager.Instance.SaveMarchPreset("march", presetName.value, m_PresetSlot, troops, LordActive);
+		Response response = new Response();
+		yield return StartCoroutine(RequestManager.Instance.SaveMarchPreset(response, "march", presetName.value, m_PresetSlot, troops, LordActive));
 		JSONClass preset = new JSONClass();
 		preset.Add("name", presetName.value);
 		preset.Add("troops", troops);
@@ -205,7 +213,10 @@ public class UISelectMarchTroops : MonoBehaviour
 		{
 			preset.Add("hero", new JSONData(1));
 		}
-		Game.Instance.MarchPresets[m_PresetSlot] = preset;
+		if (response.Code == 200)
+		{
+			Game.Instance.MarchPresets[m_PresetSlot] = preset;
+		}
 		UIWindow.GoBack();
 	}
 

@@ -66,7 +66,11 @@ public class MapRallyTests : System.IDisposable
 
     void Tap(int dx, int dy, string name)
     {
-        m_Game.Host.RunUntil(() => GameManager.Instance.PlayerMarchesInfo.Count == 0 && Game.Instance.ActiveReinforcements.Count == 0 && Game.Instance.Rallies.Count == 0, 15f);
+        for (int i = 0; i < 2; i++) // a march that arrives is gone for a moment before it returns
+        {
+            m_Game.Host.RunUntil(() => GameManager.Instance.PlayerMarchesInfo.Count == 0 && Game.Instance.ActiveReinforcements.Count == 0 && Game.Instance.Rallies.Count == 0, 15f);
+            m_Game.Host.Run(0.5f);
+        }
         UIModal.Instance.HideAll();
         Exec("call GameManager/uiComponents/switchViewButton OpenKingdomView");
         Exec("click GameManager/uiScripts/uiMapHomeIndicator");
@@ -185,7 +189,11 @@ public class MapRallyTests : System.IDisposable
     public void SaveAMarchPresetAndApplyItFromTheShortcutBar()
     {
         const string Presets = "GameManager/uiWindows/marchPresets/grid/";
-        GameHost.Find("GameManager/uiWindows/marchPresets").SetActive(true);
+        Tap(2, 1, "Ulric");
+        Exec("call " + Details + " ShowAttackSelectTroops");
+        Assert.True(m_Game.Host.RunUntil(() => Active(Selector + "presetsButton"), 2f));
+        Assert.Equal("", Exec("click " + Selector + "presetsButton"));
+        Assert.True(m_Game.Host.RunUntil(() => Active(Presets), 2f));
         UIMarchPresetItem[] slots = GameHost.Find(Presets).GetComponentsInChildren<UIMarchPresetItem>(true);
         Assert.Equal(10, slots.Length);
         Assert.Equal(2, slots.Count(x => !x.lockedIndicator.gameObject.activeSelf));
@@ -194,16 +202,20 @@ public class MapRallyTests : System.IDisposable
         UIModal.Instance.HideAll();
         slots[0].OnOpenPresetClick();
         Assert.True(m_Game.Host.RunUntil(() => Active(Selector + "presetName"), 2f));
+        Exec("type " + Selector + "grid/1_1 7");
+        Exec("click " + Selector + "saveButton");
+        Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.presetsHandler.save [" + Game.Instance.User.Id + "] -> 500"), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => Active(Presets), 2f));
+        Assert.False(Game.Instance.MarchPresets.ContainsKey(1));
+        GameHost.Find(Presets).GetComponentsInChildren<UIMarchPresetItem>(true)[0].OnOpenPresetClick();
+        Assert.True(m_Game.Host.RunUntil(() => Active(Selector + "presetName"), 2f));
         Exec("type " + Selector + "presetName Vanguard");
         Exec("type " + Selector + "grid/1_1 7");
         Exec("click " + Selector + "saveButton");
         Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.presetsHandler.save [" + Game.Instance.User.Id + "] -> 200"), 2f));
-        GameHost.Find("GameManager/uiWindows/marchPresets").SetActive(false);
-        GameHost.Find("GameManager/uiWindows/marchPresets").SetActive(true);
+        Assert.True(m_Game.Host.RunUntil(() => Active(Presets), 2f));
         Assert.Equal("Vanguard", GameHost.Find(Presets).GetComponentsInChildren<UIMarchPresetItem>(true)[0].presetName.text);
-        GameHost.Find("GameManager/uiWindows/marchPresets").SetActive(false);
 
-        Tap(2, 1, "Ulric");
         Exec("call " + Details + " ShowAttackSelectTroops");
         Assert.True(m_Game.Host.RunUntil(() => Active(Selector + "presetShortcuts/grid") && GameHost.Find(Selector + "presetShortcuts/grid").transform.childCount == 10, 2f));
         Exec("click " + Selector + "presetShortcuts/grid/" + GameHost.Find(Selector + "presetShortcuts/grid").transform.GetChild(0).name);

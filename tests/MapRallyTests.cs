@@ -174,13 +174,15 @@ public class MapRallyTests : System.IDisposable
         const string Titles = "GameManager/uiWindows/uiWonderAssignTitlesView/grid/";
         Tap(2, 1, "Ulric");
         Exec("call " + Details + " AssignTitle");
-        Assert.True(m_Game.Host.RunUntil(() => Active(Titles + "2"), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Titles + "1") == "King: Wolfgang", 2f));
         Exec("click " + Titles + "2");
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/titleLabel") == "ActionNotCompleted", 2f));
         lock (Me)
             Me.User["titles"] = new System.Text.Json.Nodes.JsonObject { ["1"] = 1 };
         Exec("click " + Titles + "2");
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Titles + "2") == "Queen: Ulric", 2f));
+        Tap(2, 1, "Ulric");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Details + "/wonderTitleLabel") == "THEQUEEN [1]", 2f));
         lock (Me)
             Me.User.Remove("titles");
     }

@@ -61,6 +61,13 @@ namespace GameServer
 					EnsureNeighbourhood(p); // the city stands on the map from the first login on
 				}
 				o["landmarks"] = Landmarks(p);
+				lock (p)
+				{
+					if (p.User["titles"] != null)
+					{
+						o["player"]["titles"] = p.User["titles"].DeepClone(); // the player's wonder titles
+					}
+				}
 				return o;
 			};
 		}
@@ -208,6 +215,7 @@ namespace GameServer
 				wonder["kingName"] = "Wolfgang";
 				wonder["embassyCapacity"] = 5000;
 				Place(wonder);
+				m_WonderTitles.TryAdd(Int(p.User["k"]) + ":1", new JsonObject { ["titleId"] = 1, ["ownerId"] = 2001, ["ownerName"] = "Wolfgang", ["ownerAllianceAcronym"] = "IWF" });
 			}
 		}
 
@@ -710,6 +718,10 @@ namespace GameServer
 					target["castleState"] = "fire";
 				}
 				PushTile(m.ToX, m.ToY);
+			}
+			else if (won && Kind(target) == "wonder")
+			{
+				Crown(p, target);
 			}
 			MapReport(p, Kind(target) == "monster" ? "monster" : "attack", m, target, won, lost);
 			return survivors;
@@ -1296,27 +1308,92 @@ namespace GameServer
 			{
 				return Error("Only the king gives titles");
 			}
-			int userId = Int(msg["userId"]);
+			return GiveTitle(Str(msg, "kingdomId"), Int(msg["titleId"]), Int(msg["userId"]));
+		}
+
+		// The leader of a won attack or rally on the wonder is the kingdom's king, and the winner's alliance holds the wonder.
+		private void Crown(Player p, JsonObject wonder)
+		{
+			AllianceState a = AllianceOf(p);
+			lock (m_MapLock)
+			{
+				wonder["allianceId"] = a == null ? 0 : a.Id;
+				wonder["allianceAcronym"] = a == null ? "" : a.Acronym;
+				wonder["allianceName"] = a == null ? "" : a.Name;
+				wonder["kingName"] = p.Name;
+			}
+			PushTile(Int(wonder["x"]), Int(wonder["y"]));
+			GiveTitle(Int(p.User["k"]).ToString(), 1, p.Id);
+		}
+
+		// A title of the kingdom goes to a player or to a castle's owner on the map; its former holder, and the new holder's former title, are given up.
+		private JsonObject GiveTitle(string kingdom, int titleId, int userId)
+		{
 			Player target = FindPlayer(userId);
+			List<int> holders = new List<int> { userId };
+			lock (m_MapLock)
+			{
+				JsonObject castle = m_Tiles.Values.FirstOrDefault(x => Kind(x) == "castle" && Int(x["id"]) == userId);
+				if (target == null && castle == null)
+				{
+					return Error("No such player");
+				}
+				foreach (string key in m_WonderTitles.Keys.Where(k => k == kingdom + ":" + titleId || (k.StartsWith(kingdom + ":") && Int(m_WonderTitles[k]["ownerId"]) == userId)).ToList())
+				{
+					holders.Add(Int(m_WonderTitles[key]["ownerId"]));
+					m_WonderTitles.Remove(key);
+				}
+				JsonObject t = new JsonObject();
+				t["titleId"] = titleId;
+				t["ownerId"] = userId;
+				t["ownerName"] = target != null ? target.Name : (string)castle["name"];
+				t["ownerAllianceAcronym"] = castle != null ? (string)castle["allianceAcronym"] ?? "" : "";
+				m_WonderTitles[kingdom + ":" + titleId] = t;
+			}
+			foreach (int holder in holders.Distinct().Reverse())
+			{
+				SetTitle(kingdom, holder, holder == userId ? titleId : 0);
+			}
+			return Ok();
+		}
+
+		// The title (0: none) a player holds in the kingdom, kept with the player and shown on the player's castle.
+		private void SetTitle(string kingdom, int userId, int titleId)
+		{
+			Player p = FindPlayer(userId);
+			if (p != null)
+			{
+				lock (p)
+				{
+					Titled(p.User, kingdom, titleId);
+				}
+			}
 			JsonObject castle;
 			lock (m_MapLock)
 			{
 				castle = m_Tiles.Values.FirstOrDefault(x => Kind(x) == "castle" && Int(x["id"]) == userId);
+				if (castle != null)
+				{
+					Titled(castle, kingdom, titleId);
+				}
 			}
-			if (target == null && castle == null)
+			if (castle != null)
 			{
-				return Error("No such player");
+				PushTile(Int(castle["x"]), Int(castle["y"]));
 			}
-			JsonObject t = new JsonObject();
-			t["titleId"] = Int(msg["titleId"]);
-			t["ownerId"] = userId;
-			t["ownerName"] = target != null ? target.Name : (string)castle["name"];
-			t["ownerAllianceAcronym"] = castle != null ? (string)castle["allianceAcronym"] ?? "" : "";
-			lock (m_MapLock)
+		}
+
+		private static void Titled(JsonObject holder, string kingdom, int titleId)
+		{
+			if (!(holder["titles"] is JsonObject titles))
 			{
-				m_WonderTitles[Str(msg, "kingdomId") + ":" + Int(msg["titleId"])] = t;
+				holder["titles"] = titles = new JsonObject();
 			}
-			return Ok();
+			titles.Remove(kingdom);
+			if (titleId != 0)
+			{
+				titles[kingdom] = titleId;
+			}
 		}
 
 		private class SentReinforcement

@@ -84,6 +84,23 @@ public class MapTests : System.IDisposable
         return grid.transform.childCount == 0 ? null : grid.transform.GetChild(0).name;
     }
 
+    // The newest report of the mail's reports list, tapped.
+    string NewestReport()
+    {
+        const string Reports = "GameManager/uiWindows/mail/reportsView/";
+        Transform grid = GameHost.Find(Reports + "reportsGrid").transform;
+        if (grid.childCount == 0)
+            return null;
+        m_Game.Host.Execute("click " + Reports + "reportsGrid/" + grid.GetChild(grid.childCount - 1).name);
+        return GameFixture.Text(Reports + "reportDetails");
+    }
+
+    void OpenReports()
+    {
+        Exec("click GameManager/uiComponents/unreadMail");
+        Exec("click GameManager/uiWindows/mail/reportsTab");
+    }
+
     void OpenMarchMenu(string row)
     {
         Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiComponents/marchMenuButton"), 3f));
@@ -192,6 +209,8 @@ public class MapTests : System.IDisposable
         March("call GameManager ShowSelectMarchTroopsWindowUIButton", "1_1", 10);
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Map + Tile(1, -3) + "/nameLabel") == "", 5f));
         Assert.Equal(1, Game.Instance.Monsters.LastKilledMonsterLevel);
+        OpenReports();
+        Assert.True(m_Game.Host.RunUntil(() => NewestReport() == "Victory against a level 1 monster: 1 troops lost, 20 xp", 3f));
     }
 
     [Fact]
@@ -205,6 +224,8 @@ public class MapTests : System.IDisposable
         int unread = Game.Instance.UnreadReports;
         Exec("call GameManager StartScout True");
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.UnreadReports > unread, 5f));
+        OpenReports();
+        Assert.True(m_Game.Host.RunUntil(() => NewestReport() == Game.Instance.User.Name + " scouted Ulric: about 15 troops", 3f));
     }
 
     [Fact]

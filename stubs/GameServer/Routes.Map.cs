@@ -755,6 +755,10 @@ namespace GameServer
 				d["troopsLost"] = lost;
 				d["troopsRemaining"] = TroopCount(m.Troops) - lost;
 				d["powerLost"] = lost * 2;
+				if (won)
+				{
+					d["loot"] = new JsonObject { ["items"] = new JsonArray(), ["xp"] = Int(m_Data["config"]["monsters"][monster["level"].ToString()]?["rewards"]?["xp"]) };
+				}
 			}
 			else
 			{
@@ -765,6 +769,20 @@ namespace GameServer
 				defender["id"] = Int(target?["id"]);
 				defender["name"] = target != null ? (string)target["name"] ?? Kind(target) : "";
 				defender["allianceAcronym"] = target != null ? (string)target["allianceAcronym"] ?? "" : "";
+				Player scouted = type == "scout" && Kind(target) == "castle" ? FindPlayer(Int(target["id"])) : null;
+				if (scouted != null)
+				{
+					// What the scouts saw: the target's troops and resources.
+					lock (scouted)
+					{
+						defender["estimatedTroopsNumber"] = TroopCount((JsonObject)scouted.State["troops"]);
+						defender["resources"] = new JsonObject(((JsonObject)scouted.State["resources"]).Select(r => new KeyValuePair<string, JsonNode>(r.Key, Int(r.Value["amount"]))));
+					}
+				}
+				else if (type == "scout" && Kind(target) == "castle")
+				{
+					defender["estimatedTroopsNumber"] = Int(target["power"]) / 100; // a lord's castle holds the tier 1 troops of its defence in a battle
+				}
 				d["attacker"] = attacker;
 				d["defender"] = defender;
 				d["battleAt"] = at;

@@ -267,6 +267,7 @@ public class MapTests : System.IDisposable
         Exec("click " + Confirm + "okButton");
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.User.X == x && Game.Instance.User.Y == y, 3f));
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Map + "Tile_" + x + "_" + y + "/nameLabel") == Game.Instance.User.Name, 2f));
+        Assert.Equal("S:1 X:" + x + " Y:" + y, GameFixture.Text("GameManager/uiScripts/uiMapHomeIndicator/coordinatesLabel"));
     }
 
     [Fact]

@@ -51,6 +51,7 @@ public static partial class SceneSetUp
         UIPresetButton shortcut = Prefab(Child(w.userProfile.gameObject, "presetShortcuts").AddComponent<UIPresetsHolder>().presetButtonPrefab).AddComponent<UIPresetButton>();
         shortcut.activeButton.SetActive(false);
         shortcut.lockedButton.SetActive(false);
+        shortcut.gameObject.AddComponent<UIButton>();
         UIHeroPresetsWindow heroPresets = w.uiHeroPresetsWindow.gameObject.AddComponent<UIHeroPresetsWindow>();
         Prefab(heroPresets.presetPrefab).AddComponent<UIHeroPresetItem>();
         Child(Prefab(heroPresets.lockedPresetPrefab), "unlockButton").AddComponent<UIButton>();

@@ -19,6 +19,8 @@ public static partial class SceneSetUp
         One(ref content.barracks, s.uiBarracks);
         Child(content.barracks, "troopsTab").AddComponent<UITroopsTabContent>();
         One(ref s.uiBarracks.trainTroopsMenu, s.uiTrainTroopsMenu);
+        // The barracks' timer bar sits in the holder that shows it while troops train.
+        Under(s.uiBarracks.timerDisplay, s.uiBarracks.timeDisplayHolder.transform);
         One(ref content.hospital, s.uiHospital);
         One(ref content.hallOfWar, s.uiHallOfWarWindow);
         One(ref content.goldMine, s.uiGoldMineWindow);

@@ -77,6 +77,7 @@ public class MilitaryTests
         Assert.Equal("RangedTroopsTier1", GameFixture.Text(Barracks + "grid/Troop Tier: 1 Type: 2/troopName"));
         Assert.Equal(8, GameHost.Find(Barracks + "grid").transform.childCount);
         Assert.StartsWith("BarracksTotalTroops: ", GameFixture.Text(Barracks + "totalTroopsLabel"));
+        Assert.False(Active(Barracks + "timeDisplayHolder/timerDisplay"));
     }
 
     [Fact]
@@ -106,7 +107,7 @@ public class MilitaryTests
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.TrainTimer != null, 2f));
         m_Game.Host.Run(0.1f);
         Click("GameManager/uiWindows/cityView/tiles20");
-        Assert.True(Active(Barracks + "timerDisplay"));
+        Assert.True(Active(Barracks + "timeDisplayHolder/timerDisplay"));
         Click(Barracks + "grid/Troop Tier: 1 Type: 1");
         Assert.False(GameHost.Find(Barracks + "trainTroopsMenu/trainButton").GetComponent<UIButton>().isEnabled);
         m_Game.Host.RunUntil(() => Game.Instance.TrainTimer == null, 6f);

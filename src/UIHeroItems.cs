@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-// Equipment slots: the hero's equipped items, or a preset's items (LocalEquipmentPresets[preset]: equipment id -> slot).
+// Equipment slots: the hero's equipped items, or a preset's items (LocalEquipmentPresets[preset]: equipment id -> slot, the
+// edits; a saved preset is shown from its saved items until edited); a slot offers the owned items of that slot.
 public class UIHeroItems : MonoBehaviour
 {
 	public GameObject slotPrefab;
@@ -63,6 +64,7 @@ public class UIHeroItems : MonoBehaviour
 				{
 					values[entry.Key] = entry.Value;
 				}
+				return values;
 			}
 			local[presetIndex] = values;
 		}
@@ -72,7 +74,8 @@ public class UIHeroItems : MonoBehaviour
 	private void NextItemForSlot(int presetIndex, int slotId)
 	{
 		Dictionary<int, int> preset = PresetValues(presetIndex);
-		List<int> owned = Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Select(x => x.EquipmentId).Distinct().ToList();
+		Game.Instance.HeroPresets.LocalEquipmentPresets[presetIndex] = preset;
+		List<int> owned = Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where(x => x.Slot == slotId).Select(x => x.EquipmentId).Distinct().ToList();
 		int current = preset.FirstOrDefault(x => x.Value == slotId).Key;
 		List<int> free = owned.FindAll(x => x == current || !preset.ContainsKey(x));
 		preset.Remove(current);

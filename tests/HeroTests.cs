@@ -77,6 +77,9 @@ public class HeroTests
         Open("heroPresetsButton", Presets + "preset_2");
         Click(Presets + "preset_2/equipmentGrid/1");
         Assert.Equal("1: Helmet", GameFixture.Text(Presets + "preset_2/equipmentGrid/1"));
+        Click(Presets + "preset_2/equipmentGrid/2");
+        Click(Presets + "preset_2/equipmentGrid/2");
+        Assert.Equal("2: -", GameFixture.Text(Presets + "preset_2/equipmentGrid/2"));
         Call(Presets + "preset_2", "OnSaveClick");
         Assert.Equal("EquipmentOrSkillsMissingNotification", GameFixture.Text(Confirm + "statementLabel"));
         Click(Confirm + "okButton");
@@ -112,6 +115,8 @@ public class HeroTests
         Click(Confirm + "okButton");
         Assert.True(m_Game.Host.RunUntil(() => Me.Data["heroPresets"]["equipment"]["1"] == null, 3f));
         Assert.DoesNotContain(Game.Instance.HeroPresets.AvailableEquipmentPresets, x => x.SlotId == 1);
+        Open("heroPresetsButton", Presets + "preset_1");
+        Assert.Equal("1: -", GameFixture.Text(Presets + "preset_1/equipmentGrid/1"));
     }
 
     [Fact]

@@ -276,11 +276,13 @@ namespace GameServer
 			else
 			{
 				List<int> ids = new List<int>();
+				List<string> kinds = new List<string>();
 				foreach (KeyValuePair<string, JsonNode> rarity in (JsonObject)m_Data["config"]["heroEquipment"])
 				{
 					foreach (KeyValuePair<string, JsonNode> def in (JsonObject)rarity.Value)
 					{
 						ids.Add(HeroInt(def.Value["id"]));
+						kinds.Add(Str((JsonObject)def.Value, "type"));
 					}
 				}
 				JsonArray received = new JsonArray();
@@ -293,7 +295,8 @@ namespace GameServer
 					{
 						item = (JsonObject)JsonNode.Parse("{\"level\":1,\"items\":0,\"equipped\":false}");
 						item["id"] = id;
-						item["slot"] = 1;
+						// A new item's slot is its kind's: the kinds' order in the config (Helmet 1, Armor 2, ...).
+						item["slot"] = kinds.Distinct().ToList().IndexOf(kinds[ids.IndexOf(id)]) + 1;
 						((JsonArray)p.Data["equipment"]).Add(item);
 					}
 					item["items"] = HeroInt(item["items"]) + 1;

@@ -22,14 +22,15 @@ public static partial class SceneSetUp
         overlay.signIn.AddComponent<UIAccountSignIn>();
 
         // The HUD avatar opens the profile; the profile's buttons open the name and flag modals, the side selector
-        // and the avatar window; it shows the name (the name modal's label) and holds the older rename form.
+        // and the avatar window; its script shows the name (the name modal's labels) and it holds the older rename form.
         OpensWindow(c.userAvatar.gameObject, w.userProfile);
         GameObject profile = w.userProfile.gameObject;
         UIModalChangeName nameModal = Child(c.uiModalHolder, "changeNameModal").AddComponent<UIModalChangeName>();
         nameModal.gameObject.SetActive(false);
         EventDelegate.Set(nameModal.nameInput.onChange, nameModal.OnValueChanged);
-        Under(nameModal.profileNameLabel, w.userProfile);
-        Under(nameModal.heroNameLabel, w.userProfile);
+        UIUserProfile profileView = profile.AddComponent<UIUserProfile>();
+        One(ref profileView.profileNameLabel, nameModal.profileNameLabel);
+        One(ref profileView.heroNameLabel, nameModal.heroNameLabel);
         OpensModal(Child(profile, "changeNameButton"), nameModal.gameObject);
         UIChangeUserName rename = Child(profile, "changeUserName").AddComponent<UIChangeUserName>();
         UIInput renameInput = rename.inputFieldLabel.gameObject.AddComponent<UIInput>();

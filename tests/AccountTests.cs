@@ -105,6 +105,7 @@ public class AccountTests
     {
         Run("click " + Hud + "userAvatar");
         Assert.True(Until(() => Active(Profile)));
+        Assert.Equal(Game.Instance.User.Name, GameFixture.Text(Profile + "profileNameLabel"));
         Run("click " + Profile + "changeAvatarButton");
         Assert.True(Until(() => Active(W + "selectUserAvatar") && !Active(Profile)));
         UIWindow.GoBack();

@@ -20,7 +20,8 @@ public class UIAccountSignIn : MonoBehaviour
 			}
 			else
 			{
-				ShowError(response.Message != null ? response.Message.ToString() : I2.Loc.ScriptLocalization.PleaseTryAgainLater);
+				object message;
+				ShowError(response.Message.TryGetValue("errorMessage", out message) && message != null ? ConvertJson.ToString(message) : I2.Loc.ScriptLocalization.PleaseTryAgainLater);
 			}
 		}));
 		EventDelegate.Set(forgotPasswordButton.onClick, () => GameManager.Instance.ForgotAccountPassword(email.value, (Response response) =>

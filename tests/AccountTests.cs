@@ -231,6 +231,8 @@ public class AccountTests
         Run("click " + Overlay + "signIn/signInButton");
         Assert.True(Answered("-> 1003", refusals));
         Assert.Equal("InvalidLoginCredentials", GameFixture.Text(Overlay + "signIn/errorLabel"));
+        Run("click " + Overlay + "signIn/createAccountButton");
+        Assert.True(Until(() => GameFixture.Text(Overlay + "signIn/errorLabel") == "not logged in"));
         Run("type " + Overlay + "signIn/password pw" + id);
         inits = Inits();
         Run("click " + Overlay + "signIn/signInButton");

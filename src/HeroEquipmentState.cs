@@ -56,7 +56,9 @@ public class HeroEquipmentState
 		EquipmentItemState state = CurrentEquipmentItems.FirstOrDefault(x => x.EquipmentId == definition.EquipmentId);
 		if (state == null)
 		{
-			CurrentEquipmentItems.Add(new EquipmentItemState().Init(definition.EquipmentId, level, amount, false, 1));
+			// A new item's slot is its kind's: the kinds' order in the config (as the server gives it).
+			List<string> kinds = Game.Instance.AvailableEquipmentItems.Select(x => x.ItemType).Distinct().ToList();
+			CurrentEquipmentItems.Add(new EquipmentItemState().Init(definition.EquipmentId, level, amount, false, kinds.IndexOf(definition.ItemType) + 1));
 		}
 		else
 		{

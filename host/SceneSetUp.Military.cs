@@ -19,6 +19,8 @@ public static partial class SceneSetUp
         One(ref content.barracks, s.uiBarracks);
         Child(content.barracks, "troopsTab").AddComponent<UITroopsTabContent>();
         One(ref s.uiBarracks.trainTroopsMenu, s.uiTrainTroopsMenu);
+        // The barracks' timer bar sits in the holder that shows it while troops train.
+        Under(s.uiBarracks.timerDisplay, s.uiBarracks.timeDisplayHolder.transform);
         One(ref content.hospital, s.uiHospital);
         One(ref content.hallOfWar, s.uiHallOfWarWindow);
         One(ref content.goldMine, s.uiGoldMineWindow);
@@ -51,6 +53,7 @@ public static partial class SceneSetUp
         UIPresetButton shortcut = Prefab(Child(w.userProfile.gameObject, "presetShortcuts").AddComponent<UIPresetsHolder>().presetButtonPrefab).AddComponent<UIPresetButton>();
         shortcut.activeButton.SetActive(false);
         shortcut.lockedButton.SetActive(false);
+        shortcut.gameObject.AddComponent<UIButton>();
         UIHeroPresetsWindow heroPresets = w.uiHeroPresetsWindow.gameObject.AddComponent<UIHeroPresetsWindow>();
         Prefab(heroPresets.presetPrefab).AddComponent<UIHeroPresetItem>();
         Child(Prefab(heroPresets.lockedPresetPrefab), "unlockButton").AddComponent<UIButton>();

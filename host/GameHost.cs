@@ -88,7 +88,7 @@ public class GameHost
         return null;
     }
 
-    // One command a line: wait SECONDS, click PATH, call PATH METHOD [ARGS], type PATH TEXT, show [PATH], quit.
+    // One command a line: wait SECONDS, click PATH, call PATH METHOD [ARGS], type PATH TEXT, activate PATH, show [PATH], quit.
     // Gives what the command prints; null for quit.
     public string Execute(string line)
     {
@@ -117,6 +117,9 @@ public class GameHost
         {
             case "click":
                 target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                return "";
+            case "activate":
+                target.SetActive(true);
                 return "";
             case "type":
                 UIInput input = target.GetComponents<UIInput>().FirstOrDefault();

@@ -287,6 +287,9 @@ public static partial class SceneSetUp
 
         // The barracks, hospital and embassy views; the hero's windows (SceneSetUp.Military.cs).
         TroopsAndHero(gm);
+
+        // The Train tutorial's panel and its state graph (SceneSetUp.Tutorial.cs).
+        Tutorial(gm);
     }
 
     static void SetUpCity(UIScripts s, UIWindows w)

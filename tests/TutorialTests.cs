@@ -41,6 +41,10 @@ public class TutorialTests
         Assert.True(UIOnboarding.IsOnboardCompleted());
         Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.trackingHandler.tutorial"), 2f));
         Assert.False(string.IsNullOrEmpty(GameFixture.Text("GameManager/uiComponents/highlightRecommendedQuest/description")));
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiWindows/promoDisplay/promopack5000"), 4f));
+        // Leaves the game as it found it: no tutorial, no pack loaded, the promo hidden.
+        m_Game.Host.Execute("call GameManager/uiWindows/promoDisplay Hide");
+        IAPStoreManager.Instance.assetBundlePacks.Clear();
         GameHost.Find(Train).SetActive(false);
         PlayerPrefs.DeleteKey("onboardingTrainCompleted");
     }

@@ -18,6 +18,7 @@ public class UIResourcesItemsAmount : MonoBehaviour
 	private List<KeyValuePair<int, uint>> m_Use = new List<KeyValuePair<int, uint>>();
 	private List<KeyValuePair<int, uint>> m_Buy = new List<KeyValuePair<int, uint>>();
 	private long m_Total;
+	private long m_Cost;
 
 	private void Awake()
 	{
@@ -82,6 +83,7 @@ public class UIResourcesItemsAmount : MonoBehaviour
 		neededLabel.text = Utils.FormatNumber((long)selectedQuantity);
 		planLabel.text = string.Join("\n", lines.ToArray());
 		costLabel.text = Utils.FormatNumber(cost);
+		m_Cost = cost;
 		confirmButton.isEnabled = m_Total >= selectedQuantity && (m_Use.Count > 0 || m_Buy.Count > 0);
 	}
 
@@ -94,6 +96,10 @@ public class UIResourcesItemsAmount : MonoBehaviour
 
 	private void Confirm()
 	{
+		if (!GameManager.Instance.CheckIfEnoughGoldAvailable((int)m_Cost))
+		{
+			return;
+		}
 		GameManager.Instance.BuyAndUseAmountItems(m_Use.ToArray(), m_Buy.ToArray(), (int)m_Total, ResourceName, IconName);
 		UIWindow.GoBack();
 	}

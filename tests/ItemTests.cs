@@ -200,6 +200,15 @@ public class ItemTests : System.IDisposable
         Assert.Equal("Buy 3x 1,000 WoodResource", GameFixture.Text(W + "resourcesItemsQuantity/planLabel"));
         Assert.Equal("60", GameFixture.Text(W + "resourcesItemsQuantity/costLabel"));
         int gold = Server("gold/amount"), wood = Server("resources/2/amount");
+        // Too little gold: the not-enough-gold prompt, nothing asked of the server.
+        m_Game.Server.Push(Me, "onRefreshGold", JsonNode.Parse("{\"gold\":{\"amount\":59}}"));
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.GoldAmount == 59, 2f));
+        m_Game.Host.Execute("click " + W + "resourcesItemsQuantity/confirmButton");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/generalModalWithConfirmation"), 2f));
+        Assert.True(Active(W + "resourcesItemsQuantity"));
+        UIModal.Instance.HideAll();
+        m_Game.Server.Push(Me, "onRefreshGold", JsonNode.Parse("{\"gold\":{\"amount\":" + gold + "}}"));
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.GoldAmount == gold, 2f));
         m_Game.Host.Execute("click " + W + "resourcesItemsQuantity/confirmButton");
         Assert.True(m_Game.Host.RunUntil(() => Server("resources/2/amount") == wood + 3000, 3f));
         Assert.Equal(gold - 60, Server("gold/amount"));

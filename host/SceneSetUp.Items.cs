@@ -74,7 +74,7 @@ public static partial class SceneSetUp
         coupon.verifyCouponCodeStatus.gameObject.AddComponent<UIButton>();
         OpensWindow(Child(c.mainUi, "couponButton"), couponWindow.GetComponent<UIPanel>());
 
-        // The store: row prefabs by pack type, the product details view (a panel of its own, closed).
+        // The store: row prefabs by pack type, the product details view (a panel of its own, closed), a back button.
         UIStoreProducts products = s.store.products;
         Row<UIStoreIAPProduct>(Serialized(products, "storePackNormalPrefab"));
         Row<UIStoreIAPProduct>(Serialized(products, "storePackSpecialPrefab"));
@@ -82,6 +82,7 @@ public static partial class SceneSetUp
         Row<UIPromoPack>(Serialized(products, "promoPackPrefab"));
         s.store.productDetails.gameObject.AddComponent<UIPanel>();
         s.store.productDetails.gameObject.SetActive(false);
+        WindowButton(Child(w.store.gameObject, "backButton"), null, UIWindowButton.Action.GoBack);
 
         // The promo popup shows its pack only when asked; the subscription indicator is a HUD button.
         s.uiPromoDisplay.gameObject.SetActive(true);

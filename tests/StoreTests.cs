@@ -106,6 +106,11 @@ public class StoreTests : System.IDisposable
         Assert.Equal("WarPackTitle", GameFixture.Text(W + "store/title"));
         Assert.Equal("WarPackTitle", GameFixture.Text(W + "store/productDetails/packName"));
         Assert.True(m_Game.Host.RunUntil(() => (GameFixture.Text(W + "store/productDetails/timeLeft") ?? "").StartsWith("00:59:"), 2f));
+        // The back button closes the details, then the store.
+        m_Game.Host.Execute("click " + W + "store/backButton");
+        Assert.True(m_Game.Host.RunUntil(() => !Active(W + "store/productDetails") && Active(W + "store"), 2f));
+        m_Game.Host.Execute("click " + W + "store/backButton");
+        Assert.True(m_Game.Host.RunUntil(() => !Active(W + "store"), 2f));
     }
 
     [Fact]

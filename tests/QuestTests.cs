@@ -170,6 +170,7 @@ public class QuestTests : IDisposable
         Assert.True(m_Game.Host.RunUntil(() => item() == null, 3f));
         lock (Me)
             Assert.Equal(points + reward, N(Me.Data["alliancePoints"]["total"]));
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.AlliancePoints == points + reward, 2f));
         lock (Me)
             Me.User["allianceId"] = allianceId;
     }

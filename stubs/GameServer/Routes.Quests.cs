@@ -307,6 +307,7 @@ namespace GameServer
 				else if (r.Key == "alliancePoints")
 				{
 					p.Data["alliancePoints"]["total"] = (int)(QNum(p.Data["alliancePoints"]["total"]) + value);
+					Push(p, "onRefreshAlliancePoints", p.Data["alliancePoints"].DeepClone());
 				}
 			}
 			if (resources)

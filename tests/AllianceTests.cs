@@ -179,6 +179,7 @@ public class AllianceTests : IDisposable
         Assert.True(m_Game.Host.RunUntil(() => !Active(Join), 2f));
         Assert.Equal(2, Game.Instance.User.AllianceId);
         Assert.Equal(1, (int)Me.User["allianceRank"]);
+        Assert.Equal("GLD", (string)Me.User["allianceAcronym"]);
     }
 
     [Fact]

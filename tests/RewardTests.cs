@@ -198,6 +198,13 @@ public class RewardTests : IDisposable
         Assert.Equal("Power - Kingdom", GameFixture.Text(W + "leaderboard/title"));
         Assert.Equal("1. " + strong.Name + " 1,000,000", GameFixture.Text(W + "leaderboard/grid/1"));
         Assert.Contains(GameHost.Find(W + "leaderboard/grid").GetComponentsInChildren<UILabel>(), l => l.text.Contains(Game.Instance.User.Name) && l.text.EndsWith(" *"));
+        // The alliances' board: every alliance by its name, its seeded members' power counted.
+        UIWindow.ShowClean();
+        m_Game.Host.Execute("click GameManager/uiScripts/uiMoreMenu/leaderboardsButton");
+        m_Game.Host.Run(0.1f);
+        m_Game.Host.Execute("click " + More + "leaderboards/alliancesPower");
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(W + "leaderboard/title") == "Power - Alliance" && GameFixture.Text(W + "leaderboard/grid/1") != null, 3f));
+        Assert.StartsWith("1. <IWF>IronWolves 95,", GameFixture.Text(W + "leaderboard/grid/1"));
     }
 
     [Fact]

@@ -215,11 +215,13 @@ namespace GameServer
 		private void SetMembership(Player x, int allianceId, int rank)
 		{
 			MoveAllianceChannel(x, AllianceIdOf(x), allianceId);
+			AllianceState a = allianceId == 0 ? null : FindAlliance(allianceId, null, null);
 			bool mine = Monitor.TryEnter(x, 2000);
 			try
 			{
 				x.User["allianceId"] = allianceId;
 				x.User["allianceRank"] = rank;
+				x.User["allianceAcronym"] = a == null ? "" : a.Acronym;
 				if (allianceId != 0)
 				{
 					x.User["neverBeenInAlliance"] = false;
@@ -233,7 +235,6 @@ namespace GameServer
 				}
 			}
 			Push(x, "onRefreshUser", Wrap("user", x.User));
-			AllianceState a = allianceId == 0 ? null : FindAlliance(allianceId, null, null);
 			CastleAlliance(x, allianceId, a == null ? null : a.Acronym, a == null ? null : a.Name);
 		}
 

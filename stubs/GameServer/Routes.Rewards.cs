@@ -189,30 +189,28 @@ namespace GameServer
 			}
 			string counter = char.ToLowerInvariant(metric[0]) + metric.Substring(1);
 			List<JsonObject> rows = new List<JsonObject>();
-			foreach (Player x in Players)
+			if (alliances)
+			{
+				List<AllianceState> all;
+				lock (m_AllianceLock)
+				{
+					all = Alliances.FindAll(a => true);
+				}
+				// An alliance's power counts all its members (the seeded ones too); the other counters are its players'.
+				foreach (AllianceState a in all)
+				{
+					long value = metric == "Power" ? RNum(AllianceNode(a)["power"]) : PlayersOf(a).Sum(x => { lock (x) return RNum(x.Data["counters"]?[counter]); });
+					rows.Add(new JsonObject { ["id"] = a.Id, ["name"] = a.Name, ["allianceAcronym"] = a.Acronym, ["value"] = value });
+				}
+			}
+			foreach (Player x in alliances ? new List<Player>() : Players)
 			{
 				JsonObject row;
 				long value;
-				int allianceId;
 				lock (x)
 				{
 					value = metric == "Power" ? RNum(x.User["power"]) : RNum(x.Data["counters"]?[counter]);
-					allianceId = (int)RNum(x.User["allianceId"]);
 					row = new JsonObject { ["id"] = x.Id, ["name"] = x.Name, ["avatarId"] = x.User["avatarId"]?.DeepClone(), ["countryCode"] = x.User["countryCode"]?.DeepClone(), ["allianceAcronym"] = x.User["allianceAcronym"]?.DeepClone() ?? "" };
-				}
-				if (alliances)
-				{
-					if (allianceId == 0)
-					{
-						continue;
-					}
-					JsonObject same = rows.Find(r => RNum(r["id"]) == allianceId);
-					if (same != null)
-					{
-						same["value"] = RNum(same["value"]) + value;
-						continue;
-					}
-					row = new JsonObject { ["id"] = allianceId, ["name"] = row["allianceAcronym"].ToString() == "" ? "Alliance " + allianceId : row["allianceAcronym"].ToString(), ["allianceAcronym"] = row["allianceAcronym"].DeepClone() };
 				}
 				row["value"] = value;
 				rows.Add(row);

@@ -1035,7 +1035,6 @@ public class RequestManager
         string route = "city.cityHandler.useItem";
         JSONClass parameters = new JSONClass();
         parameters.Add("id", id);
-        parameters.Add("destination", new JSONClass());
         parameters["destination"]["x"] = ToPosition.x.ToString();
         parameters["destination"]["y"] = ToPosition.y.ToString();
         

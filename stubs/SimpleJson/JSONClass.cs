@@ -14,8 +14,7 @@ namespace SimpleJson
 			get
 			{
 				JSONNode node;
-				TryGetNode(aKey, out node);
-				return node;
+				return TryGetNode(aKey, out node) ? node : new JSONLazyCreator(this, aKey);
 			}
 			set { m_Dict[aKey] = value; }
 		}

@@ -153,6 +153,29 @@ namespace SimpleJson
 			sb.Append('"');
 		}
 
+		// A missing key's node (JSONLazyCreator) equals null.
+		public static bool operator ==(JSONNode a, object b)
+		{
+			bool aNull = ReferenceEquals(a, null) || a is JSONLazyCreator;
+			bool bNull = ReferenceEquals(b, null) || b is JSONLazyCreator;
+			return aNull && bNull || ReferenceEquals(a, b);
+		}
+
+		public static bool operator !=(JSONNode a, object b)
+		{
+			return !(a == b);
+		}
+
+		public override bool Equals(object obj)
+		{
+			return ReferenceEquals(this, obj);
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}
+
 		public static implicit operator JSONNode(string s)
 		{
 			return s == null ? null : new JSONData(s);

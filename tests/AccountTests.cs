@@ -308,12 +308,19 @@ public class AccountTests
     [Fact]
     public void AKickedPlayerTriesAgain()
     {
+        // A daily reward is waiting: its modal shows over the city after the new login.
+        Player me = m_Game.Server.FindPlayer(Game.Instance.User.Id);
+        lock (me)
+            me.Data["dailyBonus"]["available"] = true;
+        PlayerPrefs.SetInt("playerSideSelectionDisplayed", 1);
         m_Game.Server.Kick(Game.Instance.User.Id.ToString());
         Assert.True(Until(() => Active("GameManager/uiModals/uiKickedFromServer")));
         int inits = Inits();
         Run("call GameManager/uiModals/uiKickedFromServer TryAgain");
         Assert.False(Active("GameManager/uiModals/uiKickedFromServer"));
         Assert.True(Relogged(inits, () => m_Game.Server.Players.Any(p => p.Id == Game.Instance.User.Id && p.Session != null)));
+        Assert.True(Active(W + "dailyRewardsModal") && Active(W + "cityView"));
+        UIWindow.Hide(GameManager.Instance.uiWindows.dailyRewardsModal);
     }
 
     [Fact]

@@ -46,6 +46,7 @@ namespace UnityEngine
         static readonly Dictionary<Type, List<FieldInfo>> s_Fields = new Dictionary<Type, List<FieldInfo>>();
         static List<Component> s_Batch;
         static bool s_InEndOfFrame;
+        static long s_WaitOrder;
 
         internal static void Step(float deltaTime)
         {
@@ -507,6 +508,7 @@ namespace UnityEngine
                 if (ws != null)
                     co.m_WaitUntilTime = Time.time + ws.m_Seconds;
                 co.m_ReadyFrame = y is WaitForEndOfFrame && !s_InEndOfFrame ? Time.frameCount : Time.frameCount + 1;
+                co.m_WaitOrder = ++s_WaitOrder;
                 return;
             }
         }
@@ -521,9 +523,12 @@ namespace UnityEngine
             }
         }
 
+        // As in Unity, waiting coroutines resume in the order they yielded, not in the order they were started.
         static void RunCoroutines(bool endOfFrame)
         {
-            foreach (Coroutine co in s_Coroutines.ToArray())
+            Coroutine[] waiting = s_Coroutines.ToArray();
+            Array.Sort(waiting, (a, b) => a.m_WaitOrder.CompareTo(b.m_WaitOrder));
+            foreach (Coroutine co in waiting)
             {
                 if (co.m_Done || Time.frameCount < co.m_ReadyFrame)
                     continue;

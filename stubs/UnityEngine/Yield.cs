@@ -81,6 +81,7 @@ namespace UnityEngine
         internal object m_Wait;
         internal float m_WaitUntilTime;
         internal int m_ReadyFrame;
+        internal long m_WaitOrder;
         internal bool m_Done;
 
         internal Coroutine()

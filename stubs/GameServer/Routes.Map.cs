@@ -1351,7 +1351,7 @@ namespace GameServer
 			List<int> holders = new List<int> { userId };
 			lock (m_MapLock)
 			{
-				JsonObject castle = m_Tiles.Values.FirstOrDefault(x => Kind(x) == "castle" && Int(x["id"]) == userId);
+				JsonObject castle = CastleOf(userId);
 				if (target == null && castle == null)
 				{
 					return Error("No such player");
@@ -1389,7 +1389,7 @@ namespace GameServer
 			JsonObject castle;
 			lock (m_MapLock)
 			{
-				castle = m_Tiles.Values.FirstOrDefault(x => Kind(x) == "castle" && Int(x["id"]) == userId);
+				castle = CastleOf(userId);
 				if (castle != null)
 				{
 					Titled(castle, kingdom, titleId);
@@ -1399,6 +1399,12 @@ namespace GameServer
 			{
 				PushTile(Int(castle["x"]), Int(castle["y"]));
 			}
+		}
+
+		// The player's castle tile, or null (the caller holds m_MapLock).
+		private JsonObject CastleOf(int userId)
+		{
+			return m_Tiles.Values.FirstOrDefault(x => Kind(x) == "castle" && Int(x["id"]) == userId);
 		}
 
 		private static void Titled(JsonObject holder, string kingdom, int titleId)

@@ -203,17 +203,20 @@ namespace GameServer
 					rows.Add(new JsonObject { ["id"] = a.Id, ["name"] = a.Name, ["allianceAcronym"] = a.Acronym, ["value"] = value });
 				}
 			}
-			foreach (Player x in alliances ? new List<Player>() : Players)
+			else
 			{
-				JsonObject row;
-				long value;
-				lock (x)
+				foreach (Player x in Players)
 				{
-					value = metric == "Power" ? RNum(x.User["power"]) : RNum(x.Data["counters"]?[counter]);
-					row = new JsonObject { ["id"] = x.Id, ["name"] = x.Name, ["avatarId"] = x.User["avatarId"]?.DeepClone(), ["countryCode"] = x.User["countryCode"]?.DeepClone(), ["allianceAcronym"] = x.User["allianceAcronym"]?.DeepClone() ?? "" };
+					JsonObject row;
+					long value;
+					lock (x)
+					{
+						value = metric == "Power" ? RNum(x.User["power"]) : RNum(x.Data["counters"]?[counter]);
+						row = new JsonObject { ["id"] = x.Id, ["name"] = x.Name, ["avatarId"] = x.User["avatarId"]?.DeepClone(), ["countryCode"] = x.User["countryCode"]?.DeepClone(), ["allianceAcronym"] = x.User["allianceAcronym"]?.DeepClone() ?? "" };
+					}
+					row["value"] = value;
+					rows.Add(row);
 				}
-				row["value"] = value;
-				rows.Add(row);
 			}
 			JsonArray sorted = new JsonArray();
 			int rank = 0;

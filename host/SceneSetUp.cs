@@ -265,6 +265,7 @@ public static partial class SceneSetUp
         EventDelegate.Set(events.userEventButton.onClick, s.uiGameEvent.ShowUserEvent);
         EventDelegate.Set(events.kvkEventButton.onClick, s.uiGameEvent.ShowKvKEvent);
         events.allianceEventButton.gameObject.AddComponent<UIWindowButton>().action = UIWindowButton.Action.Show;
+        EventDelegate.Set(events.allianceEventButton.onClick, () => s.uiGameEvent.eventType = GameEvent.EventType.AllianceEvent);
         OpensView(Child(s.uiMoreMenu.gameObject, "eventsButton"), s.uiMoreMenu, events.gameObject);
         UIPanel history = Window(s.uiGameEvent.transform.parent.gameObject, "eventHistory");
         history.gameObject.AddComponent<UIScrollView>();

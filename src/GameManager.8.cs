@@ -19,6 +19,7 @@ public partial class GameManager : MonoBehaviour
         if (response.Code == 200)
         {
             Game.Instance.HeroPresets.AvailableEquipmentPresets.RemoveAll(x => x.SlotId == slotIndex);
+            Game.Instance.HeroPresets.LocalEquipmentPresets.Remove(slotIndex);
             if (Game.Instance.HeroPresets.AvailableSkillsPresets.Exists(x => x.SlotId == slotIndex))
             {
                 Game.Instance.HeroPresets.AvailableSkillsPresets.RemoveAll(x => x.SlotId == slotIndex);

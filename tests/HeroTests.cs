@@ -110,6 +110,8 @@ public class HeroTests
     {
         SavedPreset(1, "Warlord");
         Open("heroPresetsButton", Presets + "preset_1/resetButton");
+        Click(Presets + "preset_1/equipmentGrid/2"); // edited, not saved
+        Assert.Equal("2: Armor", GameFixture.Text(Presets + "preset_1/equipmentGrid/2"));
         Call(Presets + "preset_1", "OnResetClick");
         Assert.Equal("ResetHeroPresetConfirmationDescription", GameFixture.Text(Confirm + "statementLabel"));
         Click(Confirm + "okButton");
@@ -117,6 +119,7 @@ public class HeroTests
         Assert.DoesNotContain(Game.Instance.HeroPresets.AvailableEquipmentPresets, x => x.SlotId == 1);
         Open("heroPresetsButton", Presets + "preset_1");
         Assert.Equal("1: -", GameFixture.Text(Presets + "preset_1/equipmentGrid/1"));
+        Assert.Equal("2: -", GameFixture.Text(Presets + "preset_1/equipmentGrid/2"));
     }
 
     [Fact]

@@ -16,6 +16,8 @@ namespace GameServer
 			public string Acronym;
 			public string CountryCode;
 			public int GiftLevel;
+			public long EventPoints;
+			public long KvkPoints;
 			public List<JsonObject> Bots = new List<JsonObject>();
 			public List<JsonObject> Helps = new List<JsonObject>();
 		}
@@ -257,6 +259,7 @@ namespace GameServer
 			}
 			SetMembership(p, a.Id, 1);
 			AllianceWelcome(p, a);
+			Push(p, "onRefreshAllianceEvent", EventNode("alliance", a.EventPoints));
 			return Ok();
 		}
 
@@ -321,6 +324,7 @@ namespace GameServer
 				Alliances.Add(a);
 			}
 			SetMembership(p, a.Id, 5);
+			Push(p, "onRefreshAllianceEvent", EventNode("alliance", a.EventPoints));
 			return Ok();
 		}
 

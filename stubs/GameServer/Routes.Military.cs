@@ -68,6 +68,7 @@ namespace GameServer
 					Push(p, "onRefreshTroops", Wrap("troops", p.State["troops"]));
 				}
 				Push(p, "onFinishTrain", new JsonObject());
+				EarnEventPoints(p, "train", amount);
 			});
 			return Ok();
 		}

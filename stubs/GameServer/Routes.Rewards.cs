@@ -58,16 +58,65 @@ namespace GameServer
 				if (o["player"] is JsonObject player)
 				{
 					player["secretGift"] = SecretGiftNode(p);
-					// The running player event: a day of training, the player's points and the top ranks' prizes.
-					player["event"] = new JsonObject
+					// The running events: the player's, its alliance's (for a member) and the one between its kingdom and another (solo and alliance parts).
+					player["event"] = EventNode("player", RNum(p.Data["eventPoints"]));
+					AllianceState a = AllianceOf(p);
+					if (a != null)
 					{
-						["type"] = "train", ["difficulty"] = "1", ["points"] = RNum(p.Data["eventPoints"]),
-						["startAt"] = DateTime.UtcNow.Date.ToString("yyyy-MM-ddTHH:mm:ss.fffZ"), ["finishAt"] = DateTime.UtcNow.Date.AddDays(1).ToString("yyyy-MM-ddTHH:mm:ss.fffZ"),
-						["howToEarnPoints"] = new JsonObject { ["train"] = 5 }, ["prizesTop100"] = JsonNode.Parse("{\"1\":[{\"id\":\"2\",\"amount\":3}]}"), ["prizes"] = new JsonArray()
-					};
+						player["allianceEvent"] = EventNode("alliance", a.EventPoints);
+					}
+					JsonObject kvk = EventNode("kingdom", 0);
+					kvk["kingdoms"] = new JsonArray(RNum(p.User["k"]), RNum(kvk["otherKingdom"]));
+					kvk["solo"]["points"] = RNum(p.Data["kvkPoints"]);
+					kvk["alliance"]["points"] = a == null ? 0 : a.KvkPoints;
+					player["kingdomEvent"] = kvk;
 				}
 				return o;
 			};
+		}
+
+		// An event of the data's "events" (player, alliance, kingdom) with its points, running from today for its days.
+		private JsonObject EventNode(string kind, long points)
+		{
+			JsonObject ev = (JsonObject)m_Data["events"][kind].DeepClone();
+			ev["points"] = points;
+			ev["startAt"] = Stamp(DateTime.UtcNow.Date);
+			ev["finishAt"] = Stamp(DateTime.UtcNow.Date.AddDays(RNum(ev["days"])));
+			return ev;
+		}
+
+		// An action that the running events count (howToEarnPoints: the points each) adds to the player's points and to its
+		// alliance's, and pushes them: the KvK event's solo and alliance parts with the scope "kvk".
+		private void EarnEventPoints(Player p, string action, int amount)
+		{
+			JsonNode events = m_Data["events"];
+			long player, kvk;
+			lock (p)
+			{
+				player = RNum(p.Data["eventPoints"]) + RNum(events["player"]["howToEarnPoints"][action]) * amount;
+				kvk = RNum(p.Data["kvkPoints"]) + RNum(events["kingdom"]["howToEarnPoints"][action]) * amount;
+				p.Data["eventPoints"] = player;
+				p.Data["kvkPoints"] = kvk;
+			}
+			Push(p, "onRefreshEvent", new JsonObject { ["points"] = player });
+			Push(p, "onRefreshEvent", new JsonObject { ["points"] = kvk, ["scope"] = "kvk" });
+			AllianceState a = AllianceOf(p);
+			if (a == null)
+			{
+				return;
+			}
+			lock (m_AllianceLock)
+			{
+				a.EventPoints += RNum(events["alliance"]["howToEarnPoints"][action]) * amount;
+				a.KvkPoints += RNum(events["kingdom"]["howToEarnPoints"][action]) * amount;
+				player = a.EventPoints;
+				kvk = a.KvkPoints;
+			}
+			foreach (Player member in PlayersOf(a))
+			{
+				Push(member, "onRefreshAllianceEventPoints", new JsonObject { ["points"] = player });
+				Push(member, "onRefreshAllianceEventPoints", new JsonObject { ["points"] = kvk, ["scope"] = "kvk" });
+			}
 		}
 
 		private static long RNum(JsonNode n)

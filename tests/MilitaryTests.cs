@@ -33,6 +33,12 @@ public class MilitaryTests
         }
     }
 
+    // The queue's bar of that timer (a bar that offers a video is renamed).
+    static bool Queued<T>()
+    {
+        return GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().Any(b => b.QueueTimer is T);
+    }
+
     int LogCount(string text)
     {
         lock (m_Game.ServerLog)
@@ -93,12 +99,16 @@ public class MilitaryTests
         Assert.Equal("240", GameFixture.Text(Barracks + "trainTroopsMenu/display/foodResourceAmount"));
         Assert.Equal("00:00:03", GameFixture.Text(Barracks + "trainTroopsMenu/display/trainDuration"));
         int food = ServerCount("resources", "4", "amount");
+        GameEventComponent points = ((UserGameEvent)Game.Instance.GameEvents.First(g => g is UserGameEvent)).Details;
+        GameEventComponent kvk = ((KvKGameEvent)Game.Instance.GameEvents.First(g => g is KvKGameEvent)).SoloDetails;
+        long userPoints = points.Points, kvkPoints = kvk.Points;
         Click(Barracks + "trainTroopsMenu/trainButton");
-        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiComponents/queueDisplay/TrainTroopsTimer"), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => Queued<TrainTroopsTimer>(), 2f));
         Assert.Equal(food - 240, ServerCount("resources", "4", "amount"));
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.TrainTimer == null, 6f));
         Assert.Equal(before + 3, ServerCount("troops", "1", "3"));
         Assert.Equal("TrainCompleted", GameFixture.Text("UINotification/titleLabel"));
+        Assert.True(m_Game.Host.RunUntil(() => points.Points == userPoints + 3 * 5 && kvk.Points == kvkPoints + 3, 2f)); // the events' points for training
         Open(20, Barracks + "grid");
         Assert.Equal(Utils.FormatNumber(before + 3), GameFixture.Text(Barracks + "grid/Troop Tier: 1 Type: 3/troopAmount"));
     }
@@ -168,7 +178,7 @@ public class MilitaryTests
         Assert.Equal("3", GameFixture.Text(Hospital + "grid/1_3/troopSelectedAmount"));
         Assert.Equal("1", GameFixture.Text(Hospital + "grid/1_3/troopRemainingAmount"));
         Click(Hospital + "healButton");
-        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiComponents/queueDisplay/HealTroopsTimer"), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => Queued<HealTroopsTimer>(), 2f));
         Assert.Equal(1, ServerCount("troopsInjured", "1", "3"));
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.HealTimer == null, 6f));
         Assert.Equal(before + 3, ServerCount("troops", "1", "3"));

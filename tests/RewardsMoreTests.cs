@@ -241,6 +241,7 @@ public class RewardsMoreTests : IDisposable
     {
         Do("click GameManager/uiScripts/uiMoreMenu/eventsButton");
         Assert.True(Until(() => (GameFixture.Text(W + "moreWindows/windows/events/userEventTimeLeftLabel") ?? "").StartsWith(ScriptLocalization.EndsIn + " "), 2f));
+        Assert.StartsWith(ScriptLocalization.EndsIn + " 2d ", GameFixture.Text(W + "moreWindows/windows/events/kvkEventTimeLeftLabel"));
         Do("click " + W + "moreWindows/windows/events/userEventButton");
         Assert.True(Until(() => Active(W + "eventWindow/historyButton"), 2f));
         Do("click " + W + "eventWindow/historyButton");

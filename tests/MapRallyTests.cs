@@ -177,14 +177,46 @@ public class MapRallyTests : System.IDisposable
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Titles + "1") == "King: Wolfgang", 2f));
         Exec("click " + Titles + "2");
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/titleLabel") == "ActionNotCompleted", 2f));
+
+        // The winner of the wonder is the king; the wonder is protected for a while and refuses attacks.
+        int troops = Troops("1", "1");
         lock (Me)
-            Me.User["titles"] = new System.Text.Json.Nodes.JsonObject { ["1"] = 1 };
+        {
+            Me.State["troops"]["1"]["1"] = 100;
+            m_Game.Server.Push(Me, "onRefreshTroops", new System.Text.Json.Nodes.JsonObject { ["troops"] = Me.State["troops"].DeepClone() });
+        }
+        TapAsAlly(0, 0, Game.Instance.User.Name);
+        System.Func<WonderCacheResource> wonder = () => (WonderCacheResource)CellSubscriptionManager.MapCacheResources.First(r => r is WonderCacheResource);
+        KingdomGridHandler.Instance.CenterGridPosition(wonder().GridPosition);
+        string tile = Map + "Tile_" + wonder().GridPosition.x + "_" + wonder().GridPosition.y;
+        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(tile) != null, 3f));
+        UIModal.Instance.HideAll();
+        Exec("click " + tile);
+        const string View = "GameManager/uiModals/wonderBuildingTileDetails/";
+        Assert.Equal("NotificationWonderContestedTitle", GameFixture.Text(View + "status"));
+        March("click " + View + "attackButton", 100);
+        Assert.True(m_Game.Host.RunUntil(() => wonder().Status == WonderCacheResource.WonderStatus.Protected && GameFixture.Text("UINotification/titleLabel") == "NotificationWonderProtectedTitle", 6f));
+        UIModal.Instance.HideAll();
+        Exec("click " + tile);
+        Assert.Equal("NotificationWonderProtectedTitle", GameFixture.Text(View + "status"));
+        Exec("click " + View + "attackButton");
+        Assert.Equal("CantScoutUserHasShieldTitle*", GameFixture.Text("UINotification/titleLabel"));
+        Assert.False(Active(Selector + "marchButton"));
+
+        Tap(2, 1, "Ulric");
+        Exec("call " + Details + " AssignTitle");
         Exec("click " + Titles + "2");
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Titles + "2") == "Queen: Ulric", 2f));
+        Assert.Equal("NotificationWonderTitleIssuedTitle", GameFixture.Text("UINotification/titleLabel"));
         Tap(2, 1, "Ulric");
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Details + "/wonderTitleLabel") == "THEQUEEN [1]", 2f));
+        Assert.True(m_Game.Host.RunUntil(() => wonder().Status == WonderCacheResource.WonderStatus.Contested && GameFixture.Text("UINotification/titleLabel") == "NotificationWonderContestedTitle", 25f));
         lock (Me)
+        {
             Me.User.Remove("titles");
+            Me.State["troops"]["1"]["1"] = troops;
+            m_Game.Server.Push(Me, "onRefreshTroops", new System.Text.Json.Nodes.JsonObject { ["troops"] = Me.State["troops"].DeepClone() });
+        }
     }
 
     [Fact]

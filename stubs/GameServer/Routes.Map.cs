@@ -1330,6 +1330,7 @@ namespace GameServer
 		}
 
 		// The leader of a won attack or rally on the wonder is the kingdom's king, and the winner's alliance holds the wonder.
+		// The wonder is then protected (status 1) for the config's wonderProtectedSeconds, and contested (status 2) again after.
 		private void Crown(Player p, JsonObject wonder)
 		{
 			AllianceState a = AllianceOf(p);
@@ -1339,9 +1340,28 @@ namespace GameServer
 				wonder["allianceAcronym"] = a == null ? "" : a.Acronym;
 				wonder["allianceName"] = a == null ? "" : a.Name;
 				wonder["kingName"] = p.Name;
+				wonder["status"] = 1;
 			}
 			PushTile(Int(wonder["x"]), Int(wonder["y"]));
 			GiveTitle(Int(p.User["k"]).ToString(), 1, p.Id);
+			PushAll("onWonderEnteredProtectedMode", new JsonObject { ["kingName"] = p.Name, ["kingAllianceAcronym"] = a == null ? "" : a.Acronym });
+			After(Int(m_Data["config"]["wonderProtectedSeconds"]), () =>
+			{
+				lock (m_MapLock)
+				{
+					wonder["status"] = 2;
+				}
+				PushTile(Int(wonder["x"]), Int(wonder["y"]));
+				PushAll("onWonderEnteredContestedMode", new JsonObject());
+			});
+		}
+
+		private void PushAll(string route, JsonObject body)
+		{
+			foreach (Player x in Players)
+			{
+				Push(x, route, body.DeepClone());
+			}
 		}
 
 		// A title of the kingdom goes to a player or to a castle's owner on the map; its former holder, and the new holder's former title, are given up.
@@ -1349,6 +1369,7 @@ namespace GameServer
 		{
 			Player target = FindPlayer(userId);
 			List<int> holders = new List<int> { userId };
+			JsonObject notice;
 			lock (m_MapLock)
 			{
 				JsonObject castle = CastleOf(userId);
@@ -1367,7 +1388,9 @@ namespace GameServer
 				t["ownerName"] = target != null ? target.Name : (string)castle["name"];
 				t["ownerAllianceAcronym"] = castle != null ? (string)castle["allianceAcronym"] ?? "" : "";
 				m_WonderTitles[kingdom + ":" + titleId] = t;
+				notice = new JsonObject { ["id"] = titleId, ["ownerName"] = t["ownerName"].DeepClone(), ["ownerAllianceAcronym"] = t["ownerAllianceAcronym"].DeepClone() };
 			}
+			PushAll("onRefreshTitle", notice);
 			foreach (int holder in holders.Distinct().Reverse())
 			{
 				SetTitle(kingdom, holder, holder == userId ? titleId : 0);

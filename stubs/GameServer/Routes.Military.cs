@@ -239,6 +239,7 @@ namespace GameServer
 							}
 						}
 						Push(from, "onRefreshTroops", Wrap("troops", own));
+						Push(from, "onReinforcementsReleased", MilEmbassy(from).DeepClone());
 					}
 					sent["playerId"] = p.Id;
 					sent["playerName"] = p.Name;

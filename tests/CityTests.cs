@@ -100,11 +100,6 @@ public class CityTests : IDisposable
         return W + "cityView/tiles" + i;
     }
 
-    static UIQueueTimer Bar<T>()
-    {
-        return GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().FirstOrDefault(b => b.QueueTimer is T);
-    }
-
     static string BarPath(UIQueueTimer bar)
     {
         return "GameManager/uiComponents/queueDisplay/" + bar.name + "/";
@@ -143,8 +138,8 @@ public class CityTests : IDisposable
         Assert.Equal("ConstructBuildingUrbanWindowTip", GameFixture.Text(List + "windowTip"));
         Assert.Equal("HouseBuildingName", GameFixture.Text(Req + "windowTitle"));
         Assert.Contains(" / 100", GameFixture.Text(Req + "requirements/grid/0004"));
-        Do("click " + Build, () => Bar<UpgradeBuildingTimer>() != null);
-        Assert.Equal("Upgrade HouseBuildingName Level 1", Bar<UpgradeBuildingTimer>().timerNameLabel.text);
+        Do("click " + Build, () => GameFixture.Bar<UpgradeBuildingTimer>() != null);
+        Assert.Equal("Upgrade HouseBuildingName Level 1", GameFixture.Bar<UpgradeBuildingTimer>().timerNameLabel.text);
         Assert.True(Active(Tile(tile) + "/scaffoldFx"));
         Assert.True(Until(() => Active(Tile(tile) + "/level"), 7f));
         Assert.Equal("1", GameFixture.Text(Tile(tile) + "/level"));
@@ -204,9 +199,9 @@ public class CityTests : IDisposable
         Do("click " + Tile(0), () => Active(Details + "header/upgradeButton"));
         Assert.Equal("Level " + level + "/3", GameFixture.Text(Details + "header/buildingLevel"));
         Do("click " + Details + "header/upgradeButton", () => Active(Build));
-        Do("click " + Build, () => Bar<UpgradeBuildingTimer>() != null && Bar<UpgradeBuildingTimer>().foregroundBar.spriteName == "progress_bar_purple");
-        Assert.True(Bar<UpgradeBuildingTimer>().freeSpeedUpButton.gameObject.activeSelf);
-        Do("click " + BarPath(Bar<UpgradeBuildingTimer>()) + "freeSpeedUpButton", () => GameFixture.Text(Tile(0) + "/level") == (level + 1).ToString(), 2f);
+        Do("click " + Build, () => GameFixture.Bar<UpgradeBuildingTimer>() != null && GameFixture.Bar<UpgradeBuildingTimer>().foregroundBar.spriteName == "progress_bar_purple");
+        Assert.True(GameFixture.Bar<UpgradeBuildingTimer>().freeSpeedUpButton.gameObject.activeSelf);
+        Do("click " + BarPath(GameFixture.Bar<UpgradeBuildingTimer>()) + "freeSpeedUpButton", () => GameFixture.Text(Tile(0) + "/level") == (level + 1).ToString(), 2f);
         Assert.True(m_Game.Logged("city.cityHandler.useFreeSpeedUp [" + Me.Id + "] -> 200"));
     }
 
@@ -273,9 +268,9 @@ public class CityTests : IDisposable
         Assert.Equal("Level " + level + "/2", GameFixture.Text(W + "researchTrees/content/Economy/" + type + "/levelLabel"));
         OpenResearch(type);
         Assert.Contains("UniversityBuildingName Level 1", GameFixture.Text(Req + "requirements/grid/0003"));
-        Do("click " + Build, () => Bar<ResearchTimer>() != null);
-        Assert.EndsWith("Level " + (level + 1), Bar<ResearchTimer>().timerNameLabel.text);
-        Assert.True(Until(() => Game.Instance.Researches[(int)type].CurrentLevel == level + 1 && Bar<ResearchTimer>() == null, 7f));
+        Do("click " + Build, () => GameFixture.Bar<ResearchTimer>() != null);
+        Assert.EndsWith("Level " + (level + 1), GameFixture.Bar<ResearchTimer>().timerNameLabel.text);
+        Assert.True(Until(() => Game.Instance.Researches[(int)type].CurrentLevel == level + 1 && GameFixture.Bar<ResearchTimer>() == null, 7f));
     }
 
     [Fact]
@@ -289,9 +284,9 @@ public class CityTests : IDisposable
         m_Game.Host.Run(0.5f);
         type = NextResearch();
         OpenResearch(type);
-        Do("click " + Build, () => Bar<ResearchTimer>() != null && Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_blue");
-        Do("click " + BarPath(Bar<ResearchTimer>()) + "speedUpButton", () => ItemTimer() == Game.Instance.ResearchTimer);
-        Do("click " + SpeedUps + "grid/itemPrefab(Clone)/useButton", () => Bar<ResearchTimer>() == null, 2f);
+        Do("click " + Build, () => GameFixture.Bar<ResearchTimer>() != null && GameFixture.Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_blue");
+        Do("click " + BarPath(GameFixture.Bar<ResearchTimer>()) + "speedUpButton", () => ItemTimer() == Game.Instance.ResearchTimer);
+        Do("click " + SpeedUps + "grid/itemPrefab(Clone)/useButton", () => GameFixture.Bar<ResearchTimer>() == null, 2f);
         Assert.True(m_Game.Logged("city.cityHandler.useItem [" + Me.Id + "] -> 200"));
     }
 
@@ -305,9 +300,9 @@ public class CityTests : IDisposable
         try
         {
             OpenResearch(NextResearch());
-            Do("click " + Build, () => Bar<ResearchTimer>() != null && Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_orange");
-            Assert.True(Bar<ResearchTimer>().requestHelpButton.gameObject.activeSelf);
-            Do("click " + BarPath(Bar<ResearchTimer>()) + "requestHelpButton", () => Bar<ResearchTimer>() == null || !Bar<ResearchTimer>().requestHelpButton.gameObject.activeSelf, 2f);
+            Do("click " + Build, () => GameFixture.Bar<ResearchTimer>() != null && GameFixture.Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_orange");
+            Assert.True(GameFixture.Bar<ResearchTimer>().requestHelpButton.gameObject.activeSelf);
+            Do("click " + BarPath(GameFixture.Bar<ResearchTimer>()) + "requestHelpButton", () => GameFixture.Bar<ResearchTimer>() == null || !GameFixture.Bar<ResearchTimer>().requestHelpButton.gameObject.activeSelf, 2f);
             Assert.Equal(5, Game.Instance.ResearchTimer.HelpsRequested);
         }
         finally

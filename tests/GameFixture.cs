@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +22,12 @@ public sealed class GameFixture : IDisposable
         Host = new GameHost();
         Host.Start(prefs);
         Host.RunUntil(() => GameManager.isGameInit && !GameManager.isInitialising, 30f);
+    }
+
+    // The queue's bar of that timer kind, or null (a bar is renamed when it offers a video ad or help).
+    public static UIQueueTimer Bar<T>()
+    {
+        return GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().FirstOrDefault(b => b.QueueTimer is T);
     }
 
     // The text of the label on the object at the path (or on its first labelled child); null when absent.

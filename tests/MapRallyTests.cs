@@ -108,7 +108,7 @@ public class MapRallyTests : System.IDisposable
         Exec("call " + Details + " OpenRally");
         Assert.Equal("OneRallyPerPlayerTitle", GameFixture.Text("UINotification/titleLabel"));
 
-        UIQueueTimer bar = GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().First(b => b.QueueTimer is StartRallyTimer);
+        UIQueueTimer bar = GameFixture.Bar<StartRallyTimer>();
         Exec("click GameManager/uiComponents/queueDisplay/" + bar.name + "/detailsButton");
         Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiWindows/rally"), 2f));
         Assert.Equal("<SHK>Brand", GameFixture.Text("GameManager/uiWindows/rally/target"));

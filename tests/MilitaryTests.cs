@@ -33,12 +33,6 @@ public class MilitaryTests
         }
     }
 
-    // The queue's bar of that timer (a bar that offers a video is renamed).
-    static bool Queued<T>()
-    {
-        return GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().Any(b => b.QueueTimer is T);
-    }
-
     int LogCount(string text)
     {
         lock (m_Game.ServerLog)
@@ -103,7 +97,7 @@ public class MilitaryTests
         GameEventComponent kvk = ((KvKGameEvent)Game.Instance.GameEvents.First(g => g is KvKGameEvent)).SoloDetails;
         long userPoints = points.Points, kvkPoints = kvk.Points;
         Click(Barracks + "trainTroopsMenu/trainButton");
-        Assert.True(m_Game.Host.RunUntil(() => Queued<TrainTroopsTimer>(), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Bar<TrainTroopsTimer>() != null, 2f));
         Assert.Equal(food - 240, ServerCount("resources", "4", "amount"));
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.TrainTimer == null, 6f));
         Assert.Equal(before + 3, ServerCount("troops", "1", "3"));
@@ -178,7 +172,7 @@ public class MilitaryTests
         Assert.Equal("3", GameFixture.Text(Hospital + "grid/1_3/troopSelectedAmount"));
         Assert.Equal("1", GameFixture.Text(Hospital + "grid/1_3/troopRemainingAmount"));
         Click(Hospital + "healButton");
-        Assert.True(m_Game.Host.RunUntil(() => Queued<HealTroopsTimer>(), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Bar<HealTroopsTimer>() != null, 2f));
         Assert.Equal(1, ServerCount("troopsInjured", "1", "3"));
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.HealTimer == null, 6f));
         Assert.Equal(before + 3, ServerCount("troops", "1", "3"));

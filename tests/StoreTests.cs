@@ -205,7 +205,7 @@ public class StoreTests : System.IDisposable
         int type = Enumerable.Range(1, 4).First(t => (int)Me.State["researches"][t.ToString()] == 0);
         GameManager.Instance.StartResearch(type, 1);
         UIQueueTimer bar = null;
-        Assert.True(m_Game.Host.RunUntil(() => (bar = GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().FirstOrDefault(b => b.QueueTimer is ResearchTimer)) != null, 2f));
+        Assert.True(m_Game.Host.RunUntil(() => (bar = GameFixture.Bar<ResearchTimer>()) != null, 2f));
         Assert.True(m_Game.Host.RunUntil(() => bar.freeVideoAdButton.gameObject.activeSelf && bar.videoAd.gameObject.activeSelf, 2f));
         bar.freeVideoAdButton.SendMessage("OnClick");
         Assert.True(m_Game.Host.RunUntil(() => Active(W + "speedUpItems/videoAdButton"), 2f));
@@ -216,7 +216,7 @@ public class StoreTests : System.IDisposable
         // Inside the interval the next research's bar and speed-up window offer no video.
         int second = Enumerable.Range(1, 4).First(t => (int)Me.State["researches"][t.ToString()] == 0);
         GameManager.Instance.StartResearch(second, 1);
-        Assert.True(m_Game.Host.RunUntil(() => (bar = GameManager.Instance.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().FirstOrDefault(b => b.QueueTimer is ResearchTimer)) != null && bar.speedUpButton.gameObject.activeSelf, 2f));
+        Assert.True(m_Game.Host.RunUntil(() => (bar = GameFixture.Bar<ResearchTimer>()) != null && bar.speedUpButton.gameObject.activeSelf, 2f));
         bar.speedUpButton.SendMessage("OnClick");
         Assert.True(m_Game.Host.RunUntil(() => Active(W + "speedUpItems/timerName"), 2f));
         m_Game.Host.Run(0.1f);

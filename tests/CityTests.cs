@@ -282,6 +282,7 @@ public class CityTests : IDisposable
         Do("click " + Instant, () => Game.Instance.Researches[(int)type].CurrentLevel == level + 1);
         Assert.Equal(N(m_Gold["amount"]) - 1, N(Me.Data["gold"]["amount"]));
         m_Game.Host.Run(0.5f);
+        Game.Instance.LastViewedVideoAd = DateTime.UtcNow; // a video just watched: the bar offers the speed-up items, not a video
         type = NextResearch();
         OpenResearch(type);
         Do("click " + Build, () => GameFixture.Bar<ResearchTimer>() != null && GameFixture.Bar<ResearchTimer>().foregroundBar.spriteName == "progress_bar_blue");

@@ -202,7 +202,7 @@ public class UIChat : MonoBehaviour
 		chatGo.name = string.Empty + chatMessage.Id;
 		chat.SetChatMessage(chatMessage);
 		
-		if (!isHistoryStream && messagesGoNumber > 30)
+		if (!isHistoryStream && container.transform.childCount > 30)
 		{
 			NGUITools.Destroy(container.transform.GetChild(0).gameObject);
 		}

@@ -37,7 +37,9 @@ public class FullScreenPreloader : MonoBehaviour {
 						GameManager.Instance.UnBlockUI();
 					}));
 				}else{
-					GameManager.Instance.uiModals.noInternetConnectionModal.SetActive(true);
+					GameManager.Instance.ScheduleTask(new Task(() => {
+						GameManager.Instance.uiModals.noInternetConnectionModal.SetActive(true);
+					}));
 				}
 			}
 		}

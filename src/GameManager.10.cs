@@ -588,15 +588,13 @@ public partial class GameManager : MonoBehaviour {
                 // UpdateInjuredTroops refresh happen inside the task.
                 Game.Instance.UserInjuredTroops = troopsInjured;
 
-                if (UpdateResources != null) {
-                    ScheduleTask(new Task(() => {
-                        SetHospitalIndicatorForInjuredTroops();
+                ScheduleTask(new Task(() => {
+                    SetHospitalIndicatorForInjuredTroops();
 
-                        if (UpdateInjuredTroops != null) {
-                            UpdateInjuredTroops();
-                        }
-                    }));
-                }
+                    if (UpdateInjuredTroops != null) {
+                        UpdateInjuredTroops();
+                    }
+                }));
             }
         });
 
@@ -604,12 +602,10 @@ public partial class GameManager : MonoBehaviour {
             object body = data;
             JSONNode json = (JSONNode)body;
 
-            if (UpdateResources != null) {
-                ScheduleTask(new Task(() => {
-                    // Capacities are rebuilt inside the task rather than when the push arrives.
-                    Game.Instance.BuildingCapacities = new BuildingCapacities(json);
-                }));
-            }
+            ScheduleTask(new Task(() => {
+                // Capacities are rebuilt inside the task rather than when the push arrives.
+                Game.Instance.BuildingCapacities = new BuildingCapacities(json);
+            }));
         });
 
         m_RequestManager.On("onRefreshUnreadMessages", (data) => {

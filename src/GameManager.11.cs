@@ -33,6 +33,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		BlockUI();
 		yield return StartCoroutine(m_RequestManager.GetInbox(response));
+		UnBlockUI();
 		
 		// Any code other than 500 is parsed, and each key is optional: a missing "conversations"
 		// or "systemMessages" entry simply raises no event for that part.
@@ -395,9 +396,14 @@ public partial class GameManager : MonoBehaviour
 	{
 		BlockUI();
 		Response response = new Response();
-		// The code in the response is not checked; every step after this runs once the request
-		// finishes.
+		// Only a 200 response goes on to the steps below; any other code just unblocks the UI
+		// and leaves the quest as it was.
 		yield return StartCoroutine(m_RequestManager.CollectCityQuest(quest.GetID(), response));
+		if (response.Code != 200)
+		{
+			UnBlockUI();
+			yield break;
+		}
 
 		// Remove quest from city quests list
 		Instance.cityQuests.Remove(quest);

@@ -52,7 +52,9 @@ public partial class GameManager : MonoBehaviour
 		if(quest.GetRewardValue(AllianceQuest.Reward.Wood) != 0){ dict.Add("wood_s", Utils.FormatNumber(quest.GetRewardValue(AllianceQuest.Reward.Wood))); }
 		if(quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints) != 0){ dict.Add("alliance_points", Utils.FormatNumber(quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints))); }
 
-		UINotification.Instance.ShowWithRewards(I2.Loc.ScriptLocalization.Rewards, dict, "quests_icon");		
+		if (response.Code == 200) {
+			UINotification.Instance.ShowWithRewards(I2.Loc.ScriptLocalization.Rewards, dict, "quests_icon");
+		}
 
 		// The refresh runs after the popup is queued, and UnBlockUI comes last so the player
 		// cannot interact until the lists are rebuilt.
@@ -86,6 +88,7 @@ public partial class GameManager : MonoBehaviour
 				callback(true, quest);
 			} else {
 				callback(false, quest);
+				continue;
 			}
 
 			// Each line reads the running total for its key via GetOrInsertNew, adds this quest's
@@ -300,7 +303,7 @@ public partial class GameManager : MonoBehaviour
 
 	/// <summary>
 	/// Polls every 0.25 s and replays the event through RefreshRallyMember once the rally appears
-	/// in either dictionary or once noOfChecks exceeds 10. noOfChecks is a field shared by every
+	/// in either dictionary, and stops without replaying once noOfChecks exceeds 10. noOfChecks is a field shared by every
 	/// pending wait and is reset when one finishes. Starting from zero with no rally, the check
 	/// passes on the twelfth pass, after eleven waits, about 2.75 s.
 	/// </summary>
@@ -309,8 +312,10 @@ public partial class GameManager : MonoBehaviour
 		while (!finished) {
 			uint rallyId = ConvertJson.ToUInt32 (data.GetValue ("rallyId"));
 			if (noOfChecks > 10 || Game.Instance.Rallies.ContainsKey (rallyId) || Game.Instance.DefensiveRallies.ContainsKey (rallyId)) {
-				RefreshRallyMember(data);
 				noOfChecks = 0;
+				if (Game.Instance.Rallies.ContainsKey (rallyId) || Game.Instance.DefensiveRallies.ContainsKey (rallyId)) {
+					RefreshRallyMember(data);
+				}
 				finished = true;
 			}
 			noOfChecks++;
@@ -347,6 +352,7 @@ public partial class GameManager : MonoBehaviour
 				UpdateReports(destArray);
 			}
 		}
+		UnBlockUI ();
 	}
 
 	#endregion        

@@ -133,6 +133,11 @@ public partial class GameManager : MonoBehaviour
         {
             UnityEngine.Debug.LogError("LOGIN FAILED");
             UnityEngine.Debug.LogError(response.Code + " | " + (string)response.Message);
+
+            isInitialising = false;
+            this.UnBlockUI();
+            InitGameFinished(false);
+            yield break;
         }
 
         if (allOk)

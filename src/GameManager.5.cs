@@ -751,7 +751,8 @@ public partial class GameManager : MonoBehaviour
             // Cast directly to JSONArray, so this handler expects the payload to be an array.
             JSONArray responseJson = (JSONArray) data;
             dailyQuests.Clear();
-            dateForDailyQuestsRefresh.AddHours(6);
+            if (dateForDailyQuestsRefresh <= DateTime.UtcNow)
+                dateForDailyQuestsRefresh = dateForDailyQuestsRefresh.AddHours(6);
             
             responseJson.ForEach(delegate(JSONNode dataObject) 
             {
@@ -772,7 +773,8 @@ public partial class GameManager : MonoBehaviour
         {
             JSONArray responseJson = (JSONArray) data;
             allianceQuests.Clear();
-            dateForAllianceQuestsRefresh.AddHours(6);
+            if (dateForAllianceQuestsRefresh <= DateTime.UtcNow)
+                dateForAllianceQuestsRefresh = dateForAllianceQuestsRefresh.AddHours(6);
             
             responseJson.ForEach(delegate(JSONNode dataObject) 
             {
@@ -792,7 +794,8 @@ public partial class GameManager : MonoBehaviour
         {
             JSONArray responseJson = (JSONArray) data;
             vipQuests.Clear();
-            dateForVipQuestsRefresh.AddHours(6);
+            if (dateForVipQuestsRefresh <= DateTime.UtcNow)
+                dateForVipQuestsRefresh = dateForVipQuestsRefresh.AddHours(6);
             
             responseJson.ForEach(delegate(JSONNode dataObject) 
             {

@@ -471,6 +471,7 @@ public partial class GameManager : MonoBehaviour
 
 		if (response.Code == 500)
 		{
+			UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted, ScriptLocalization.PleaseTryAgainLater, "error_icon");
 		}
 		else
 		{

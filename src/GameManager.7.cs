@@ -70,7 +70,8 @@ public partial class GameManager : MonoBehaviour {
         yield return StartCoroutine(m_RequestManager.CollectSecretGift(response));
         string textNotification = string.Empty;
         textNotification += uiScripts.uiSecretGift.RewardItem.GetTitle();
-        UINotification.Instance.Show(ScriptLocalization.CollectSecretGiftConfirmation, textNotification, "chest_open");
+        if (response.Code == 200)
+            UINotification.Instance.Show(ScriptLocalization.CollectSecretGiftConfirmation, textNotification, "chest_open");
 
         JSONNode secretGift = null;
         object obj = null;
@@ -577,7 +578,7 @@ public partial class GameManager : MonoBehaviour {
 					skillPointsSpent++;
 				}
 			}
-			m_GameInstance.HeroHandler.Hero.SetAvailableSkillPoints( m_GameInstance.HeroHandler.Hero.AvailableSkillPoints - skillPointsSpent );
+			m_GameInstance.HeroHandler.Hero.SetAvailableSkillPoints( m_GameInstance.HeroHandler.Hero.AvailableSkillPoints + skillPointsSpent );
 		}
 	}
 	
@@ -637,7 +638,9 @@ public partial class GameManager : MonoBehaviour {
 		}
 		yield return null;		
 		UnBlockUI();	
-		UINotification.Instance.Show(ScriptLocalization.ConfirmationGetItemTitle, ScriptLocalization.BookmarkSavedSuccess, "advisor_circle");
+		if( response.Code == 200 ) {
+			UINotification.Instance.Show(ScriptLocalization.ConfirmationGetItemTitle, ScriptLocalization.BookmarkSavedSuccess, "advisor_circle");
+		}
 	}
 
 	public void DeleteBookmark( int slot ) {

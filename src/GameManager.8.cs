@@ -98,7 +98,7 @@ public partial class GameManager : MonoBehaviour
         BlockUI();
         yield return StartCoroutine(m_RequestManager.SendVideoAdWatchedSuccesseful(response, speedupType));
 
-        if (response.Code == 500)
+        if (response.Code != Response.STATUS_OK)
         {
         }
         else
@@ -135,6 +135,7 @@ public partial class GameManager : MonoBehaviour
                 UpdateFrequentlyAskedQuestions.Invoke(faqItemsJSONArray);
             }
         }
+        UnBlockUI();
     }
 
     #region Mobile app tracker
@@ -362,12 +363,6 @@ public partial class GameManager : MonoBehaviour
     public void LeaveAlliance()
     {
         StartCoroutine(ILeaveAlliance());
-
-        if (Game.Instance.IsAllianceChatJoined)
-        {
-            StartCoroutine(ILeaveChannel("alliance_" + m_GameInstance.User.AllianceId));
-            Game.Instance.IsAllianceChatJoined = false;
-        }
     }
 
     IEnumerator ILeaveAlliance()
@@ -375,9 +370,16 @@ public partial class GameManager : MonoBehaviour
         BlockUI();
 
         var response = new Response();
+        var allianceId = m_GameInstance.User.AllianceId;
         yield return StartCoroutine(m_RequestManager.LeaveAlliance(response));
         if (response.Code == Response.STATUS_OK)
         {
+            if (Game.Instance.IsAllianceChatJoined)
+            {
+                StartCoroutine(ILeaveChannel("alliance_" + allianceId));
+                Game.Instance.IsAllianceChatJoined = false;
+            }
+
             Game.Instance.PlayerAllianceGifts = new List<AllianceGift>();
             uiScripts.uiAllianceGiftsNotify.OnUpdateEvent();
 

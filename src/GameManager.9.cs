@@ -492,6 +492,10 @@ public partial class GameManager : MonoBehaviour
 		{
 			PlayGamesPlatform.Instance.Quests.Fetch(DataSource.ReadCacheOrNetwork, questId, (ResponseStatus responseStatus, IQuest quest) =>
 			{
+                    if ((responseStatus != ResponseStatus.Success && responseStatus != ResponseStatus.SuccessWithStale) || quest == null)
+                    {
+                        return;
+                    }
                     int val = totalCount - (int)quest.Milestone.CurrentCount;
                     if (val > 0)
                     {
@@ -576,7 +580,7 @@ public partial class GameManager : MonoBehaviour
 			
 		} else {
 			foreach (IAchievement ach in achievements) {
-				if (!ach.completed) {
+				if (ach.completed) {
 					mUnlockedAchievements.Add(ach.id, ach.completed);
 				}
 			}

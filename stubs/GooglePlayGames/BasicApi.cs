@@ -16,6 +16,7 @@ namespace GooglePlayGames.BasicApi
     public enum ResponseStatus
     {
         Success,
+        SuccessWithStale,
         NotAuthorized
     }
 

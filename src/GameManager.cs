@@ -280,6 +280,7 @@ public partial class GameManager : MonoBehaviour
     {
         if (LocalizationManager.IsRight2Left)
         {
+            Camera.main.ResetProjectionMatrix();
             Matrix4x4 projection = Camera.main.projectionMatrix;
             projection *= Matrix4x4.Scale(new Vector3(-1f, 1f, 1f));
             Camera.main.projectionMatrix = projection;
@@ -556,9 +557,14 @@ public partial class GameManager : MonoBehaviour
         
     }
 
+    private Coroutine m_InitGameCoroutine;
+
     public void InitGame(LoginParams loginParams = null, bool showBlockUI = true)
     {
-        StopCoroutine("IInitGame");
-        StartCoroutine(IInitGame(loginParams, showBlockUI));
+        if (m_InitGameCoroutine != null)
+        {
+            StopCoroutine(m_InitGameCoroutine);
+        }
+        m_InitGameCoroutine = StartCoroutine(IInitGame(loginParams, showBlockUI));
     }
 }

@@ -125,6 +125,11 @@ namespace UnityEngine
             EngineCore.StopCoroutines(this, c => c.m_Root == routine);
         }
 
+        public void StopCoroutine(Coroutine routine)
+        {
+            EngineCore.StopCoroutines(this, c => c == routine);
+        }
+
         public void StopCoroutine(string methodName)
         {
             EngineCore.StopCoroutines(this, c => c.m_MethodName == methodName);

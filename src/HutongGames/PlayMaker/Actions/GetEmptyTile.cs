@@ -18,6 +18,7 @@ namespace HutongGames.PlayMaker.Actions
 		
 		public override void OnEnter()
 		{
+			tileButton = gameObj.GameObject.Value.GetComponent<UIButton>();
 			EventDelegate.Add(tileButton.onClick, ButtonPressed);
 			Finish();
 		}

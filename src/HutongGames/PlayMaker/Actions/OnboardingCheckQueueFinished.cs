@@ -20,6 +20,7 @@ namespace HutongGames.PlayMaker.Actions
 		public FsmString sendTimerState;
 		private UIQueueTimer timer;
 		private bool timerFound;
+		private System.Delegate childAddHandler;
 		
 		public override void OnEnter()
 		{
@@ -32,7 +33,15 @@ namespace HutongGames.PlayMaker.Actions
 				timer = t;
 				TimerSetup();
 			};
+			childAddHandler = UIQueue.OnChildAdd;
 			
+		}
+
+		public override void OnExit()
+		{
+			if((System.Delegate)UIQueue.OnChildAdd == childAddHandler)
+				UIQueue.OnChildAdd = null;
+			childAddHandler = null;
 		}
 
 		public override void OnUpdate()

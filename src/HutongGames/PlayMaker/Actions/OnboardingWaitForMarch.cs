@@ -22,6 +22,7 @@ namespace HutongGames.PlayMaker.Actions
 		IEnumerator IWaitForMarch(){
 
 			timeout = 0;
+			march = null;
 			// About 20 polls of 0.1 s each.
 			while(march == null && timeout < 2){
 				yield return new WaitForSeconds(0.1f);

@@ -27,6 +27,8 @@ public class InstantBuildCosts{
 				i++;
 			}
 		}
+		Array.Resize(ref seconds, i);
+		Array.Resize(ref costs, i);
 	}
 
 	public int getGoldNeeded(int realTime){

@@ -40,6 +40,7 @@ public class KingdomTileDetailsWindow : MonoBehaviour
     private UIPanel modalWindowPanel;
     private AllianceMember currentAllianceMember;
     private CastleCacheResource castleCachedResource;
+    private Coroutine showMultipleTitlesCoroutine;
 
     void Awake()
     {
@@ -141,7 +142,7 @@ public class KingdomTileDetailsWindow : MonoBehaviour
             }
             else
             {
-                StartCoroutine(ShowMultipleTitles(titles));
+                showMultipleTitlesCoroutine = StartCoroutine(ShowMultipleTitles(titles));
             }
         }
     }
@@ -343,7 +344,11 @@ public class KingdomTileDetailsWindow : MonoBehaviour
         {
             MetricsManagerHandler.Log_ActionKingdomView(new string[] {"Castle Tile", "Close Castle Popup"});
         }   
-        StopCoroutine("ShowMultipleTitles");
+        if (showMultipleTitlesCoroutine != null)
+        {
+            StopCoroutine(showMultipleTitlesCoroutine);
+            showMultipleTitlesCoroutine = null;
+        }
 	}
 
 

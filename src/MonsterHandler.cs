@@ -35,7 +35,8 @@ public class MonsterHandler
 		MonsterCacheResource.MonsterType type = MonsterCacheResource.MonsterType.None;
 		try 
 		{
-			type = (MonsterCacheResource.MonsterType)typeInt;
+			if(System.Enum.IsDefined(typeof(MonsterCacheResource.MonsterType), typeInt))
+				type = (MonsterCacheResource.MonsterType)typeInt;
 		} 
 		catch 
 		{

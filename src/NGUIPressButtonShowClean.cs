@@ -30,7 +30,7 @@ public class NGUIPressButtonShowClean : FsmStateAction
 			UIWindow.ShowClean();
 		}
 		Fsm.Event(buttonPressed);
-		if(deactivateStateOnPress != null)
+		if(deactivateStateOnPress != null && deactivateStateOnPress.Value != null)
 			deactivateStateOnPress.Value.SetActive(false);
 		EventDelegate.Remove(but.onClick, ButtonPressed);
 	}

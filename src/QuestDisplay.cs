@@ -30,7 +30,7 @@ public class QuestDisplay : MonoBehaviour
 	{
 		if (this.quest != null)
 		{
-			this.shortDescription.text = string.Empty;
+			if (this.shortDescription != null) this.shortDescription.text = string.Empty;
 			if (this.title != null)
 			{
 				string text = this.quest.GetShortDescription();

@@ -56,8 +56,12 @@ public class RequestManager
         );
                 
         // Wait till it's been delivered
-        while (finished == false)
+        float timePassed = 0;
+        while (finished == false && timePassed < RequestTimeout)
+        {
+            timePassed += Time.deltaTime;
             yield return null;
+        }
     }
     
     public IEnumerator DeleteBookmark(int slot, Response response) {
@@ -593,6 +597,7 @@ public class RequestManager
                         fbFinished = false;
                         FB.LogInWithReadPermissions(new List<string>{ "public_profile", "email", "user_friends" },
                             fbLoginResult => {
+                            if (AccessToken.CurrentAccessToken == null) { fbFinished = true; fbIsSigningUp = false; return; }
                             
                             loginMessage.Add("loginId", AccessToken.CurrentAccessToken.UserId);
                             loginMessage.Add("accessToken", AccessToken.CurrentAccessToken.TokenString);
@@ -619,6 +624,7 @@ public class RequestManager
                     FB.Init(() => {
                         FB.LogInWithReadPermissions(new List<string>{ "public_profile", "email", "user_friends" },
                         fbLoginResult => {
+                            if (AccessToken.CurrentAccessToken == null) { fbFinished = true; fbIsSigningUp = false; return; }
                             loginMessage.Add("loginId", AccessToken.CurrentAccessToken.UserId);
                             loginMessage.Add("accessToken", AccessToken.CurrentAccessToken.TokenString);
                             loginMessage.Add("windowLocationHref", FBcanvas.windowLocationHref);

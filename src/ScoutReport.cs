@@ -33,7 +33,7 @@ public class ScoutReport : Report
 
 		if (details.TryGetValue("antiscout", out value))
 		{
-			IsAntiscout = ConvertJson.ToBoolean((JSONNode)value);
+			IsAntiscout = ConvertJson.ToBoolean(value);
 		}
 
 		if (details.TryGetValue("targetType", out value)) 

@@ -61,6 +61,10 @@ public class UIAllianceStoreItem : MonoBehaviour
                 NGUITools.SetActive(timeHolder, true);
                 timeLabel.text = "" + boostItem.BonusValue;
             }
+            else
+            {
+                NGUITools.SetActive(timeHolder, false);
+            }
         }
         else
         {
@@ -90,7 +94,8 @@ public class UIAllianceStoreItem : MonoBehaviour
             {
                 ownedSlots = bookmarkSlots.Amount;
             }
-            maxAmountCanBuy = (Game.Instance.MaxBookmarksCapacity - Game.Instance.BookmarksCapacity)/5 - (uint) ownedSlots;
+            uint capacitySlots = (Game.Instance.MaxBookmarksCapacity - Game.Instance.BookmarksCapacity)/5;
+            maxAmountCanBuy = capacitySlots > (uint) ownedSlots ? capacitySlots - (uint) ownedSlots : 0;
         }
         else
         {

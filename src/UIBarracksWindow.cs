@@ -190,5 +190,6 @@ public class UIBarracksWindow : MonoBehaviour {
 				NGUITools.Destroy (grid.transform.GetChild (0).gameObject);
 			}
 		}
+		troopMenuEntries.Clear ();
 	}
 }

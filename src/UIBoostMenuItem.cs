@@ -80,7 +80,10 @@ public class UIBoostMenuItem : MonoBehaviour
 			activesContainer.SetActive(false);
 		}
 
-		InvokeRepeating("UpdateProgressTimer", 0.001f, m_Speed);
+		if (activeBoost != null)
+		{
+			InvokeRepeating("UpdateProgressTimer", 0.001f, m_Speed);
+		}
 	}
 
 	public void UpdateProgressTimer()

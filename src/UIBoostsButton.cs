@@ -103,7 +103,7 @@ public class UIBoostsButton : MonoBehaviour
     public void FromAnimationAboutToSwitch()
     {
         currentSprite.spriteName = nextSprite.spriteName;
-        shownBoost = newShownBoost;
+        shownBoost = newShownBoost < visibleBoosts.Count ? newShownBoost : 0;
 
         if (visibleBoosts.Count > shownBoost)
         {

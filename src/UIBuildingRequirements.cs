@@ -27,6 +27,8 @@ public class UIBuildingRequirements : MonoBehaviour {
     Item firstItem;    //Report it so we can show item resume window
     Item secondItem;    //Report it so we can show item resume window 2
     uint itemAmountRequired;
+    uint firstItemAmountRequired;
+    uint secondItemAmountRequired;
 
     public void ShowResourcesWindowForNotEnoughResources(int resourceType, int neededQuantity)
     {
@@ -143,12 +145,12 @@ public class UIBuildingRequirements : MonoBehaviour {
 
     public void OpenGetFirstItemsWindow()
     {
-        GameManager.Instance.uiScripts.uiShowItems.ShowSpecialItems(itemAmountRequired, firstItem);//shows info for items to complete Requirements for Building or Research
+        GameManager.Instance.uiScripts.uiShowItems.ShowSpecialItems(firstItemAmountRequired, firstItem);//shows info for items to complete Requirements for Building or Research
     }
 
     public void OpenGetSecondItemsWindow()
     {
-        GameManager.Instance.uiScripts.uiShowItems.ShowSpecialItems(itemAmountRequired, secondItem);//shows info for items to complete Requirements for Building or Research
+        GameManager.Instance.uiScripts.uiShowItems.ShowSpecialItems(secondItemAmountRequired, secondItem);//shows info for items to complete Requirements for Building or Research
     }
 
     public void GetRequirements(int selectedType, int selectedLevel)
@@ -360,7 +362,7 @@ public class UIBuildingRequirements : MonoBehaviour {
                     atlas = TextureHandler.Instance.ruralBuildingsAtlas.Reference;
                 }
 
-                buildingIconLvl = GetBuildingIconLevel(selectedTypeLevel);
+                buildingIconLvl = GetBuildingIconLevel(ConvertJson.ToInt32(requirementsRequired.Current.Value));
 
                 requirementIconName = BuildingsTypes.stringId[ConvertJson.ToInt32(requirementsRequired.Current.Key)].ToLower() + "_" + buildingIconLvl;
                 bool statusIconOK = true;
@@ -410,11 +412,13 @@ public class UIBuildingRequirements : MonoBehaviour {
                 if (firstItem == null) //Do that so we can show especific item that was sent
                 {
                     firstItem = tmp_Reference;
+                    firstItemAmountRequired = itemAmountRequired;
                     helpCallback = OpenGetFirstItemsWindow;
                 }
                 else
                 {
                     secondItem = tmp_Reference;
+                    secondItemAmountRequired = itemAmountRequired;
                     helpCallback = OpenGetSecondItemsWindow;
                 }
 

@@ -72,7 +72,12 @@ public class UIChatPreview : MonoBehaviour {
 	void OnDisable () {
 		GameManager.UpdateChatHistory -= OnChatHistory;
 		viewHolder.onFinished -= SetActiveChatroom;
+		chatroomsScrollView.onDragFinished -= ShowPreloader;
 		uiRect.alpha = 0.0f;
+	}
+
+	void OnDestroy () {
+		GameManager.UpdateChatMessage -= OnChatMessage;
 	}
 
 	private void JoinChatroom (string channelName) {
@@ -120,7 +125,8 @@ public class UIChatPreview : MonoBehaviour {
 			NGUITools.SetActive (languageLoader, false);
 
 			TweenAlpha.Begin (languageTextDisplay.gameObject, 0.5f, 1.0f, 0.0f);
-			languageTextDisplay.gameObject.GetComponent<UIWidget> ().alpha = 0.0f;
+			kingdomTextDisplay.gameObject.GetComponent<UIWidget> ().alpha = 0.0f;
+			allianceTextDisplay.gameObject.GetComponent<UIWidget> ().alpha = 0.0f;
 		}
 	}
 

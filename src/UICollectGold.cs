@@ -65,7 +65,7 @@ public class UICollectGold : MonoBehaviour {
 				sectionDescription.text = ScriptLocalization.NoGoldMine;
 			}
 			else{
-				if (Game.Instance.FBGoldCollectedCount + collectedCount >= Game.Instance.GoldCollectLimit) {
+				if (Game.Instance.FBGoldCollectedCount >= Game.Instance.GoldCollectLimit) {
 					collectAllButton.isEnabled = false;
 					sectionDescription.text = ScriptLocalization.GiftsCollectedLimit;
 				}
@@ -85,6 +85,7 @@ public class UICollectGold : MonoBehaviour {
 			}
 			else {
 				shouldCollectButtonBeEnabled = true;
+				break;
 			}
 		}
 		collectAllButton.isEnabled = shouldCollectButtonBeEnabled;
@@ -170,7 +171,7 @@ public class UICollectGold : MonoBehaviour {
 		var response = new Response ();
 		yield return StartCoroutine (RequestManager.Instance.SendGold (users, Game.Instance.FBUserName, response));
 		
-		if (response.Code == 500) {
+		if (response.Code != 200) {
 			UINotification.Instance.Show("Ooops", ScriptLocalization.GoldMineErrorMessage, "_empty");
 			TweenAlpha.Begin (bigPreloader.cachedGameObject, 0.1f, 0f);
 		}
@@ -268,9 +269,18 @@ public class UICollectGold : MonoBehaviour {
 	}
 
 	private void MarkAsCollected(int no){
-		for (int i = 0; i < no; i++) {
+		for (int i = 0; i < no && i < receivedGoldListings.Count; i++) {
 			receivedGoldListings[i].SetCollected();
-			GameManager.Instance.fbGoldReceived.RemoveAt(0);
+		}
+		var received = GameManager.Instance.fbGoldReceived;
+		for (int i = 0; i < received.Count && no > 0; ) {
+			if (received[i].ExpireTime > DateTime.UtcNow + Game.Instance.TimeOffset) {
+				received.RemoveAt(i);
+				no--;
+			}
+			else {
+				i++;
+			}
 		}
 		if (GameManager.Instance.fbGoldReceived.Count <= 0){
 			NGUITools.SetActive (GameManager.Instance.uiComponents.collectGoldButton, false);

@@ -71,6 +71,7 @@ public class UICollectGoldButton : MonoBehaviour
 			GameManager.Instance.GetFBUserName();
 			OpenCollectWindow();
 		}
+		Debug.Log(error);
 	}
 
 	void OnClick()

@@ -131,7 +131,7 @@ public class UICreateAlliance : MonoBehaviour {
 			GameManager.Instance.ShowGeneralModal(I2.Loc.ScriptLocalization.Alliance , string.Empty,  I2.Loc.ScriptLocalization.AllianceNameTaken, true);
 		} else if (allianceAcronym.text.Length == 0 || allianceName.text.Length == 0) {
 			GameManager.Instance.ShowGeneralModal(I2.Loc.ScriptLocalization.Alliance , string.Empty,  I2.Loc.ScriptLocalization.FieldIsEmpty, true);
-		} else if(allianceAcronym.text.Length >= 3 && allianceName.text.Length <= 20 && Utils.IsAlphaNumberic(allianceAcronym.text) && Utils.IsAlphaNumberic(allianceName.text)) {
+		} else if(allianceAcronym.text.Length == 3 && allianceName.text.Length >= 3 && allianceName.text.Length <= 20 && Utils.IsAlphaNumberic(allianceAcronym.text) && Utils.IsAlphaNumberic(allianceName.text)) {
 			GameManager.Instance.CreateAlliance(allianceName.text.Trim(), allianceAcronym.text.Trim(), GetResponse);
 		} else {
 			GameManager.Instance.ShowGeneralModal(I2.Loc.ScriptLocalization.AllianceCreationFailed, string.Empty, I2.Loc.ScriptLocalization.PleaseFillFieldsAcordingly, true);

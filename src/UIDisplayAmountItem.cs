@@ -14,5 +14,6 @@ public class UIDisplayAmountItem : MonoBehaviour
         this.amount.text = quantity;
         this.icon.spriteName = iconName;
         this.iconBackground.spriteName = iconBackgroundName;
+        this.iconBorder.spriteName = borderName;
     }
 }

@@ -24,6 +24,7 @@ public class UIEventHistory : MonoBehaviour {
 	}
     
     void OnDisable() {
+        holderTable.onCustomSort -= SortByNameReversed;
         NGUITools.SetActive(preloader, true);
         while (holderTable.transform.childCount > 0) {
             NGUITools.Destroy(holderTable.transform.GetChild(0).gameObject);
@@ -64,7 +65,8 @@ public class UIEventHistory : MonoBehaviour {
             holderTable.Reposition();
             NGUITools.SetActive(preloader, false);
         }
-        if (res.Code == 500){
+        else {
+            NGUITools.SetActive(preloader, false);
             UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted,ScriptLocalization.PleaseTryAgainLater,"error_icon");
             Debug.LogError(res.Message);
             yield break;
@@ -84,7 +86,8 @@ public class UIEventHistory : MonoBehaviour {
             holderTable.Reposition();
             NGUITools.SetActive(preloader, false);
         }
-        if (res.Code == 500){
+        else {
+            NGUITools.SetActive(preloader, false);
             UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted,ScriptLocalization.PleaseTryAgainLater,"error_icon");
             Debug.LogError(res.Message);
             yield break;
@@ -102,7 +105,8 @@ public class UIEventHistory : MonoBehaviour {
             holderTable.Reposition();
             NGUITools.SetActive(preloader, false);
         }
-        if (res.Code == 500){
+        else {
+            NGUITools.SetActive(preloader, false);
             UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted,ScriptLocalization.PleaseTryAgainLater,"error_icon");
             Debug.LogError(res.Message);
             yield break;

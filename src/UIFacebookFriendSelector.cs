@@ -17,9 +17,10 @@ public class UIFacebookFriendSelector : MonoBehaviour{
     private delegate void LoadPictureCallback(Texture texture);
     
     private IEnumerator LoadPictureEnumerator(string url, LoadPictureCallback callback) {
-        WWW www = new WWW(url);
-        yield return www;
-        callback(www.texture);
+        using (WWW www = new WWW(url)) {
+            yield return www;
+            callback(www.texture);
+        }
     }
     
     private void LoadPictureURL(string url, LoadPictureCallback callback) {

@@ -159,10 +159,14 @@ public class UIFacebookInviteFriends : MonoBehaviour {
             if(currentRetries < maxFailRetry) {
                 FB.API(queryPlayingFriends, HttpMethod.GET, APICallback);
                 currentRetries++;
+            } else {
+                currentRetries = 0;
+                NGUITools.SetActive(preloader, false);
             }
             
             return;
         }
+        currentRetries = 0;
         JSONArray fbData = ((JSONArray)(JSON.Parse(result.RawResult)).GetValue("data"));
         List<FBUser> users = new List<FBUser>();
         
@@ -181,6 +185,7 @@ public class UIFacebookInviteFriends : MonoBehaviour {
         int batchLimit = loadedFriends > friendsData.Count ? friendsData.Count : loadedFriends;
 
         while (!finished) {
+            batchLimit = loadedFriends > friendsData.Count ? friendsData.Count : loadedFriends;
             for (int i = 0; i < batchLimit; i++) {
                 AddFriend(friendsData[i]);
             }
@@ -244,7 +249,7 @@ public class UIFacebookInviteFriends : MonoBehaviour {
 
     public void SendInvites() {
         int dialogCount = (int)Mathf.Ceil(selectedFriends.Count / (float)batchSize);
-        CallInvites(selectedFriends, dialogCount);
+        CallInvites(new List<string>(selectedFriends), dialogCount);
     }
 
    

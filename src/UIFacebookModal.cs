@@ -47,12 +47,15 @@ public class UIFacebookModal : MonoBehaviour {
 
 	bool isMobileAccount;
 
+	bool failureNotified;
+
 	JSONNode selectedAccounts;
 
 	public void OnEnable() {
 		isConnectedToFacebook = false;
 		selectedAccounts = null;
 		isMobileAccount = false;
+		failureNotified = false;
 		NGUITools.SetActiveChildren(container, false);
 		NGUITools.SetActive(views.introView, true);
 	}
@@ -64,9 +67,11 @@ public class UIFacebookModal : MonoBehaviour {
 			if (Facebook.Unity.FB.IsInitialized && Facebook.Unity.FB.IsLoggedIn) {
 				Facebook.Unity.FB.LogOut();
 			}
-			UINotification.Instance.Show(ScriptLocalization.FailedConnectedFacebook,
-			                             ScriptLocalization.FacebookFailToConnectfulInfo1,
-			                             "error_icon");
+			if (!failureNotified) {
+				UINotification.Instance.Show(ScriptLocalization.FailedConnectedFacebook,
+				                             ScriptLocalization.FacebookFailToConnectfulInfo1,
+				                             "error_icon");
+			}
 		}
 	}
 
@@ -89,6 +94,8 @@ public class UIFacebookModal : MonoBehaviour {
 		if (Facebook.Unity.FB.IsInitialized) {
 			if (!Facebook.Unity.FB.IsLoggedIn) {
 				Facebook.Unity.FB.LogInWithReadPermissions(new List<string>(){"public_profile",  "email", "user_friends"}, FacebookLoginCallback);
+			} else {
+				FacebookLoginCallback(null);
 			}
 		} else {
 			Facebook.Unity.FB.Init(delegate(){
@@ -120,6 +127,7 @@ public class UIFacebookModal : MonoBehaviour {
         GameManager.Instance.UnBlockUI();
         NGUITools.SetActiveChildren(container, false);
         NGUITools.SetActive(views.failedConnectView, true);
+		failureNotified = true;
 		UINotification.Instance.Show(ScriptLocalization.FailedConnectedFacebook,
 		                             ScriptLocalization.FacebookFailToConnectfulInfo1,
 		                             "error_icon");

@@ -21,6 +21,7 @@ public class UIGeneralModalWithConfirmation : MonoBehaviour
 	public void SetValues(EventDelegate.Callback okAction, EventDelegate.Callback cancelAction, string headerText, string statementText, string okButtonLabel, string cancelButtonLabel, bool showFromSelf = false)
 	{
 		SetValues(okAction, cancelAction, headerText, statementText, showFromSelf);
+		CustomizeButtons(okButtonLabel, cancelButtonLabel);
 	}
 
 	/// <summary>

@@ -49,8 +49,23 @@ public class UIGoldButton : MonoBehaviour
         GameManager.UpdateStorePacks -= CheckForGoldPromo;
     }
 
+    void OnDestroy()
+    {
+        if (goldButtonSequence != null)
+        {
+            goldButtonSequence.Kill();
+            goldButtonSequence = null;
+        }
+    }
+
     public void StartPromoNotification()
     {
+        if (goldButtonSequence != null)
+        {
+            goldButtonSequence.Kill();
+            transform.localScale = Vector3.one;
+            transform.localRotation = Quaternion.identity;
+        }
         goldButtonSequence = new Sequence(new SequenceParms().Loops(-1, LoopType.Yoyo).AutoKill(false));
         GetComponent<UIWidget>().depth = 65;
         float speed = 0.1f;

@@ -49,6 +49,11 @@ namespace Holoville.HOTween
 			}
 		}
 
+		public void Kill()
+		{
+			HOTween.Unregister(this);
+		}
+
 		internal bool Step(float p_deltaTime)
 		{
 			if (TargetGone)

@@ -105,6 +105,7 @@ public class UIGoldMineWindow : MonoBehaviour
             logMessage = "Login was successful!";
             CheckFBStatus();
         }
+        Debug.Log(logMessage);
     }
 
     private void CheckFBStatus()
@@ -136,10 +137,15 @@ public class UIGoldMineWindow : MonoBehaviour
                 {
                     sentGold.Add(ConvertJson.ToString(node.GetValue("receiverId")), ConvertJson.ToInt32(node.GetValue("timeLeft")));
                 }
-
-                NGUITools.SetActive(this.preloader, false);
-                DisplayListOfFriends();
             }
+
+            NGUITools.SetActive(this.preloader, false);
+            DisplayListOfFriends();
+        }
+        else
+        {
+            NGUITools.SetActive(this.preloader, false);
+            UINotification.Instance.Show("Ooops", ScriptLocalization.GoldMineErrorMessage, "_empty");
         }
     }
 
@@ -164,8 +170,15 @@ public class UIGoldMineWindow : MonoBehaviour
                 FB.API(queryPlayingFriends, HttpMethod.GET, APICallback);
                 currentRetries++;
             }
+            else
+            {
+                currentRetries = 0;
+                NGUITools.SetActive(this.preloader, false);
+                UINotification.Instance.Show("Ooops", ScriptLocalization.GoldMineErrorMessage, "_empty");
+            }
         } else
         {
+            currentRetries = 0;
             JSONArray data = SimpleJson.JSON.Parse(result.RawResult).GetValue("data").AsArray;
             
             foreach (JSONNode friend in data)

@@ -178,6 +178,7 @@ public class UIGooglePlayModal : MonoBehaviour
 				googleplayName = ConvertJson.ToString(value);
 			}
 
+			googleplayKingdom = string.Empty;
 			if (selectedAccounts["googlePlay"].TryGetValue("k", out value))
 			{
 				if (value != null)

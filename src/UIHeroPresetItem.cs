@@ -37,6 +37,7 @@ public class UIHeroPresetItem : MonoBehaviour
 		slotIndex = index;
 
 		slotLabel.text = index.ToString();
+		isPresetSaved = false;
 
 		SetHeroPresetName();
 		NGUITools.SetActive(saveButton.gameObject, !isPresetSaved);
@@ -91,6 +92,10 @@ public class UIHeroPresetItem : MonoBehaviour
 		{
 			equipmentIncomplete = localEquipmentPresets[slotIndex].Count != equipmentCount;
 		}
+		else
+		{
+			equipmentIncomplete = true;
+		}
 
 		skillsIncomplete = !localSkillsPresets.ContainsKey(slotIndex) || localSkillsPresets[slotIndex] != 0;
 
@@ -107,6 +112,8 @@ public class UIHeroPresetItem : MonoBehaviour
 
 	private void SaveHeroPreset()
 	{
+		skillsJSONClass = new JSONClass();
+		equipmentJSONClass = new JSONClass();
 		foreach (KeyValuePair<int, Dictionary<int, int>> key in Game.Instance.HeroPresets.LocalEquipmentPresets)
 	    {
 	        if (slotIndex == key.Key)

@@ -8,9 +8,11 @@ public class UIIncomingMarchesButton : MonoBehaviour
 	{
 		GameManager.UpdateIncomingMarches += UpdateView;
 		UpdateView();
+		if (!gameObject.activeSelf)
+			return;
 
 		int watchtowerTileId = Game.Instance.GetWatchtowerTileId();
-		if (GameManager.cityTiles[watchtowerTileId] != null)
+		if (watchtowerTileId != -1 && GameManager.cityTiles[watchtowerTileId] != null)
 			GameManager.cityTiles[watchtowerTileId].transform.Find("Watchtower FX").gameObject.SetActive(true);
 	}
 	
@@ -19,7 +21,7 @@ public class UIIncomingMarchesButton : MonoBehaviour
 		GameManager.UpdateIncomingMarches -= UpdateView;
 
 		int watchtowerTileId = Game.Instance.GetWatchtowerTileId();
-		if (GameManager.cityTiles[watchtowerTileId] != null)
+		if (watchtowerTileId != -1 && GameManager.cityTiles[watchtowerTileId] != null)
 			GameManager.cityTiles[watchtowerTileId].transform.Find("Watchtower FX").gameObject.SetActive(false);
 	}
 	
@@ -44,7 +46,7 @@ public class UIIncomingMarchesButton : MonoBehaviour
 				if (incomingMarch.MarchType == March.Type.Attack)
 				{
 					redIcon = true;
-					break;
+					continue;
 				}
 				if (incomingMarch.MarchType == March.Type.Scout)
 				{

@@ -31,6 +31,10 @@ public class UIJoinAllianceTab : MonoBehaviour {
 		{
 			ShowNoResults();
 		}
+		else
+		{
+			preloader.SetActive(false);
+		}
 		ArrayList list = new ArrayList(allianceList);
 		GetComponent<InfiniteListPopulator>().InitTableView(list);
 	}

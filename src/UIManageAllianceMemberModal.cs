@@ -19,7 +19,7 @@ public class UIManageAllianceMemberModal : MonoBehaviour
         allianceMember = am;
         this.alliance = alliance;
 
-        userName.text = am.Name;
+        userName.text = am != null ? am.Name : string.Empty;
 
         if (this.alliance != null && am != null)
         {

@@ -100,7 +100,10 @@ public class UIMarchMenuItem : MonoBehaviour
             }
             else
             {
-                currentRally = Game.Instance.DefensiveRallies[currentRally.ID];
+                if (Game.Instance.DefensiveRallies.ContainsKey(currentRally.ID))
+                {
+                    currentRally = Game.Instance.DefensiveRallies[currentRally.ID];
+                }
             }
         }
     }

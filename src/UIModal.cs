@@ -116,7 +116,8 @@ public class UIModal : MonoBehaviour
 
         }
 
-        modalOverlay.cachedGameObject.SetActive(false);
+        if (!modalHistory.Exists(m => m != null && m.activeSelf))
+            modalOverlay.cachedGameObject.SetActive(false);
     }
 
     public void HideAll()

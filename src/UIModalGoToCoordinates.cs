@@ -32,9 +32,12 @@ public class UIModalGoToCoordinates : MonoBehaviour
         
         if (!string.IsNullOrEmpty(x) && !string.IsNullOrEmpty(y) && !string.IsNullOrEmpty(kingdom))
         {
-            int xCoord = System.Convert.ToInt32(x);
-            int yCoord = System.Convert.ToInt32(y);
-            int k = System.Convert.ToInt32(kingdom);
+            int xCoord, yCoord, k;
+            if (!int.TryParse(x, out xCoord) || !int.TryParse(y, out yCoord) || !int.TryParse(kingdom, out k))
+            {
+                errorOutput.text = ScriptLocalization.EnterValidCoordinates;
+                return;
+            }
 
             if (Game.Instance.Kingdoms.GetRealKingdomId(k) == -1)
             {
@@ -55,7 +58,8 @@ public class UIModalGoToCoordinates : MonoBehaviour
 
     public void CheckMaxCoordinate(string value)
     {
-        int valueAsInt = string.IsNullOrEmpty(value) ? 0 : System.Convert.ToInt32(value);
+        int valueAsInt;
+        int.TryParse(value, out valueAsInt);
         int maxValue;
         
         if (UIInput.current.gameObject == xInput.gameObject)

@@ -70,6 +70,10 @@ public class UIOptions : MonoBehaviour
 		soundOptions.soundFxToggle.toggle.value = SoundManager.Instance.IsGameSFXOn;
 		soundOptions.soundFxToggle.CheckState();
 		
+		// Misc
+		miscOptions.snowFXToggle.toggle.value = GameManager.IsSnowFXOn;
+		miscOptions.snowFXToggle.CheckState();
+		
 		// Language
 		languageOptions.currentLanguage.text = ScriptLocalization.Get(LocalizationManager.CurrentLanguage);
 	}

@@ -35,6 +35,8 @@ public class UIPopUp:MonoBehaviour {
 	
 	private ClickDelegate _popupDelegate = null;
 
+	private bool _closing = false;
+
 	void Start () {
 		if (submitButton) {submitButton.onClick = onSubmitClicked;} 	
 		if (cancelButton) {cancelButton.onClick = onCancelClicked;} 	
@@ -67,6 +69,7 @@ public class UIPopUp:MonoBehaviour {
 
 	void onSubmitClicked(GameObject go)
 	{
+		if (_closing) return;
 		// The delegate runs right away, while the popup is still fading and has not yet been
 		// destroyed.
 		animateDestroy();
@@ -75,12 +78,14 @@ public class UIPopUp:MonoBehaviour {
 
 	void onCancelClicked(GameObject go)
 	{
+		if (_closing) return;
 		animateDestroy();
 		callDelegte(UIPopupState.CANCEL);
 	}
 
 	void onCoverClicked(GameObject go)
 	{
+		if (_closing) return;
 		if (enableCoverCancel)
 		{
 			animateDestroy();
@@ -97,6 +102,7 @@ public class UIPopUp:MonoBehaviour {
 	
 	void animateDestroy() {
 		
+		_closing = true;
 		UIWidget[] widgets = GetComponentsInChildren<UIWidget> ();
 		Color transparent = new Color (1, 1, 1, 0);
 		float time = 0.5f;

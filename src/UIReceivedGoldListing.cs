@@ -71,6 +71,7 @@ public class UIReceivedGoldListing : MonoBehaviour
 		yield return www;
 		
 		callback(www.texture);
+		www.Dispose();
 	}
 	
 	void LoadPictureURL(string url, LoadPictureCallback callback)

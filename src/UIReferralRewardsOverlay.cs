@@ -59,7 +59,7 @@ public class UIReferralRewardsOverlay : MonoBehaviour {
 			UIGameEventRewardDisplay uiGameEventRewardDisplay 			 = uiGameEventPrizeDisplay.GetComponent<UIGameEventRewardDisplay> ();
 			UIWidget goldUIWidget 										 = goldRewardPrize.GetComponent<UIWidget> ();
 			UIGameEventLeaderboardsPrizeDisplay goldUIGameEventRewardItem = goldRewardPrize.GetComponent<UIGameEventLeaderboardsPrizeDisplay> ();
-			uiGameEventRewardDisplay.title.text 						 = ScriptLocalization.JoinReward;
+			uiGameEventRewardDisplay.title.text 						 = title;
 
 			goldUIWidget.leftAnchor.target 								 = uiGameEventPrizeDisplay.grid.transform.parent.transform;
 			goldUIWidget.rightAnchor.target 							 = uiGameEventPrizeDisplay.grid.transform.parent.transform;

@@ -34,7 +34,8 @@ public class UIReferralsList : MonoBehaviour
 		else
 		{
 			referralsObject 							 = response.Message.GetValue ("referrals") as JSONArray;
-			DisplayReferrals (referralsObject);
+			if (referralsObject != null)
+				DisplayReferrals (referralsObject);
 		}
 
 		if (referralsObject != null && referralsObject.Count > 0)

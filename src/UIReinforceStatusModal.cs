@@ -16,6 +16,11 @@ public class UIReinforceStatusModal : MonoBehaviour
     void OnEnable()
     {
         sendReinforcementsButton.isEnabled = false;
+        targetEmbasyCapacity = 0;
+        progressBar.value = 0f;
+        progressBarLabel.text = string.Empty;
+        NGUITools.SetActive(noEmbassyState, false);
+        NGUITools.SetActive(embassyState, false);
 
         StartCoroutine(CheckTargetEmbassy());
     }

@@ -67,6 +67,6 @@ public class UIWindowButton : MonoBehaviour
 		try{
 			StartCoroutine(HandleWindowsOnEndOfFrame());			
 		}
-		catch {}
+		catch (System.Exception e) { Debug.LogException(e, this); }
 	}
 }

@@ -51,6 +51,11 @@ namespace UnityEngine
         {
             Console.WriteLine("Exception: " + exception);
         }
+
+        public static void LogException(Exception exception, Object context)
+        {
+            LogException(exception);
+        }
     }
 
     public static class Time

@@ -18,6 +18,7 @@ public static class VideoAdHandler
     public static void ShowSpeedUpVideoAd(QueueTimer timer)
     {
         videoAdType = VideoAdType.SpeedUp;
+        speedUpType = null;
         if (timer != null)
         {
             if (timer is UpgradeBuildingTimer)

@@ -556,7 +556,10 @@ public partial class GameManager : MonoBehaviour
 			dict.Add("wood_s", Utils.FormatNumber(quest.GetRewardValue(DailyQuest.Reward.Wood)));
 		}
 
-		UINotification.Instance.ShowWithRewards(ScriptLocalization.Rewards, dict, "quests_icon");
+		if (response.Code == 200)
+		{
+			UINotification.Instance.ShowWithRewards(ScriptLocalization.Rewards, dict, "quests_icon");
+		}
 
 		// Both recounts run after the callback, so they see any list changes the callback made.
 		UpdateAllCompletedQuests();
@@ -589,6 +592,7 @@ public partial class GameManager : MonoBehaviour
 			else
 			{
 				callback(false, quest);
+				continue;
 			}
 
 
@@ -745,7 +749,10 @@ public partial class GameManager : MonoBehaviour
 		{
 			dict.Add("alliance_points", Utils.FormatNumber(quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints)));
 		}
-		UINotification.Instance.ShowWithRewards(ScriptLocalization.Rewards, dict, "quests_icon");
+		if (response.Code == 200)
+		{
+			UINotification.Instance.ShowWithRewards(ScriptLocalization.Rewards, dict, "quests_icon");
+		}
 		
 		UpdateAllCompletedQuests();
 		UpdateAllAvailableQuests();
@@ -776,6 +783,7 @@ public partial class GameManager : MonoBehaviour
 			else
 			{
 				callback(false, quest);
+				continue;
 			}
 			
 			

@@ -93,6 +93,12 @@ public class QuestTests : IDisposable
             Assert.Equal(food + 300, N(Me.State["resources"]["4"]["amount"]));
             Assert.DoesNotContain(Me.State["quests"]["questsLists"]["completed"].AsArray(), q => (int)N(q["id"]) == 1);
         }
+        // A second collect of the same quest is refused: no rewards are shown.
+        UINotification.Instance.Hide();
+        GameManager.Instance.CollectCityQuest(row.quest, row);
+        Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.cityHandler.collectQuest [" + Me.Id + "] -> 500"), 3f));
+        m_Game.Host.Run(0.2f);
+        Assert.False(UINotification.Instance.IsShown && GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.Rewards);
         OpenHubButton("empireQuests");
         Assert.DoesNotContain(GameHost.Find(W + "cityQuests/table").GetComponentsInChildren<QuestDisplay>(), d => d.quest != null && d.quest.GetID() == 1);
     }

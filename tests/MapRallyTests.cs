@@ -127,6 +127,10 @@ public class MapRallyTests : System.IDisposable
         Exec("click " + row + "button1");
         Exec("click " + Confirm + "okButton");
         Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.Rallies.ContainsKey(id) && Troops("1", "1") == troops, 3f));
+        // A member push that comes after the rally is gone is dropped once its wait runs out.
+        m_Game.Server.Push(Me, "onRefreshRallyMember", new System.Text.Json.Nodes.JsonObject { ["rallyId"] = id, ["member"] = new System.Text.Json.Nodes.JsonObject { ["id"] = id, ["name"] = Game.Instance.User.Name, ["troops"] = 5 } });
+        m_Game.Host.Run(3.5f);
+        Assert.False(Game.Instance.Rallies.ContainsKey(id));
     }
 
     [Fact]

@@ -162,6 +162,7 @@ public class MilitaryTests
     public void HealingOverTimeBringsTheChosenAmountBack()
     {
         Wound("1", "3", 4);
+        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find("GameManager/uiWindows/cityView/tiles21/Indicator Sprite").activeSelf, 2f));
         int before = ServerCount("troops", "1", "3");
         Open(21, Hospital + "grid/1_3");
         Assert.Equal("CavalryTroopsTier1", GameFixture.Text(Hospital + "grid/1_3/troopName"));

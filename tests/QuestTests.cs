@@ -137,8 +137,16 @@ public class QuestTests : IDisposable
         SetVip(true);
         m_Game.Host.Execute("click " + W + "empireQuests/grid/vip 21");
         Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.vipQuests.Exists(q => q.Id == 21 && q.QuestStatus == AllianceQuest.Status.Completed), 6f));
-        GameManager.Instance.CollectVipQuest(GameManager.Instance.vipQuests.Find(q => q.Id == 21), (ok, q) => { if (ok) GameManager.Instance.vipQuests.Remove(q); });
+        AllianceQuest vip = GameManager.Instance.vipQuests.Find(q => q.Id == 21);
+        GameManager.Instance.CollectVipQuest(vip, (ok, q) => { if (ok) GameManager.Instance.vipQuests.Remove(q); });
         Assert.True(m_Game.Host.RunUntil(() => ServerQuest("vipQuests", 21) == null, 3f));
+        // Collected twice: the second is refused and shows no rewards.
+        m_Game.Host.Run(0.2f);
+        UINotification.Instance.Hide();
+        GameManager.Instance.CollectVipQuest(vip, (ok, q) => { });
+        Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("collectVipQuest [" + Me.Id + "] -> 500"), 3f));
+        m_Game.Host.Run(0.2f);
+        Assert.False(UINotification.Instance.IsShown && GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.Rewards);
         SetVip(false);
     }
 

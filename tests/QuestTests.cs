@@ -45,6 +45,14 @@ public class QuestTests : IDisposable
             return (Me.Data[list] as JsonArray).FirstOrDefault(q => (int)N(q["id"]) == id)?.DeepClone();
     }
 
+    string HubTimer(string label)
+    {
+        m_Game.Host.Execute("click GameManager/uiComponents/questsButton");
+        Assert.True(m_Game.Host.RunUntil(() => Active(W + "recommendedQuests"), 2f));
+        m_Game.Host.Run(0.1f);
+        return GameFixture.Text(W + "recommendedQuests/" + label);
+    }
+
     void OpenHubButton(string button)
     {
         m_Game.Host.Execute("click GameManager/uiComponents/questsButton");
@@ -226,8 +234,11 @@ public class QuestTests : IDisposable
         lock (Me)
             Assert.Empty(Me.Data["allianceQuests"].AsArray());
         SetVip(false);
+        // The refresh time has come: the server deals new quests and the next refresh is 6 hours on.
+        GameManager.dateForAllianceQuestsRefresh = DateTime.UtcNow.AddSeconds(-1);
         m_Game.Server.RefreshQuests(Me, "alliance");
         Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.allianceQuests.Count == 2, 2f));
+        Assert.StartsWith("DailyQuestRefreshQuestsTimer 05:", HubTimer("allianceQuestsTimeLeftLabel"));
     }
 
     [Fact]
@@ -245,6 +256,9 @@ public class QuestTests : IDisposable
         UIWindow.Show(GameManager.Instance.uiWindows.allianceQuests);
         m_Game.Host.Run(0.1f);
         Assert.Equal(2, GameHost.Find(W + "allianceQuests").GetComponentsInChildren<UIAllianceQuestItem>().Count(i => i.AllianceQuest.Id > 1000));
+        // The item does not move the refresh time.
+        UIWindow.ShowClean();
+        Assert.StartsWith("DailyQuestRefreshQuestsTimer 05:", HubTimer("allianceQuestsTimeLeftLabel"));
     }
 
     [Fact]

@@ -264,8 +264,26 @@ public class HeroTests
     [Fact]
     public void SpendingMorePointsThanTheHeroHasIsRefused()
     {
+        int serverPoints;
+        lock (Me)
+            serverPoints = (int)Me.Data["hero"]["skillPoints"];
         try
         {
+            // The tree takes a point, the server has none left: the point goes back to the pool.
+            Open("heroSkillsButton", Tree + "grid/5");
+            Hero hero = Game.Instance.HeroHandler.Hero;
+            int points = hero.AvailableSkillPoints;
+            int level = hero.GetSkillCurrentLevel(5);
+            Assert.True(points > 0);
+            lock (Me)
+                Me.Data["hero"]["skillPoints"] = 0;
+            Click(Tree + "grid/5");
+            Click(Tree + "confirmButton");
+            Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/generalModal"), 3f));
+            Assert.Equal(points, hero.AvailableSkillPoints);
+            Assert.Equal(level, hero.GetSkillCurrentLevel(5));
+            UIModal.Instance.HideAll();
+            m_Game.Host.Run(0.1f);
             GameManager.Instance.AddHeroSkillPoints((SimpleJson.JSONClass)SimpleJson.JSON.Parse("{\"5\":99}"));
             Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/generalModal"), 3f));
             Assert.Equal("Failed add points", GameFixture.Text("GameManager/uiModals/generalModal/titleLabel"));
@@ -274,7 +292,10 @@ public class HeroTests
         {
             UIModal.Instance.HideAll();
             lock (Me)
+            {
+                Me.Data["hero"]["skillPoints"] = serverPoints;
                 m_Game.Server.Push(Me, "onRefreshHero", Me.Data["hero"].DeepClone());
+            }
             m_Game.Host.Run(0.3f);
         }
     }

@@ -257,8 +257,11 @@ public class AllianceTests : IDisposable
     public void TheLeaderHandsOverLeadershipAndCanThenLeave()
     {
         GameServer.Player other = SecondPlayerJoins(CreateAlliance());
+        GameManager.Instance.JoinChannel("alliance_" + Game.Instance.User.AllianceId);
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.IsAllianceChatJoined, 2f));
         Do("click " + Profile + "leaveButton", () => Active("GameManager/uiModals/generalModalWithConfirmation"));
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("UINotification/messageLabel") == ScriptLocalization.LeaveAllianceFailed);
+        Assert.True(Game.Instance.IsAllianceChatJoined);
         OpenMember(other.Id);
         m_Game.Host.Execute("call " + Manage + " TransferLeadershipToUser");
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("GameManager/uiModals/generalModal/titleLabel") == ScriptLocalization.LeadershipTransferSuccesful);
@@ -266,6 +269,7 @@ public class AllianceTests : IDisposable
         Assert.Equal(5, (int)other.User["allianceRank"]);
         m_Game.Host.Execute("call GameManager LeaveAlliance");
         Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance && GameFixture.Text("UINotification/messageLabel") == ScriptLocalization.LeaveAllianceSuccess, 3f));
+        Assert.False(Game.Instance.IsAllianceChatJoined);
     }
 
     [Fact]

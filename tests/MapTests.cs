@@ -260,11 +260,27 @@ public class MapTests : System.IDisposable
         OpenMap();
         int x = Game.Instance.User.X;
         int y = Game.Instance.User.Y - 3;
-        Tap(0, -3);
-        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/terrainTileDetails/teleportButton"), 2f));
-        Exec("call GameManager/uiModals/terrainTileDetails StartTeleport");
-        Assert.True(m_Game.Host.RunUntil(() => Active(Confirm + "okButton"), 2f));
-        Exec("click " + Confirm + "okButton");
+        // The server refuses the first try (its teleport item is gone): the player is told.
+        JsonNode owned;
+        lock (Me)
+        {
+            owned = Me.Data["items"].DeepClone();
+            Me.Data["items"]["21"] = 0;
+        }
+        for (int tries = 0; tries < 2; tries++)
+        {
+            Tap(0, -3);
+            Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/terrainTileDetails/teleportButton"), 2f));
+            Exec("call GameManager/uiModals/terrainTileDetails StartTeleport");
+            Assert.True(m_Game.Host.RunUntil(() => Active(Confirm + "okButton"), 2f));
+            Exec("click " + Confirm + "okButton");
+            if (tries == 0)
+            {
+                Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.ActionNotCompleted, 3f));
+                lock (Me)
+                    Me.Data["items"] = owned;
+            }
+        }
         Assert.True(m_Game.Host.RunUntil(() => Game.Instance.User.X == x && Game.Instance.User.Y == y, 3f));
         Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(Map + "Tile_" + x + "_" + y + "/nameLabel") == Game.Instance.User.Name, 2f));
         Assert.Equal("S:1 X:" + x + " Y:" + y, GameFixture.Text("GameManager/uiScripts/uiMapHomeIndicator/coordinatesLabel"));

@@ -53,7 +53,7 @@ namespace HutongGames.PlayMaker.Actions
 				UIWindow.ShowClean();
 			}
 			Fsm.Event(buttonPressed);
-			if(deactivateStateOnPress != null)
+			if(deactivateStateOnPress != null && deactivateStateOnPress.Value != null)
 				deactivateStateOnPress.Value.SetActive(false);
 			EventDelegate.Remove(but.onClick, ButtonPressed);
 		}

@@ -100,7 +100,7 @@ namespace HutongGames.PlayMaker.Actions
 		}
 		
 		void DeactivateStep(){
-			if(StepToDeactivate != null)
+			if(StepToDeactivate != null && StepToDeactivate.Value != null)
 			 	StepToDeactivate.Value.SetActive(false);
 		}
 	}

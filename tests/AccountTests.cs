@@ -224,6 +224,10 @@ public class AccountTests
         int signIns = Count("-> 1004");
         Run("click " + Overlay + "logOutButton");
         Assert.True(Answered("-> 1004", signIns) && Active(Overlay + "signIn"));
+        // A cancelled Facebook login asks to sign in again at once.
+        signIns = Count("-> 1004");
+        Run("click " + Overlay + "facebookButton");
+        Assert.True(Until(() => Count("-> 1004") > signIns) && Answered("-> 1004", signIns) && Active(Overlay + "signIn"));
         Run("click " + Overlay + "signIn/forgotPasswordButton");
         Assert.True(Until(() => m_Game.Logged("password reset mail to " + email)));
         Run("type " + Overlay + "signIn/password wrong");

@@ -135,7 +135,8 @@ using UnityEngine;
 				Item userSlots = Game.Instance.Items.GetMyItems("bookmarkSlots").Find(x => x != null);
 				if (userSlots != null)
 					bookmarkSlots = userSlots.Amount;
-				maximumItemsThatUserGold = (Game.Instance.MaxBookmarksCapacity - Game.Instance.BookmarksCapacity) / 5 - (uint)bookmarkSlots;
+				uint capacitySlots = (Game.Instance.MaxBookmarksCapacity - Game.Instance.BookmarksCapacity) / 5;
+				maximumItemsThatUserGold = capacitySlots > (uint)bookmarkSlots ? capacitySlots - (uint)bookmarkSlots : 0;
 			} else
 			{
 				maximumItemsThatUserGold = (uint)(Game.Instance.GoldAmount / m_Item.GoldCost);

@@ -147,6 +147,7 @@ public class SocialTests : System.IDisposable
         Assert.Equal("<IWF>Wolfgang", GameFixture.Text(Chat + "blockedUsers/grid/Wolfgang/userName"));
         Do("click " + Chat + "blockedUsers/grid/Wolfgang/unblockButton", () => Active("GameManager/uiModals/generalModalWithConfirmation"));
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameHost.Find(Chat + "blockedUsers/grid/Wolfgang") == null);
+        Assert.True(Active(Chat + "blockedUsers/noBlockedUsersStatus"));
         Assert.False(GameManager.Instance.CheckIfUserIsBlocked(2001));
         Assert.Empty((JsonArray)Me.Data["blockedUsers"]);
     }

@@ -195,6 +195,15 @@ public class AllianceTests : IDisposable
         m_Game.Host.Execute("call " + Join + "createAlliance Submit");
         Assert.Equal(ScriptLocalization.AllianceNameTaken, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
         string name = "Test" + Letters(6);
+        m_Game.Host.Execute("type " + Join + "createAlliance/allianceName " + name);
+        Assert.True(m_Game.Host.RunUntil(() => create.allianceNameFeedbackSprite.spriteName == "mark_check", 3f));
+        foreach (string acronym in new[] { "ABCD", "AB" })
+        {
+            m_Game.Host.Execute("type " + Join + "createAlliance/allianceAcronym " + acronym);
+            m_Game.Host.Execute("call " + Join + "createAlliance Submit");
+            m_Game.Host.Run(0.6f);
+            Assert.Equal(ScriptLocalization.PleaseFillFieldsAcordingly, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
+        }
         CreateAlliance(name);
         Assert.Equal("mark_check", create.allianceNameFeedbackSprite.spriteName);
         Assert.Equal(ScriptLocalization.AllianceCreationSuccesful, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));

@@ -271,12 +271,20 @@ public class RewardTests : IDisposable
         UIModal.Instance.HideAll();
         AccountManager.IsFbAuthentificated = true;
         m_Game.Host.Execute("click GameManager/uiComponents/collectGoldButton");
-        Assert.True(m_Game.Host.RunUntil(() => Active(W + "collectGold"), 2f));
+        Assert.True(m_Game.Host.RunUntil(() => Active(W + "collectGold") && GameManager.Instance.uiScripts.uiCollectGold.receivedGoldListings.Count > 0, 2f));
+        // A second friend's gift arrives while the window is open: it is collected too, though not listed.
+        GameServer.Player other = Friend("fb-friend-" + Guid.NewGuid());
+        other.FacebookId = "fb-friend-" + other.Id;
+        int received = GameManager.Instance.fbGoldReceived.Count;
+        lock (other)
+            Assert.Equal(200, (int)m_Game.Server.Routes["city.facebookHandler.sendGold"](other, new JsonObject { ["fbUsers"] = new JsonArray(me), ["fbName"] = other.Name })["code"]);
+        Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.fbGoldReceived.Count == received + 1, 2f));
         uint gold = Game.Instance.GoldAmount;
         int collected = Game.Instance.FBGoldCollectedCount;
         m_Game.Host.Execute("call " + W + "collectGold CollectGoldReceived");
-        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(W + "collectGold/collectLimit") == "~ GoldGiftCollected: " + (collected + 1) + " / 10 ~", 2f));
-        Assert.Equal(gold + 10, Game.Instance.GoldAmount);
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(W + "collectGold/collectLimit") == "~ GoldGiftCollected: " + (collected + 2) + " / 10 ~", 2f));
+        Assert.Equal(gold + 20, Game.Instance.GoldAmount);
+        Assert.True(m_Game.Host.RunUntil(() => GameFixture.Text(W + "collectGold/sectionTitle") == I2.Loc.ScriptLocalization.GiftYourFriends, 2f));
         AccountManager.IsFbAuthentificated = false;
         UIWindow.Hide(GameManager.Instance.uiWindows.collectGold);
         Facebook.Unity.FB.LogOut();

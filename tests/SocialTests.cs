@@ -129,6 +129,10 @@ public class SocialTests : System.IDisposable
         AllianceTests.Ask(client, "chat.chatHandler.joinChannel", "channelId", "kingdomChannel");
         AllianceTests.Ask(client, "chat.chatHandler.sendMessage", "channelId", "kingdomChannel", "body", "Ticker line");
         Assert.True(m_Game.Host.RunUntil(() => GameHost.Find("GameManager/uiComponents/chatPreview/kingdomTextDisplay").GetComponent<UILabel>().text.Contains(other.Name + ":[-] Ticker line"), 3f));
+        m_Game.Host.Run(0.6f);
+        preview.viewHolder.CenterOn(preview.languageChatHolder.transform);
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.ActiveChatroom == Game.Chatroom.Language, 2f));
+        Assert.Equal(0f, preview.kingdomTextDisplay.GetComponent<UIWidget>().alpha);
     }
 
     [Fact]

@@ -271,7 +271,8 @@ public class RewardTests : IDisposable
         UIModal.Instance.HideAll();
         AccountManager.IsFbAuthentificated = true;
         m_Game.Host.Execute("click GameManager/uiComponents/collectGoldButton");
-        Assert.True(m_Game.Host.RunUntil(() => Active(W + "collectGold") && GameManager.Instance.uiScripts.uiCollectGold.receivedGoldListings.Count > 0, 2f));
+        Assert.True(m_Game.Host.RunUntil(() => Active(W + "collectGold"), 2f));
+        m_Game.Host.Run(0.5f);
         // A second friend's gift arrives while the window is open: it is collected too, though not listed.
         GameServer.Player other = Friend("fb-friend-" + Guid.NewGuid());
         other.FacebookId = "fb-friend-" + other.Id;

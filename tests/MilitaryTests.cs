@@ -298,9 +298,12 @@ public class MilitaryTests
         m_Game.Server.Push(Me, "onRefreshIncomingMarch", new JsonObject { ["id"] = 777, ["type"] = 1 });
         Assert.True(m_Game.Host.RunUntil(() => Active(Icon), 2f));
         Assert.Equal("watchtower_attack_icon", GameHost.Find(Icon).GetComponent<UIIncomingMarchesButton>().icon.spriteName);
+        m_Game.Server.Push(Me, "onRefreshIncomingMarch", new JsonObject { ["id"] = 778, ["type"] = 12 });
+        Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(Icon).GetComponent<UIIncomingMarchesButton>().icon.spriteName == "watchtower_offensive_rally_icon", 2f));
         Click(Icon);
         Assert.True(m_Game.Host.RunUntil(() => Active(Details + "watchtower"), 2f));
         m_Game.Server.Push(Me, "onFinishIncomingMarch", new JsonObject { ["id"] = 777 });
+        m_Game.Server.Push(Me, "onFinishIncomingMarch", new JsonObject { ["id"] = 778 });
         Assert.True(m_Game.Host.RunUntil(() => !Active(Icon), 2f));
         UIWindow.ShowClean();
     }

@@ -262,6 +262,7 @@ public class AccountTests
         int inits = Inits();
         Run("click " + Overlay + "newAccountButton");
         Assert.True(Relogged(inits, () => Game.Instance.User.Id != id));
+        Facebook.Unity.FB.LogInWithReadPermissions(null, null); // already signed in to Facebook when connecting
         OpenMore("connectivity");
         Run("click " + More + "connectivity/facebookOptions/loggedOutState/connectButton");
         Assert.True(Until(() => Active(Fb + "/container/introView")));

@@ -121,12 +121,15 @@ public class UICollectGold : MonoBehaviour {
 				foreach (JSONNode item in goldSentArray) {
 					sentGold.Add (ConvertJson.ToString(item.GetValue("receiverId")), ConvertJson.ToInt32(item.GetValue("timeLeft")));
 				}
-
-				NGUITools.SetActive (preloader, false);
-				CheckCollectButtonStatus();
-				GetFBGoldReceived ();
-				UpdateFriendList();
 			}
+
+			NGUITools.SetActive (preloader, false);
+			CheckCollectButtonStatus();
+			GetFBGoldReceived ();
+			UpdateFriendList();
+		} else {
+			NGUITools.SetActive (preloader, false);
+			UINotification.Instance.Show("Ooops", ScriptLocalization.GoldMineErrorMessage, "_empty");
 		}
 	}
 	
@@ -143,9 +146,14 @@ public class UICollectGold : MonoBehaviour {
 			if (currentRetries < maxFailRetry) {
 				FB.API (queryPlayingFriends, HttpMethod.GET, APICallback);
 				currentRetries++;
+			} else {
+				currentRetries = 0;
+				NGUITools.SetActive (preloader, false);
+				UINotification.Instance.Show("Ooops", ScriptLocalization.GoldMineErrorMessage, "_empty");
 			}
 			return;
 		}
+		currentRetries = 0;
 		
 		var friends = (JSONArray)JSON.Parse (result.RawResult).GetValue ("data");
 		foreach (JSONNode item in friends) {

@@ -194,6 +194,9 @@ public class MapTests : System.IDisposable
         Exec("call " + Modal.TrimEnd('/') + " GoToCoordinates");
         Assert.Equal("EnterValidCoordinates", GameFixture.Text(Modal + "errorOutput"));
         Exec("type " + Modal + "xInput 40");
+        Exec("type " + Modal + "yInput -");
+        Exec("call " + Modal.TrimEnd('/') + " GoToCoordinates");
+        Assert.Equal("EnterValidCoordinates", GameFixture.Text(Modal + "errorOutput"));
         Exec("type " + Modal + "yInput 300");
         Exec("call " + Modal.TrimEnd('/') + " GoToCoordinates");
         Assert.True(m_Game.Host.RunUntil(() => GameHost.Find(Map + "Tile_40_300") != null, 2f));

@@ -178,6 +178,14 @@ public class AccountTests
     [Fact]
     public void MusicAndLanguageOptionsApply()
     {
+        UIToggle snow = GameManager.Instance.uiScripts.uiOptions.miscOptions.snowFXToggle.toggle;
+        foreach (bool on in new[] { false, true })
+        {
+            GameManager.IsSnowFXOn = on;
+            OpenMore("options");
+            Assert.Equal(on, snow.value);
+            OpenMore("support");
+        }
         OpenMore("options");
         string music = More + "options/soundOptions/musicToggle";
         Run("click " + music);

@@ -154,6 +154,7 @@ public class AllianceTests : IDisposable
     {
         OpenAllianceWindow();
         UIJoinAllianceItem row = On<UIJoinAllianceItem>(Join + "joinAllianceTab/grid/" + JoinRow("IWF"));
+        Assert.False(Active(Join + "joinAllianceTab/preloader"));
         Assert.Equal(ScriptLocalization.AllianceLeader + ": Wolfgang", row.allianceLeaderLabel.text);
         Assert.Equal("DE", row.countryFlag.spriteName);
         Assert.EndsWith(ScriptLocalization.AllianceGiftLevel + ": 2", row.allianceDetails.text);

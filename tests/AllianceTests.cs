@@ -258,6 +258,11 @@ public class AllianceTests : IDisposable
         GameServer.Player other = SecondPlayerJoins(CreateAlliance());
         OpenMember(other.Id);
         m_Game.Host.Execute("call " + Manage + " KickUser");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/generalModalWithConfirmation"), 2f));
+        Do("click GameManager/uiModals/generalModalWithConfirmation/cancelButton", () => !Active("GameManager/uiModals/generalModalWithConfirmation"));
+        Assert.True(Active(Manage) && GameManager.Instance.uiModals.modalOverlay.gameObject.activeSelf);
+        m_Game.Host.Execute("call " + Manage + " KickUser");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/generalModalWithConfirmation"), 2f));
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("GameManager/uiModals/generalModal/messageLabel") == ScriptLocalization.KickSuccess);
         Assert.Null(GameHost.Find(W + "allianceMembersViews/grid/" + other.Id));
         Assert.Equal(0, (int)other.User["allianceId"]);

@@ -146,6 +146,11 @@ public class MapRallyTests : System.IDisposable
         Exec("click " + Row("reinforcement_") + "button1");
         Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.cityHandler.recallReinforcements [" + Game.Instance.User.Id + "] -> 200"), 2f));
         Assert.True(m_Game.Host.RunUntil(() => Troops("1", "1") == troops, 5f));
+        GameManager.Instance.uiModals.reinforceStatusModal.ShowReinforceModal(new Vector2(511, 1023)); // no castle there
+        Assert.True(m_Game.Host.RunUntil(() => Active(Modal + "sendReinforcementsButton"), 2f));
+        m_Game.Host.Run(0.5f);
+        Assert.False(Active(Modal + "embassyState"));
+        Assert.Equal("", GameFixture.Text(Modal + "progressBarLabel"));
     }
 
     [Fact]

@@ -178,6 +178,14 @@ public class AccountTests
     [Fact]
     public void MusicAndLanguageOptionsApply()
     {
+        UIToggle snow = GameManager.Instance.uiScripts.uiOptions.miscOptions.snowFXToggle.toggle;
+        foreach (bool on in new[] { false, true })
+        {
+            GameManager.IsSnowFXOn = on;
+            OpenMore("options");
+            Assert.Equal(on, snow.value);
+            OpenMore("support");
+        }
         OpenMore("options");
         string music = More + "options/soundOptions/musicToggle";
         Run("click " + music);
@@ -224,6 +232,10 @@ public class AccountTests
         int signIns = Count("-> 1004");
         Run("click " + Overlay + "logOutButton");
         Assert.True(Answered("-> 1004", signIns) && Active(Overlay + "signIn"));
+        // A cancelled Facebook login asks to sign in again at once.
+        signIns = Count("-> 1004");
+        Run("click " + Overlay + "facebookButton");
+        Assert.True(Until(() => Count("-> 1004") > signIns) && Answered("-> 1004", signIns) && Active(Overlay + "signIn"));
         Run("click " + Overlay + "signIn/forgotPasswordButton");
         Assert.True(Until(() => m_Game.Logged("password reset mail to " + email)));
         Run("type " + Overlay + "signIn/password wrong");
@@ -258,6 +270,7 @@ public class AccountTests
         int inits = Inits();
         Run("click " + Overlay + "newAccountButton");
         Assert.True(Relogged(inits, () => Game.Instance.User.Id != id));
+        Facebook.Unity.FB.LogInWithReadPermissions(null, null); // already signed in to Facebook when connecting
         OpenMore("connectivity");
         Run("click " + More + "connectivity/facebookOptions/loggedOutState/connectButton");
         Assert.True(Until(() => Active(Fb + "/container/introView")));

@@ -154,6 +154,7 @@ public class AllianceTests : IDisposable
     {
         OpenAllianceWindow();
         UIJoinAllianceItem row = On<UIJoinAllianceItem>(Join + "joinAllianceTab/grid/" + JoinRow("IWF"));
+        Assert.False(Active(Join + "joinAllianceTab/preloader"));
         Assert.Equal(ScriptLocalization.AllianceLeader + ": Wolfgang", row.allianceLeaderLabel.text);
         Assert.Equal("DE", row.countryFlag.spriteName);
         Assert.EndsWith(ScriptLocalization.AllianceGiftLevel + ": 2", row.allianceDetails.text);
@@ -195,6 +196,15 @@ public class AllianceTests : IDisposable
         m_Game.Host.Execute("call " + Join + "createAlliance Submit");
         Assert.Equal(ScriptLocalization.AllianceNameTaken, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
         string name = "Test" + Letters(6);
+        m_Game.Host.Execute("type " + Join + "createAlliance/allianceName " + name);
+        Assert.True(m_Game.Host.RunUntil(() => create.allianceNameFeedbackSprite.spriteName == "mark_check", 3f));
+        foreach (string acronym in new[] { "ABCD", "AB" })
+        {
+            m_Game.Host.Execute("type " + Join + "createAlliance/allianceAcronym " + acronym);
+            m_Game.Host.Execute("call " + Join + "createAlliance Submit");
+            m_Game.Host.Run(0.6f);
+            Assert.Equal(ScriptLocalization.PleaseFillFieldsAcordingly, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
+        }
         CreateAlliance(name);
         Assert.Equal("mark_check", create.allianceNameFeedbackSprite.spriteName);
         Assert.Equal(ScriptLocalization.AllianceCreationSuccesful, GameFixture.Text("GameManager/uiModals/generalModal/messageLabel"));
@@ -248,6 +258,11 @@ public class AllianceTests : IDisposable
         GameServer.Player other = SecondPlayerJoins(CreateAlliance());
         OpenMember(other.Id);
         m_Game.Host.Execute("call " + Manage + " KickUser");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/generalModalWithConfirmation"), 2f));
+        Do("click GameManager/uiModals/generalModalWithConfirmation/cancelButton", () => !Active("GameManager/uiModals/generalModalWithConfirmation"));
+        Assert.True(Active(Manage) && GameManager.Instance.uiModals.modalOverlay.gameObject.activeSelf);
+        m_Game.Host.Execute("call " + Manage + " KickUser");
+        Assert.True(m_Game.Host.RunUntil(() => Active("GameManager/uiModals/generalModalWithConfirmation"), 2f));
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("GameManager/uiModals/generalModal/messageLabel") == ScriptLocalization.KickSuccess);
         Assert.Null(GameHost.Find(W + "allianceMembersViews/grid/" + other.Id));
         Assert.Equal(0, (int)other.User["allianceId"]);
@@ -257,8 +272,11 @@ public class AllianceTests : IDisposable
     public void TheLeaderHandsOverLeadershipAndCanThenLeave()
     {
         GameServer.Player other = SecondPlayerJoins(CreateAlliance());
+        GameManager.Instance.JoinChannel("alliance_" + Game.Instance.User.AllianceId);
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.IsAllianceChatJoined, 2f));
         Do("click " + Profile + "leaveButton", () => Active("GameManager/uiModals/generalModalWithConfirmation"));
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("UINotification/messageLabel") == ScriptLocalization.LeaveAllianceFailed);
+        Assert.True(Game.Instance.IsAllianceChatJoined);
         OpenMember(other.Id);
         m_Game.Host.Execute("call " + Manage + " TransferLeadershipToUser");
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameFixture.Text("GameManager/uiModals/generalModal/titleLabel") == ScriptLocalization.LeadershipTransferSuccesful);
@@ -266,6 +284,7 @@ public class AllianceTests : IDisposable
         Assert.Equal(5, (int)other.User["allianceRank"]);
         m_Game.Host.Execute("call GameManager LeaveAlliance");
         Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.User.IsInAlliance && GameFixture.Text("UINotification/messageLabel") == ScriptLocalization.LeaveAllianceSuccess, 3f));
+        Assert.False(Game.Instance.IsAllianceChatJoined);
     }
 
     [Fact]

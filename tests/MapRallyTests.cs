@@ -127,6 +127,10 @@ public class MapRallyTests : System.IDisposable
         Exec("click " + row + "button1");
         Exec("click " + Confirm + "okButton");
         Assert.True(m_Game.Host.RunUntil(() => !Game.Instance.Rallies.ContainsKey(id) && Troops("1", "1") == troops, 3f));
+        // A member push that comes after the rally is gone is dropped once its wait runs out.
+        m_Game.Server.Push(Me, "onRefreshRallyMember", new System.Text.Json.Nodes.JsonObject { ["rallyId"] = id, ["member"] = new System.Text.Json.Nodes.JsonObject { ["id"] = id, ["name"] = Game.Instance.User.Name, ["troops"] = 5 } });
+        m_Game.Host.Run(3.5f);
+        Assert.False(Game.Instance.Rallies.ContainsKey(id));
     }
 
     [Fact]
@@ -142,6 +146,11 @@ public class MapRallyTests : System.IDisposable
         Exec("click " + Row("reinforcement_") + "button1");
         Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.cityHandler.recallReinforcements [" + Game.Instance.User.Id + "] -> 200"), 2f));
         Assert.True(m_Game.Host.RunUntil(() => Troops("1", "1") == troops, 5f));
+        GameManager.Instance.uiModals.reinforceStatusModal.ShowReinforceModal(new Vector2(511, 1023)); // no castle there
+        Assert.True(m_Game.Host.RunUntil(() => Active(Modal + "sendReinforcementsButton"), 2f));
+        m_Game.Host.Run(0.5f);
+        Assert.False(Active(Modal + "embassyState"));
+        Assert.Equal("", GameFixture.Text(Modal + "progressBarLabel"));
     }
 
     [Fact]

@@ -45,6 +45,14 @@ public class QuestTests : IDisposable
             return (Me.Data[list] as JsonArray).FirstOrDefault(q => (int)N(q["id"]) == id)?.DeepClone();
     }
 
+    string HubTimer(string label)
+    {
+        m_Game.Host.Execute("click GameManager/uiComponents/questsButton");
+        Assert.True(m_Game.Host.RunUntil(() => Active(W + "recommendedQuests"), 2f));
+        m_Game.Host.Run(0.1f);
+        return GameFixture.Text(W + "recommendedQuests/" + label);
+    }
+
     void OpenHubButton(string button)
     {
         m_Game.Host.Execute("click GameManager/uiComponents/questsButton");
@@ -93,6 +101,12 @@ public class QuestTests : IDisposable
             Assert.Equal(food + 300, N(Me.State["resources"]["4"]["amount"]));
             Assert.DoesNotContain(Me.State["quests"]["questsLists"]["completed"].AsArray(), q => (int)N(q["id"]) == 1);
         }
+        // A second collect of the same quest is refused: no rewards are shown.
+        UINotification.Instance.Hide();
+        GameManager.Instance.CollectCityQuest(row.quest, row);
+        Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.cityHandler.collectQuest [" + Me.Id + "] -> 500"), 3f));
+        m_Game.Host.Run(0.2f);
+        Assert.False(UINotification.Instance.IsShown && GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.Rewards);
         OpenHubButton("empireQuests");
         Assert.DoesNotContain(GameHost.Find(W + "cityQuests/table").GetComponentsInChildren<QuestDisplay>(), d => d.quest != null && d.quest.GetID() == 1);
     }
@@ -131,8 +145,16 @@ public class QuestTests : IDisposable
         SetVip(true);
         m_Game.Host.Execute("click " + W + "empireQuests/grid/vip 21");
         Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.vipQuests.Exists(q => q.Id == 21 && q.QuestStatus == AllianceQuest.Status.Completed), 6f));
-        GameManager.Instance.CollectVipQuest(GameManager.Instance.vipQuests.Find(q => q.Id == 21), (ok, q) => { if (ok) GameManager.Instance.vipQuests.Remove(q); });
+        AllianceQuest vip = GameManager.Instance.vipQuests.Find(q => q.Id == 21);
+        GameManager.Instance.CollectVipQuest(vip, (ok, q) => { if (ok) GameManager.Instance.vipQuests.Remove(q); });
         Assert.True(m_Game.Host.RunUntil(() => ServerQuest("vipQuests", 21) == null, 3f));
+        // Collected twice: the second is refused and shows no rewards.
+        m_Game.Host.Run(0.2f);
+        UINotification.Instance.Hide();
+        GameManager.Instance.CollectVipQuest(vip, (ok, q) => { });
+        Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("collectVipQuest [" + Me.Id + "] -> 500"), 3f));
+        m_Game.Host.Run(0.2f);
+        Assert.False(UINotification.Instance.IsShown && GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.Rewards);
         SetVip(false);
     }
 
@@ -212,8 +234,11 @@ public class QuestTests : IDisposable
         lock (Me)
             Assert.Empty(Me.Data["allianceQuests"].AsArray());
         SetVip(false);
+        // The refresh time has come: the server deals new quests and the next refresh is 6 hours on.
+        GameManager.dateForAllianceQuestsRefresh = DateTime.UtcNow.AddSeconds(-1);
         m_Game.Server.RefreshQuests(Me, "alliance");
         Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.allianceQuests.Count == 2, 2f));
+        Assert.StartsWith("DailyQuestRefreshQuestsTimer 05:", HubTimer("allianceQuestsTimeLeftLabel"));
     }
 
     [Fact]
@@ -231,6 +256,9 @@ public class QuestTests : IDisposable
         UIWindow.Show(GameManager.Instance.uiWindows.allianceQuests);
         m_Game.Host.Run(0.1f);
         Assert.Equal(2, GameHost.Find(W + "allianceQuests").GetComponentsInChildren<UIAllianceQuestItem>().Count(i => i.AllianceQuest.Id > 1000));
+        // The item does not move the refresh time.
+        UIWindow.ShowClean();
+        Assert.StartsWith("DailyQuestRefreshQuestsTimer 05:", HubTimer("allianceQuestsTimeLeftLabel"));
     }
 
     [Fact]

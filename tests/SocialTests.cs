@@ -129,6 +129,10 @@ public class SocialTests : System.IDisposable
         AllianceTests.Ask(client, "chat.chatHandler.joinChannel", "channelId", "kingdomChannel");
         AllianceTests.Ask(client, "chat.chatHandler.sendMessage", "channelId", "kingdomChannel", "body", "Ticker line");
         Assert.True(m_Game.Host.RunUntil(() => GameHost.Find("GameManager/uiComponents/chatPreview/kingdomTextDisplay").GetComponent<UILabel>().text.Contains(other.Name + ":[-] Ticker line"), 3f));
+        m_Game.Host.Run(0.6f);
+        preview.viewHolder.CenterOn(preview.languageChatHolder.transform);
+        Assert.True(m_Game.Host.RunUntil(() => Game.Instance.ActiveChatroom == Game.Chatroom.Language, 2f));
+        Assert.Equal(0f, preview.kingdomTextDisplay.GetComponent<UIWidget>().alpha);
     }
 
     [Fact]
@@ -147,6 +151,7 @@ public class SocialTests : System.IDisposable
         Assert.Equal("<IWF>Wolfgang", GameFixture.Text(Chat + "blockedUsers/grid/Wolfgang/userName"));
         Do("click " + Chat + "blockedUsers/grid/Wolfgang/unblockButton", () => Active("GameManager/uiModals/generalModalWithConfirmation"));
         Do("click GameManager/uiModals/generalModalWithConfirmation/okButton", () => GameHost.Find(Chat + "blockedUsers/grid/Wolfgang") == null);
+        Assert.True(Active(Chat + "blockedUsers/noBlockedUsersStatus"));
         Assert.False(GameManager.Instance.CheckIfUserIsBlocked(2001));
         Assert.Empty((JsonArray)Me.Data["blockedUsers"]);
     }

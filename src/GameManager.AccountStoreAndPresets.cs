@@ -47,7 +47,7 @@ public partial class GameManager : MonoBehaviour {
 		
 		
 		bool nameUpdated	= false;
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			nameUpdated	= true;
 			m_GameInstance.User.Name = name;
         }
@@ -70,7 +70,7 @@ public partial class GameManager : MonoBehaviour {
         yield return StartCoroutine(m_RequestManager.CollectSecretGift(response));
         string textNotification = string.Empty;
         textNotification += uiScripts.uiSecretGift.RewardItem.GetTitle();
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
             UINotification.Instance.Show(ScriptLocalization.CollectSecretGiftConfirmation, textNotification, "chest_open");
 
         JSONNode secretGift = null;
@@ -97,7 +97,7 @@ public partial class GameManager : MonoBehaviour {
         yield return StartCoroutine(m_RequestManager.CollectDailyReward(response, videoAd,facebookLike,autoClose));
 		UnBlockUI();
 		yield return new WaitForEndOfFrame();
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			callback();
 		} else {
             ShowGeneralModal(ScriptLocalization.ActionNotCompleted, string.Empty, ScriptLocalization.PleaseTryAgainLater, true);
@@ -150,7 +150,7 @@ public partial class GameManager : MonoBehaviour {
 	public IEnumerator IDisconnectFacebookAccount() {
 		Response response	= new Response();
 		yield return StartCoroutine( m_RequestManager.DisconnectFacebookAccount( response ) );
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			AccountManager.IsFbAuthentificated = false;
 			uiScripts.uiMoreWindows.windows.connectivity.GetComponent<UIConnectivityOptions>().RefreshFacebookOptions();
 			if (Facebook.Unity.FB.IsInitialized == true ) {
@@ -225,7 +225,7 @@ public partial class GameManager : MonoBehaviour {
 	public IEnumerator IDisconectGooglePlayAccount() {
 		Response response	= new Response();
 		yield return StartCoroutine( m_RequestManager.DisconnectGooglePlayAccount( response ) );
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			AccountManager.IsGPAuthentificated = false;
 			uiScripts.uiMoreWindows.windows.connectivity.GetComponent<UIConnectivityOptions>().RefreshGooglePlayOptions();
 
@@ -250,7 +250,7 @@ public partial class GameManager : MonoBehaviour {
 		Response response	= new Response();
 		yield return new WaitWhile( () => isInitialising == true );
 		yield return StartCoroutine( m_RequestManager.GetCompletedQuests( response ) );
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
             var quests	= response.Message.GetValue("quests") as JSONArray;
 			foreach( JSONNode quest in quests )
             {
@@ -345,7 +345,7 @@ public partial class GameManager : MonoBehaviour {
 		BlockUI();
 		MobileAppTrackerHandler.TrackTrainTroops (tier, type, amount);
 		yield return StartCoroutine( m_RequestManager.Train( tier, type, amount, response ) );
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 
 		}
 		UnBlockUI();
@@ -564,7 +564,7 @@ public partial class GameManager : MonoBehaviour {
 	public IEnumerator IAddHeroSkillPoints( JSONClass skillPoints ) {
 		Response response	= new Response();
 		yield return StartCoroutine( m_RequestManager.AddSkillPoints( skillPoints, response ) );
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			
 		} else {
 			GameManager.Instance.ShowGeneralModal( "Failed add points", string.Empty, "Couldn't add hero skill points. Please try later", true );
@@ -595,7 +595,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		yield return StartCoroutine( m_RequestManager.ChangePushNotificationSettings( response, updatedSettings ) );
 		
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			
 		}
 	}
@@ -609,7 +609,7 @@ public partial class GameManager : MonoBehaviour {
 		Response response	= new Response();
 		yield return StartCoroutine( m_RequestManager.SetFBReferrer( data, response ) );
 		
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 		}
 		yield return null;		
 		UnBlockUI();
@@ -624,7 +624,7 @@ public partial class GameManager : MonoBehaviour {
 		Response response	= new Response();
 		yield return StartCoroutine( m_RequestManager.SaveBookmark( response, coordinates, avatar, name, slot ) );
 		
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			object o;
 			if( response.Message.TryGetValue("slot", out o ) ) {
 				int newSlot	= ConvertJson.ToInt32( o );
@@ -638,7 +638,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		yield return null;		
 		UnBlockUI();	
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			UINotification.Instance.Show(ScriptLocalization.ConfirmationGetItemTitle, ScriptLocalization.BookmarkSavedSuccess, "advisor_circle");
 		}
 	}
@@ -652,7 +652,7 @@ public partial class GameManager : MonoBehaviour {
 		Response response	= new Response();
 		yield return StartCoroutine( m_RequestManager.DeleteBookmark( slot, response ) );
 		
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			m_GameInstance.Bookmarks.RemoveAll( x => x.Slot == slot );
 			
 			uiWindows.uiBookmarksWindow.GetComponent<UIBookmarksWindow>().RefreshView();
@@ -684,7 +684,7 @@ public partial class GameManager : MonoBehaviour {
         Response response = new Response();
         yield return StartCoroutine(m_RequestManager.BlockUser( userId, response));
 
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			Instance.blockedUsers.Add(userId, new BlockedUser(allianceAcronym, userName, userId));
 			UINotification.Instance.Show(ScriptLocalization.BlockedUserNotificationTitle, 
 			                             ScriptLocalization.BlockedUserNotificationMessage.Replace("{PLAYER_NAME}", "<" + allianceAcronym + ">" + userName), 
@@ -719,7 +719,7 @@ public partial class GameManager : MonoBehaviour {
         Response response = new Response();
         yield return StartCoroutine(m_RequestManager.UnblockUser(userId, response));
 
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         { 
             Instance.blockedUsers.Remove(userId);
  			
@@ -754,7 +754,7 @@ public partial class GameManager : MonoBehaviour {
 		Response response	= new Response();
 		BlockUI();
 		yield return StartCoroutine( m_RequestManager.SaveHeroPreset( response, presetType, presetName, presetSlot, skillPreset, equipmentPreset ) );
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			Debug.LogError( "Hero Preset SAVED"+ response.Message.ToString() );
 		} else {
 			Debug.LogError( "ERROR SAVING PRESET: "+ response.Message.ToString() );
@@ -770,7 +770,7 @@ public partial class GameManager : MonoBehaviour {
 		Response response	= new Response();
 		BlockUI();
 		yield return StartCoroutine( m_RequestManager.SaveMarchPreset( response, presetType, presetName, presetSlot, marchPreset, lordActive ) );
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			Debug.LogError( "March Preset SAVED"+ response.Message.ToString() );
 		} else {
 			Debug.LogError( "ERROR SAVING PRESET: "+ response.Message.ToString() );
@@ -787,7 +787,7 @@ public partial class GameManager : MonoBehaviour {
 		UIModal.Instance.HideAll();
 		BlockUI();
 		yield return StartCoroutine( m_RequestManager.UseItemEquipHeroPreset( response, itemEquipHeroPreset, slotIndex ) );
-		if( response.Code == 200 ) {
+		if( response.Code == Response.STATUS_OK ) {
 			uiScripts.uiHeroPresetItem.EquipPresetItems( slotIndex );
 			Debug.LogError( "Preset equipped["+slotIndex+"] "+ response.Message.ToString() );
 		} else {

@@ -16,7 +16,7 @@ public partial class GameManager : MonoBehaviour
         BlockUI();
         yield return StartCoroutine(m_RequestManager.UseItemResetHeroPreset(response, itemResetHeroPreset, slotIndex));
 
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             Game.Instance.HeroPresets.AvailableEquipmentPresets.RemoveAll(x => x.SlotId == slotIndex);
             Game.Instance.HeroPresets.LocalEquipmentPresets.Remove(slotIndex);
@@ -53,7 +53,7 @@ public partial class GameManager : MonoBehaviour
         BlockUI();
         yield return StartCoroutine(m_RequestManager.UseItemResetMarchPreset(response, itemResetMarchPreset, slotIndex));
 
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             Game.Instance.MarchPresets.Remove(slotIndex);
             Debug.LogError("Reset OK " + response.Message.ToString());

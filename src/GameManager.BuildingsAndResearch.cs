@@ -87,7 +87,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		BlockUI();
 		yield return StartCoroutine(m_RequestManager.UpgradeEquipment(response, equipmentType));
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			GameManager.isEquipmentUpgradeInProgress = true;
 			object returnValue;
 			if (response.Message.TryGetValue("upgradeEquipmentTimer", out returnValue))
@@ -108,7 +108,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		BlockUI();
 		yield return StartCoroutine(m_RequestManager.EquipEquipment(response, equipmentType, slotId));
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 		}
 		UnBlockUI();
 	}
@@ -123,7 +123,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		BlockUI();
 		yield return StartCoroutine(m_RequestManager.UnequipEquipment(response, equipmentType, slotId));
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 		}
 		UnBlockUI();
 	}
@@ -158,7 +158,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(RequestManager.Instance.Research(researchType, level, response));
 
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 		}
 		UnBlockUI();
 	}
@@ -178,7 +178,7 @@ public partial class GameManager : MonoBehaviour
 
 		Response response = new Response();
 		yield return StartCoroutine(RequestManager.Instance.InstantResearch(researchType, level, realTime, goldCost, response));
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			UIWindow.ShowClean();
 			UINotification.Instance.Show(I2.Loc.ScriptLocalization.ResearchCompleted, ResearchTypes.names[researchType] + " " + I2.Loc.ScriptLocalization.Level + " " + level, "research_icon");
 			uiScripts.uiQueue.SetResearchAvailable();
@@ -198,7 +198,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.CreateBuilding(response, tileId, buildingType));
 
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			object timerObject;
 			if (response.Message.TryGetValue("upgradeTimer", out timerObject) && ConvertJson.HasChildNodes(timerObject))
@@ -232,7 +232,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.InstantBuild(response, tileId, buildingType, level, realTime));
 
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			UIWindow.ShowClean();
 			PlaceBuilding(tileId, buildingType, level);
@@ -258,7 +258,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.InstantDemolish(tileId, response));
 
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			UIWindow.ShowClean();
 			Building demolished = buildingTiles[tileId];
@@ -295,7 +295,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.UseFreeSpeedUp(response));
 
-		if (response.Code != 200)
+		if (response.Code != Response.STATUS_OK)
 		{
 			ShowGeneralModal(I2.Loc.ScriptLocalization.ActionNotCompleted, string.Empty, I2.Loc.ScriptLocalization.PleaseTryAgainLater, true);
 		}

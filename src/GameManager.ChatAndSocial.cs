@@ -527,7 +527,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.StartGoogleQuest(response, questId, eventId, startDate, endDate, milestone));
 
-		if (response.Code != 200)
+		if (response.Code != Response.STATUS_OK)
 		{
 			Debug.LogError("Google quest not started: " + questId);
 		}
@@ -544,7 +544,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.ClaimGoogleQuestReward(response, questId));
 
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			UINotification.Instance.Show(I2.Loc.ScriptLocalization.GoogleQuests, I2.Loc.ScriptLocalization.GoogleQuestRewardCollected, "quest_icon");
 		}

@@ -28,7 +28,7 @@ public partial class GameManager : MonoBehaviour
             yield break;
         }
         
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             Debug.Log("<INIT GAME OK>");
         }

@@ -113,7 +113,7 @@ public partial class GameManager : MonoBehaviour
         }
 
         var allOk = false;
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             UnityEngine.Debug.Log(" >>> Login OK!");
             allOk = true;
@@ -305,7 +305,7 @@ public partial class GameManager : MonoBehaviour
             yield break;
         }
 
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             UnityEngine.Debug.Log("<POST INIT GAME OK> " + (string)response.Message);
         }

@@ -634,7 +634,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.StartRally(json, response));
 
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 		}
 		else
@@ -691,7 +691,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.StartMarch(json, response));
 
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 		}
 		else
@@ -852,7 +852,7 @@ public partial class GameManager : MonoBehaviour
 		yield return StartCoroutine(m_RequestManager.ChangePlayerAvatar(avatarType, response));
 		UnBlockUI();
 
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			Game.Instance.User.Avatar = (User.AvatarType)avatarType;
 			callback(true);

@@ -115,7 +115,7 @@ public partial class GameManager : MonoBehaviour
 		Debug.LogError(response.Code);
 		// Only 200 and 500 produce a notification; any other code closes the block silently. The
 		// success text is a fixed English string, while the failure text comes from localization.
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			// inform the user that the message has been sent
 			UINotification.Instance.Show("Message sent", "Your message has been sent to " + recipientName, "mail_icon");
@@ -138,7 +138,7 @@ public partial class GameManager : MonoBehaviour
 		BlockUI();
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.ReplyToConversation(conversationId, body, response));
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 		}
 		UnBlockUI();
@@ -154,7 +154,7 @@ public partial class GameManager : MonoBehaviour
 	{
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.LeaveConversation(conversationId, response));
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			// Navigates back only when the server confirmed the leave and the caller asked for it;
 			// on failure the current window stays.
@@ -199,7 +199,7 @@ public partial class GameManager : MonoBehaviour
 		// The UI is unblocked before the callback runs, so the callback may open or close windows
 		// freely.
 		UnBlockUI();
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			// The local side changes only on a 200, so a failed request leaves AdviserName and the
 			// side checks unchanged.
 			Game.Instance.User.PlayerSide = (PlayerSide)side;
@@ -399,7 +399,7 @@ public partial class GameManager : MonoBehaviour
 		// Only a 200 response goes on to the steps below; any other code just unblocks the UI
 		// and leaves the quest as it was.
 		yield return StartCoroutine(m_RequestManager.CollectCityQuest(quest.GetID(), response));
-		if (response.Code != 200)
+		if (response.Code != Response.STATUS_OK)
 		{
 			UnBlockUI();
 			yield break;
@@ -493,7 +493,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			callback(false);
 		}
-		else if (response.Code == 200)
+		else if (response.Code == Response.STATUS_OK)
 		{
 			callback(true);
 		}
@@ -512,7 +512,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.CollectDailyQuest(quest.Id, response));
 		// Any code other than 200 reports false to the callback, so the caller sees each failure.
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			callback(true, quest);
 		}
@@ -585,7 +585,7 @@ public partial class GameManager : MonoBehaviour
 		foreach(DailyQuest quest in quests) {
 			Response response = new Response();
 			yield return StartCoroutine(m_RequestManager.CollectDailyQuest(quest.Id, response));
-			if (response.Code == 200)
+			if (response.Code == Response.STATUS_OK)
 			{
 				callback(true, quest);
 			}
@@ -682,7 +682,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			callback(false);
 		}
-		else if (response.Code == 200)
+		else if (response.Code == Response.STATUS_OK)
 		{
 			callback(true);
 		}
@@ -702,7 +702,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response();
 		yield return StartCoroutine(m_RequestManager.CollectAllianceQuest(quest.Id, response));
 		// Any code other than 200 reports false to the callback.
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			callback(true, quest);
 		}
@@ -776,7 +776,7 @@ public partial class GameManager : MonoBehaviour
 		foreach(AllianceQuest quest in quests) {
 			Response response = new Response();
 			yield return StartCoroutine(m_RequestManager.CollectAllianceQuest(quest.Id, response));
-			if (response.Code == 200)
+			if (response.Code == Response.STATUS_OK)
 			{
 				callback(true, quest);
 			}
@@ -878,7 +878,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			callback(false);
 		}
-		else if (response.Code == 200)
+		else if (response.Code == Response.STATUS_OK)
 		{
 			callback(true);
 		}

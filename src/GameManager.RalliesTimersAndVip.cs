@@ -32,7 +32,7 @@ public partial class GameManager : MonoBehaviour
 		BlockUI ();
 		Response response = new Response ();
 		yield return StartCoroutine (m_RequestManager.CollectVipQuest (quest.Id, response));
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			callback (true, quest);
 		} else {
 			callback (false, quest);
@@ -52,7 +52,7 @@ public partial class GameManager : MonoBehaviour
 		if(quest.GetRewardValue(AllianceQuest.Reward.Wood) != 0){ dict.Add("wood_s", Utils.FormatNumber(quest.GetRewardValue(AllianceQuest.Reward.Wood))); }
 		if(quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints) != 0){ dict.Add("alliance_points", Utils.FormatNumber(quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints))); }
 
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			UINotification.Instance.ShowWithRewards(I2.Loc.ScriptLocalization.Rewards, dict, "quests_icon");
 		}
 
@@ -84,7 +84,7 @@ public partial class GameManager : MonoBehaviour
 		foreach(AllianceQuest quest in quests){
 			Response response = new Response();
 			yield return StartCoroutine(m_RequestManager.CollectVipQuest(quest.Id, response));
-			if (response.Code == 200) {
+			if (response.Code == Response.STATUS_OK) {
 				callback(true, quest);
 			} else {
 				callback(false, quest);
@@ -596,7 +596,7 @@ public partial class GameManager : MonoBehaviour
 		// ToList takes a snapshot of the pairs and each title's Reset is called on it.
 		Game.WonderTitles.ToList ().ForEach (y => { y.Value.Reset (); });
 
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			object o;
 			if (response.Message.TryGetValue ("titles", out o)) {
 				JSONArray titleData = (JSONArray)o;
@@ -632,7 +632,7 @@ public partial class GameManager : MonoBehaviour
 		Response response = new Response ();
 		yield return StartCoroutine (m_RequestManager.AssignWonderTitle (kingdomId, userId, titleId, response));
 
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			callback (true);
 		} else {
 			callback (false);

@@ -585,7 +585,7 @@ public class IAPStoreManager : MonoBehaviour
 
         Debug.Log("iap>validation>  Checking buy validation..");
 
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             validated = true;
             Debug.Log("iap> !!!!!!!!!!!!! Purchase validated");
@@ -622,7 +622,7 @@ public class IAPStoreManager : MonoBehaviour
 
         Debug.Log("iap>validation>Checking buy validation..");
 
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             Debug.Log("iap> !!!!!!!!!!!!! Purchase validated");
 

@@ -113,7 +113,7 @@ public class UICollectGold : MonoBehaviour {
 		var response = new Response ();
 		yield return StartCoroutine (RequestManager.Instance.RequestGoldSent (response));
 
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			var goldSent = response.Message.GetValue("goldSent");
 
 			if (goldSent != null){
@@ -179,7 +179,7 @@ public class UICollectGold : MonoBehaviour {
 		var response = new Response ();
 		yield return StartCoroutine (RequestManager.Instance.SendGold (users, Game.Instance.FBUserName, response));
 		
-		if (response.Code != 200) {
+		if (response.Code != Response.STATUS_OK) {
 			UINotification.Instance.Show("Ooops", ScriptLocalization.GoldMineErrorMessage, "_empty");
 			TweenAlpha.Begin (bigPreloader.cachedGameObject, 0.1f, 0f);
 		}
@@ -249,7 +249,7 @@ public class UICollectGold : MonoBehaviour {
 		var response = new Response ();
 		yield return StartCoroutine (RequestManager.Instance.CollectGoldReceived (response));
 
-		if (response.Code == 200) {
+		if (response.Code == Response.STATUS_OK) {
 			var collectCount = response.Message.GetValue ("collectCount");
 			if (collectCount != null) {
 				collectedCount = ConvertJson.ToInt32(collectCount);

@@ -103,7 +103,7 @@ public class UIEmbassyWindow : MonoBehaviour
         Response response = new Response();
         yield return StartCoroutine(RequestManager.Instance.SendReinforcementsHome(response));
 
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             Game.Instance.EmbassyDetails.ReleaseTroops();
             SetActiveView();

@@ -56,7 +56,7 @@ public class UIEventHistory : MonoBehaviour {
     public IEnumerator IGetUserEventsHistory() {
         Response res = new Response();
         yield return StartCoroutine(RequestManager.Instance.GetUserEventHistory(res));        
-        if (res.Code == 200) {
+        if (res.Code == Response.STATUS_OK) {
 	        JSONArray events = (JSONArray)res.Message.GetValue("events");
 	        for (int i = 0; i < events.Count; i++) {
                 GameEventHistory gameEvent = new GameEventHistory(events[i]);
@@ -77,7 +77,7 @@ public class UIEventHistory : MonoBehaviour {
     public IEnumerator IGetAllianceEventsHistory() {
         Response res = new Response();
         yield return StartCoroutine(RequestManager.Instance.GetAllianceEventHistory(res));        
-        if (res.Code == 200) {
+        if (res.Code == Response.STATUS_OK) {
 	        JSONArray events = (JSONArray)res.Message.GetValue("allianceEvents");
 	        for (int i = 0; i < events.Count; i++) {
                 GameEventHistory gameEvent = new GameEventHistory(events[i]);
@@ -96,7 +96,7 @@ public class UIEventHistory : MonoBehaviour {
     public IEnumerator IGetKvKEventsHistory() {
         Response res = new Response();
         yield return StartCoroutine(RequestManager.Instance.GetKvKEventHistory(res));        
-        if (res.Code == 200) {
+        if (res.Code == Response.STATUS_OK) {
 	        JSONArray events = (JSONArray)res.Message.GetValue("events");
 	        for (int i = 0; i < events.Count; i++) {
                 GameEventHistory gameEvent = new GameEventHistory(events[i]);

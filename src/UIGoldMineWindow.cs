@@ -128,7 +128,7 @@ public class UIGoldMineWindow : MonoBehaviour
     {
         Response response = new Response();
         yield return StartCoroutine(RequestManager.Instance.RequestGoldSent(response));
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             JSONNode goldSent = response.Message.GetValue("goldSent");
             if (goldSent != null)

@@ -640,7 +640,7 @@ public class UIMarchMenuItem : MonoBehaviour
         Response response = new Response();
         button1.isEnabled = false;
         yield return StartCoroutine(RequestManager.Instance.CancelStartRally(response));
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             StartRallyTimer srt = Game.Instance.StartRallyTimers.Find(x => x.ActiveRally.ID == currentRally.ID);
             if (srt != null)

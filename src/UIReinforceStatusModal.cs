@@ -48,7 +48,7 @@ public class UIReinforceStatusModal : MonoBehaviour
 
         yield return StartCoroutine(RequestManager.Instance.CheckTargetEmbassy((uint)targetCoordinates.x, (uint)targetCoordinates.y, response));
 
-        if (response.Code == 200)
+        if (response.Code == Response.STATUS_OK)
         {
             EmbassyBuildingDetails ebd = new EmbassyBuildingDetails(response.Message);
 

@@ -213,7 +213,7 @@ public class UISelectMarchTroops : MonoBehaviour
 		{
 			preset.Add("hero", new JSONData(1));
 		}
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			Game.Instance.MarchPresets[m_PresetSlot] = preset;
 		}

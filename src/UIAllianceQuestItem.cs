@@ -74,12 +74,12 @@ public class UIAllianceQuestItem : MonoBehaviour
 		}
 		else
 		{
-			GameObject gameObject2 = this.AddRewardRow("_empty", I2.Loc.ScriptLocalization.Rewards);
-			gameObject2.transform.Find("Border").gameObject.SetActive(false);
-			UILabel component2 = gameObject2.transform.Find("Label").GetComponent<UILabel>();
-			component2.leftAnchor.absolute = 10;
-			component2.fontStyle = FontStyle.BoldAndItalic;
-			component2.fontSize = 26;
+			GameObject titleRow = this.AddRewardRow("_empty", I2.Loc.ScriptLocalization.Rewards);
+			titleRow.transform.Find("Border").gameObject.SetActive(false);
+			UILabel titleLabel = titleRow.transform.Find("Label").GetComponent<UILabel>();
+			titleLabel.leftAnchor.absolute = 10;
+			titleLabel.fontStyle = FontStyle.BoldAndItalic;
+			titleLabel.fontSize = 26;
 			if (this.m_AllianceQuest.GetRewardValue(global::AllianceQuest.Reward.Power) != 0)
 			{
 				this.AddRewardRow("power_s", I2.Loc.ScriptLocalization.Power + ": " + Utils.FormatNumber((long)this.m_AllianceQuest.GetRewardValue(global::AllianceQuest.Reward.Power)) + " ");
@@ -119,10 +119,10 @@ public class UIAllianceQuestItem : MonoBehaviour
 			{
 				this.AddRewardRow("alliance_points", I2.Loc.ScriptLocalization.AlliancePoints + ": " + Utils.FormatNumber((long)this.m_AllianceQuest.GetRewardValue(global::AllianceQuest.Reward.AlliancePoints)) + " ");
 			}
-			UIWidget component3 = base.GetComponent<UIWidget>();
-			if (component3 != null)
+			UIWidget widget = base.GetComponent<UIWidget>();
+			if (widget != null)
 			{
-				component3.height += this.rewardHeight * (this.rewardsGrid.transform.childCount + 1);
+				widget.height += this.rewardHeight * (this.rewardsGrid.transform.childCount + 1);
 			}
 		}
 		this.extended = !this.extended;

@@ -46,16 +46,16 @@ public class QuestDisplay : MonoBehaviour
 
 			if (this.shortDescription != null)
 			{
-				string text2 = this.quest.GetShortDescription();
-				if (!string.IsNullOrEmpty(text2))
+				string description = this.quest.GetShortDescription();
+				if (!string.IsNullOrEmpty(description))
 				{
 					if (!I2.Loc.LocalizationManager.IsRight2Left)
 					{
-						this.shortDescription.text = "[F6CB51]>[-] " + text2;
+						this.shortDescription.text = "[F6CB51]>[-] " + description;
 					}
 					else
 					{
-						this.shortDescription.text = text2 + " [F6CB51]<[-] ";
+						this.shortDescription.text = description + " [F6CB51]<[-] ";
 					}
 				}
 				else

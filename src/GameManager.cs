@@ -371,12 +371,10 @@ public partial class GameManager : MonoBehaviour
         }
 
         StartCoroutine(Instance.LoadCityBackground("city_background", "city_bg_rural", (object ruralTxt) => {
-            Texture t = (ruralTxt as Texture);
-            Texture tempt = GameObject.Find("City View Background/Rural").transform.GetComponent<UITexture>().mainTexture = t;
+            GameObject.Find("City View Background/Rural").transform.GetComponent<UITexture>().mainTexture = ruralTxt as Texture;
 
             StartCoroutine(Instance.LoadCityBackground("city_background", "city_bg_urban", (object urbanTxt) => {
-                Texture t1 = (urbanTxt as Texture);
-                Texture tempt1 = GameObject.Find("City View Background/Urban").transform.GetComponent<UITexture>().mainTexture = t1;
+                GameObject.Find("City View Background/Urban").transform.GetComponent<UITexture>().mainTexture = urbanTxt as Texture;
 
                 StartCoroutine(ShowCityAndWalls());
             }));

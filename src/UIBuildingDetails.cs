@@ -169,10 +169,10 @@ public class UIBuildingDetails : MonoBehaviour {
                 break;
             default:
                 NGUITools.SetActive(contentType._default, true);
-                if(selectedBuildingType == 5 || selectedBuildingType == 2 || selectedBuildingType == 6 || selectedBuildingType == 7 || selectedBuildingType == 8 || selectedBuildingType == 9) {
+                if(selectedBuildingType == BuildingsTypes.HOUSE || selectedBuildingType == BuildingsTypes.WALLS || selectedBuildingType == BuildingsTypes.FARM || selectedBuildingType == BuildingsTypes.LUMBER_CAMP || selectedBuildingType == BuildingsTypes.IRON_MINE || selectedBuildingType == BuildingsTypes.QUARRY) {
                     NGUITools.SetActive(defaultMoreInfoButton, true);
                 }
-                if(selectedBuildingType == 5 || selectedBuildingType == 6 || selectedBuildingType == 7 || selectedBuildingType == 8 || selectedBuildingType == 9) {
+                if(selectedBuildingType == BuildingsTypes.HOUSE || selectedBuildingType == BuildingsTypes.FARM || selectedBuildingType == BuildingsTypes.LUMBER_CAMP || selectedBuildingType == BuildingsTypes.IRON_MINE || selectedBuildingType == BuildingsTypes.QUARRY) {
                     
                     string resourceName = Game.Instance.getResource(building.ResourceType).Name;
                     string incomeLabel = string.Empty;
@@ -195,7 +195,7 @@ public class UIBuildingDetails : MonoBehaviour {
                     }
                     entries.Add(incomeLabel, Game.Instance.getResource(building.ResourceType).Capacity);
                     entries.Add(ScriptLocalization.OverallHourlyIncome, Game.Instance.getResource(building.ResourceType).OverallHourlyIncome);
-                    if(selectedBuildingType == 6) {
+                    if(selectedBuildingType == BuildingsTypes.FARM) {
                         entries.Add(ScriptLocalization.TotalHourlyUpkeep, -Game.Instance.getResource(building.ResourceType).Upkeep);
                     }
 

@@ -24,12 +24,12 @@ namespace HutongGames.PlayMaker.Actions
 		{
 			switch(typeBuilding)
 			{
-				case 6:
+				case BuildingsTypes.FARM:
 					if(Game.Instance.HasFarmBuildingBuilt())
 					{
 						Fsm.Event(SkipBuildingSteps);
 					}
-					else if( GameManager.isBuildingInProgress && GameManager.isBuildingType == 6)
+					else if( GameManager.isBuildingInProgress && GameManager.isBuildingType == BuildingsTypes.FARM)
 					{
 						Fsm.Event(GoToBuildStep);
 					}
@@ -38,12 +38,12 @@ namespace HutongGames.PlayMaker.Actions
 						Fsm.Event(GoToNextStep);
 					}
 					break;
-				case 10:
+				case BuildingsTypes.BARRACKS:
 					if(Game.Instance.HasBarrackBuildingBuilt())
 					{
 						Fsm.Event(SkipBuildingSteps);
 					}
-					else if( GameManager.isBuildingInProgress && GameManager.isBuildingType == 10)
+					else if( GameManager.isBuildingInProgress && GameManager.isBuildingType == BuildingsTypes.BARRACKS)
 					{
 						Fsm.Event(GoToBuildStep);
 					}

@@ -110,29 +110,29 @@ public class UIBarracksWindow : MonoBehaviour {
 			//Name it by the troop tier and type
 			troopGo.name = "Troop Tier: " + troop.Tier + " Type: " + troop.Type;
 
-			if (troop.Tier == 2 && troop.Type == 1) {
+			if (troop.Tier == 2 && troop.Type == TroopTypes.infantry) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_Pikemen);
-			} else if (troop.Tier == 2 && troop.Type == 2) {
+			} else if (troop.Tier == 2 && troop.Type == TroopTypes.ranged) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_Longbowmen);
-			} else  if (troop.Tier == 2 && troop.Type == 3) {
+			} else  if (troop.Tier == 2 && troop.Type == TroopTypes.cavalry) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_HeavyCavalry);
-			} else  if (troop.Tier == 2 && troop.Type == 4) {
+			} else  if (troop.Tier == 2 && troop.Type == TroopTypes.siege) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_Ballista);
-			} else  if (troop.Tier == 3 && troop.Type == 1) {
+			} else  if (troop.Tier == 3 && troop.Type == TroopTypes.infantry) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_ArmoredSwordsmen);
-			} else  if (troop.Tier == 3 && troop.Type == 2) {
+			} else  if (troop.Tier == 3 && troop.Type == TroopTypes.ranged) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_Crossbowmen);
-			} else  if (troop.Tier == 3 && troop.Type == 3) {
+			} else  if (troop.Tier == 3 && troop.Type == TroopTypes.cavalry) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_Templars);
-			} else  if (troop.Tier == 3 && troop.Type == 4) {
+			} else  if (troop.Tier == 3 && troop.Type == TroopTypes.siege) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_Catapult);
-			} else  if (troop.Tier == 4 && troop.Type == 1) {
+			} else  if (troop.Tier == 4 && troop.Type == TroopTypes.infantry) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_RoyalGuard);
-			} else  if (troop.Tier == 4 && troop.Type == 2) {
+			} else  if (troop.Tier == 4 && troop.Type == TroopTypes.ranged) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_Musketeers);
-			} else  if (troop.Tier == 4 && troop.Type == 3) {
+			} else  if (troop.Tier == 4 && troop.Type == TroopTypes.cavalry) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_WarElephants);
-			} else  if (troop.Tier == 4 && troop.Type == 4) {
+			} else  if (troop.Tier == 4 && troop.Type == TroopTypes.siege) {
 				SetTroopState(troopButtonScript, ResearchTypes.Type.Military_Trebuchet);
 			}
 			

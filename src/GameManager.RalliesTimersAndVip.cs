@@ -93,15 +93,15 @@ public partial class GameManager : MonoBehaviour
 
 			// Each line reads the running total for its key via GetOrInsertNew, adds this quest's
 			// amount and writes it back; two quests granting 100 and 250 wood leave wood_s at 350.
-			if(quest.GetRewardValue(AllianceQuest.Reward.Power) != 0){ int dictValue = ((Dictionary<string, int>)dict).GetOrInsertNew("power_s"); dictValue  += quest.GetRewardValue(AllianceQuest.Reward.Power); dict["power_s"] = dictValue;  }
-			if(quest.GetRewardValue(AllianceQuest.Reward.Experience) != 0){ int dictValue = ((Dictionary<string, int>)dict).GetOrInsertNew("xp_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Experience); dict["xp_s"] = dictValue; }
-			if(quest.GetRewardValue(AllianceQuest.Reward.Food) != 0){ int dictValue = ((Dictionary<string, int>)dict).GetOrInsertNew("food_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Food); dict["food_s"] = dictValue; }
-			if(quest.GetRewardValue(AllianceQuest.Reward.Iron) != 0){ int dictValue = ((Dictionary<string, int>)dict).GetOrInsertNew("iron_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Iron); dict["iron_s"] = dictValue; }
-			if(quest.GetRewardValue(AllianceQuest.Reward.Loyalty) != 0){ int dictValue = ((Dictionary<string, int>)dict).GetOrInsertNew("loyalty_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Loyalty); dict["loyalty_s"] = dictValue; }
-			if(quest.GetRewardValue(AllianceQuest.Reward.Silver) != 0){ int dictValue = ((Dictionary<string, int>)dict).GetOrInsertNew("silver_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Silver); dict["silver_s"] = dictValue; }
-			if(quest.GetRewardValue(AllianceQuest.Reward.Stone) != 0){ int dictValue = ((Dictionary<string, int>)dict).GetOrInsertNew("stone_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Stone); dict["stone_s"] = dictValue; }
-			if(quest.GetRewardValue(AllianceQuest.Reward.Wood) != 0){ int dictValue = ((Dictionary<string, int>)dict).GetOrInsertNew("wood_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Wood); dict["wood_s"] = dictValue; }
-			if(quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints) != 0){ int dictValue = ((Dictionary<string, int>)dict).GetOrInsertNew("alliance_points"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints); dict["alliance_points"] = dictValue; }
+			if(quest.GetRewardValue(AllianceQuest.Reward.Power) != 0){ int dictValue = dict.GetOrInsertNew("power_s"); dictValue  += quest.GetRewardValue(AllianceQuest.Reward.Power); dict["power_s"] = dictValue;  }
+			if(quest.GetRewardValue(AllianceQuest.Reward.Experience) != 0){ int dictValue = dict.GetOrInsertNew("xp_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Experience); dict["xp_s"] = dictValue; }
+			if(quest.GetRewardValue(AllianceQuest.Reward.Food) != 0){ int dictValue = dict.GetOrInsertNew("food_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Food); dict["food_s"] = dictValue; }
+			if(quest.GetRewardValue(AllianceQuest.Reward.Iron) != 0){ int dictValue = dict.GetOrInsertNew("iron_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Iron); dict["iron_s"] = dictValue; }
+			if(quest.GetRewardValue(AllianceQuest.Reward.Loyalty) != 0){ int dictValue = dict.GetOrInsertNew("loyalty_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Loyalty); dict["loyalty_s"] = dictValue; }
+			if(quest.GetRewardValue(AllianceQuest.Reward.Silver) != 0){ int dictValue = dict.GetOrInsertNew("silver_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Silver); dict["silver_s"] = dictValue; }
+			if(quest.GetRewardValue(AllianceQuest.Reward.Stone) != 0){ int dictValue = dict.GetOrInsertNew("stone_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Stone); dict["stone_s"] = dictValue; }
+			if(quest.GetRewardValue(AllianceQuest.Reward.Wood) != 0){ int dictValue = dict.GetOrInsertNew("wood_s"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.Wood); dict["wood_s"] = dictValue; }
+			if(quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints) != 0){ int dictValue = dict.GetOrInsertNew("alliance_points"); dictValue += quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints); dict["alliance_points"] = dictValue; }
 		}
 		// Totals become plain ToString text here, not Utils.FormatNumber output as in the
 		// single-quest path. An empty quest list still shows a popup, with an empty reward map.

@@ -32,7 +32,7 @@ public class UICityQuests : MonoBehaviour
 		}
 	}
 
-	int rowLetter = (int)'A';
+	int rowLetter = 'A';
 	private void AddCategoryListDisplay(CityQuest.Category category, int listOrder, GameObject headerPrefab, GameObject rowPrefab, int number = 5)
 	{
 		var newHeader = NGUITools.AddChild(table.gameObject, headerPrefab);
@@ -97,7 +97,7 @@ public class UICityQuests : MonoBehaviour
 
 	public void OnEnable()
 	{
-		this.rowLetter = (int)'A';
+		this.rowLetter = 'A';
 		if (!GameManager.isShuttingDown)
 		{
 			while (this.table.gameObject.transform.childCount > 0)

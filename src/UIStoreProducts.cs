@@ -90,7 +90,7 @@ public class UIStoreProducts : MonoBehaviour {
 	/// per row that passes the filter, so the third such product receives 'A' + 2.
 	/// </summary>
 	private void ShowOnlySubscriptionProducts(){
-		int startChar = (int)'A';
+		int startChar = 'A';
         Game.Instance.InAppPurchaseStoreItems.OrderBy(x => x.Position).ToList().ForEach((IAPStoreProduct sp) =>
         {
             Debug.Log("Product type+++++"+sp.Type);	
@@ -110,7 +110,7 @@ public class UIStoreProducts : MonoBehaviour {
 	/// showOnlySubscriptions unchanged.
 	/// </summary>
 	private void ShowAllProducts() {
-        int startChar = (int)'A';
+        int startChar = 'A';
         Game.Instance.InAppPurchaseStoreItems.OrderBy(x => x.Position).ToList().ForEach((IAPStoreProduct sp) =>
         {
             if (sp.IsAvailable)
@@ -199,7 +199,7 @@ public class UIStoreProducts : MonoBehaviour {
 					// Promo rows are configured by UIPromoPack.Set with the bundle name; the
 					// anchoring below still applies to them.
 					obj = NGUITools.AddChild(grid.gameObject, promoPackPrefab);
-					UIPromoPack promo = obj.GetComponent<UIPromoPack>() as UIPromoPack;
+					UIPromoPack promo = obj.GetComponent<UIPromoPack>();
 					promo.Set(name, sp, false);
 				}
 			} else {

@@ -45,7 +45,7 @@ public class UISubscriptionIndicator : MonoBehaviour
 		if(CurrentActiveSubscription != null) {
 			if(!shouldCollectSubscription) {
 				NGUITools.SetActive(gameObject, true);
-				UIButton button = gameObject.GetComponent<UIButton>() as UIButton;
+				UIButton button = gameObject.GetComponent<UIButton>();
 				EventDelegate.Set(button.onClick, () => {
 					UIModal.Instance.HideExistingAndShow(GameManager.Instance.uiModals.subscriptionPackModal.gameObject, 0f, true);
 				});
@@ -64,7 +64,7 @@ public class UISubscriptionIndicator : MonoBehaviour
 
 		if(displaySubscriptionsButton && !shouldCollectSubscription) {
 			NGUITools.SetActive(gameObject, displaySubscriptionsButton);
-			UIButton button = gameObject.GetComponent<UIButton>() as UIButton;
+			UIButton button = gameObject.GetComponent<UIButton>();
 			EventDelegate.Set(button.onClick, () => {
 				GameManager.Instance.uiScripts.store.showOnlySubscriptions = true;
 				UIWindow.Show(GameManager.Instance.uiWindows.store, true);

@@ -744,7 +744,7 @@ public partial class GameManager : MonoBehaviour
 			{
                 uiScripts.uiQueue.SetBuildingAvailable();
                 isBuildingInProgress = false;
-                isBuildingType = 0;
+                isBuildingType = BuildingsTypes.NONE;
 			}
 			
 			object goldObject;

@@ -516,7 +516,7 @@ public partial class GameManager : MonoBehaviour
         buildingTiles = new Building[53];
         isTrainingTroopsInProgress = false;
         isBuildingInProgress = false;
-        isBuildingType = 0;
+        isBuildingType = BuildingsTypes.NONE;
         isResearchInProgress = false;
         isDailyQuestInProgress = false;
         isAllianceQuestInProgress = false;

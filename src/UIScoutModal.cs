@@ -29,7 +29,7 @@ public class UIScoutModal : MonoBehaviour
         coordinatesLabel.text = Game.Instance.Kingdoms.GetDisplayCoordinatesWithKingdomString(activeTile.GetGridPosition());
 
 
-        if (scoutCost > Game.Instance.getResource(5).Amount)
+        if (scoutCost > Game.Instance.getResource(ResourcesTypes.SILVER).Amount)
         {
             scoutCostValueLabel.text = "[CC0000]" + Utils.FormatNumber(scoutCost) + " " + I2.Loc.ScriptLocalization.SilverResource;
             scoutButton.GetComponent<Collider>().enabled = false;
@@ -64,7 +64,7 @@ public class UIScoutModal : MonoBehaviour
 
     void UpdateCostStatus()
     {
-        if (scoutCost > Game.Instance.getResource(5).Amount)
+        if (scoutCost > Game.Instance.getResource(ResourcesTypes.SILVER).Amount)
         {
             scoutCostValueLabel.text = "[CC0000]" + Utils.FormatNumber(scoutCost) + " " + I2.Loc.ScriptLocalization.SilverResource + "[-]";
             scoutButton.GetComponent<Collider>().enabled = false;

@@ -556,7 +556,7 @@ public partial class GameManager : MonoBehaviour
 			dict.Add("wood_s", Utils.FormatNumber(quest.GetRewardValue(DailyQuest.Reward.Wood)));
 		}
 
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			UINotification.Instance.ShowWithRewards(ScriptLocalization.Rewards, dict, "quests_icon");
 		}
@@ -749,7 +749,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			dict.Add("alliance_points", Utils.FormatNumber(quest.GetRewardValue(AllianceQuest.Reward.AlliancePoints)));
 		}
-		if (response.Code == 200)
+		if (response.Code == Response.STATUS_OK)
 		{
 			UINotification.Instance.ShowWithRewards(ScriptLocalization.Rewards, dict, "quests_icon");
 		}

@@ -262,7 +262,7 @@ public class UIGoldMineWindow : MonoBehaviour
         Response response = new Response();
         yield return StartCoroutine(RequestManager.Instance.SendGold(users, Game.Instance.FBUserName, response));
 
-        if (response.Code != 200)
+        if (response.Code != Response.STATUS_OK)
         {
             UINotification.Instance.Show("Ooops", ScriptLocalization.GoldMineErrorMessage, "_empty");
             if (friendListing != null)

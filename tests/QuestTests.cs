@@ -53,6 +53,11 @@ public class QuestTests : IDisposable
         return GameFixture.Text(W + "recommendedQuests/" + label);
     }
 
+    static bool RewardsShown()
+    {
+        return UINotification.Instance.IsShown && GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.Rewards;
+    }
+
     void OpenHubButton(string button)
     {
         m_Game.Host.Execute("click GameManager/uiComponents/questsButton");
@@ -102,11 +107,12 @@ public class QuestTests : IDisposable
             Assert.DoesNotContain(Me.State["quests"]["questsLists"]["completed"].AsArray(), q => (int)N(q["id"]) == 1);
         }
         // A second collect of the same quest is refused: no rewards are shown.
+        Assert.True(m_Game.Host.RunUntil(RewardsShown, 2f));
         UINotification.Instance.Hide();
         GameManager.Instance.CollectCityQuest(row.quest, row);
         Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("city.cityHandler.collectQuest [" + Me.Id + "] -> 500"), 3f));
         m_Game.Host.Run(0.2f);
-        Assert.False(UINotification.Instance.IsShown && GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.Rewards);
+        Assert.False(RewardsShown());
         OpenHubButton("empireQuests");
         Assert.DoesNotContain(GameHost.Find(W + "cityQuests/table").GetComponentsInChildren<QuestDisplay>(), d => d.quest != null && d.quest.GetID() == 1);
     }
@@ -149,12 +155,12 @@ public class QuestTests : IDisposable
         GameManager.Instance.CollectVipQuest(vip, (ok, q) => { if (ok) GameManager.Instance.vipQuests.Remove(q); });
         Assert.True(m_Game.Host.RunUntil(() => ServerQuest("vipQuests", 21) == null, 3f));
         // Collected twice: the second is refused and shows no rewards.
-        m_Game.Host.Run(0.2f);
+        Assert.True(m_Game.Host.RunUntil(RewardsShown, 2f));
         UINotification.Instance.Hide();
         GameManager.Instance.CollectVipQuest(vip, (ok, q) => { });
         Assert.True(m_Game.Host.RunUntil(() => m_Game.Logged("collectVipQuest [" + Me.Id + "] -> 500"), 3f));
         m_Game.Host.Run(0.2f);
-        Assert.False(UINotification.Instance.IsShown && GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.Rewards);
+        Assert.False(RewardsShown());
         SetVip(false);
     }
 

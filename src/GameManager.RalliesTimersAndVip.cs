@@ -311,9 +311,10 @@ public partial class GameManager : MonoBehaviour
 		bool finished = false;
 		while (!finished) {
 			uint rallyId = ConvertJson.ToUInt32 (data.GetValue ("rallyId"));
-			if (noOfChecks > 10 || Game.Instance.Rallies.ContainsKey (rallyId) || Game.Instance.DefensiveRallies.ContainsKey (rallyId)) {
+			bool rallyKnown = Game.Instance.Rallies.ContainsKey (rallyId) || Game.Instance.DefensiveRallies.ContainsKey (rallyId);
+			if (noOfChecks > 10 || rallyKnown) {
 				noOfChecks = 0;
-				if (Game.Instance.Rallies.ContainsKey (rallyId) || Game.Instance.DefensiveRallies.ContainsKey (rallyId)) {
+				if (rallyKnown) {
 					RefreshRallyMember(data);
 				}
 				finished = true;

@@ -20,7 +20,7 @@ namespace HutongGames.PlayMaker.Actions
 		public FsmString sendTimerState;
 		private UIQueueTimer timer;
 		private bool timerFound;
-		private System.Delegate childAddHandler;
+		private System.Action<UIQueueTimer> childAddHandler;
 		
 		public override void OnEnter()
 		{
@@ -39,7 +39,7 @@ namespace HutongGames.PlayMaker.Actions
 
 		public override void OnExit()
 		{
-			if((System.Delegate)UIQueue.OnChildAdd == childAddHandler)
+			if(UIQueue.OnChildAdd == childAddHandler)
 				UIQueue.OnChildAdd = null;
 			childAddHandler = null;
 		}

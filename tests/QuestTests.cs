@@ -98,6 +98,7 @@ public class QuestTests : IDisposable
         lock (Me)
             food = N(Me.State["resources"]["4"]["amount"]);
         QuestDisplay row = GameHost.Find(W + "cityQuests/table").GetComponentsInChildren<QuestDisplay>().First(d => d.quest != null && d.quest.GetID() == 1);
+        UINotification.Instance.Hide();
         row.collectButton.SendMessage("OnClick");
         Assert.True(m_Game.Host.RunUntil(() => !GameManager.Instance.cityQuests.Exists(q => q.GetID() == 1), 3f));
         Assert.True(m_Game.Logged("city.cityHandler.collectQuest [" + Me.Id + "] -> 200"));
@@ -152,6 +153,7 @@ public class QuestTests : IDisposable
         m_Game.Host.Execute("click " + W + "empireQuests/grid/vip 21");
         Assert.True(m_Game.Host.RunUntil(() => GameManager.Instance.vipQuests.Exists(q => q.Id == 21 && q.QuestStatus == AllianceQuest.Status.Completed), 6f));
         AllianceQuest vip = GameManager.Instance.vipQuests.Find(q => q.Id == 21);
+        UINotification.Instance.Hide();
         GameManager.Instance.CollectVipQuest(vip, (ok, q) => { if (ok) GameManager.Instance.vipQuests.Remove(q); });
         Assert.True(m_Game.Host.RunUntil(() => ServerQuest("vipQuests", 21) == null, 3f));
         // Collected twice: the second is refused and shows no rewards.

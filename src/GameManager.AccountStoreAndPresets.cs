@@ -123,7 +123,7 @@ public partial class GameManager : MonoBehaviour {
 		Response response	= new Response();
 		yield return StartCoroutine( m_RequestManager.LinkFacebookAccount( response, fbUserId, fbUserAccessToken ) );
 		
-		if( response.Code == 500 ) {			
+		if( response.Code != Response.STATUS_OK ) {			
 			Debug.LogError("Facebook link account error: "+(string)response.Message);
 			FailedResponse();
 		} else{
@@ -135,7 +135,7 @@ public partial class GameManager : MonoBehaviour {
 	public IEnumerator IChooseFacebookLinkAccount( string account, System.Action FailedResponse, System.Action<JSONNode,bool> SuccesfulResponse ) {
 		Response response	= new Response();
 		yield return StartCoroutine( m_RequestManager.ChooseFacebookLinkAccount( response, account ) );
-		if( response.Code == 500 ) {
+		if( response.Code != Response.STATUS_OK ) {
 			FailedResponse();
 		} else{
 			AccountManager.IsFbAuthentificated = true;
@@ -171,7 +171,7 @@ public partial class GameManager : MonoBehaviour {
 		Response response = new Response();
 		yield return StartCoroutine( m_RequestManager.LinkGooglePlayAccount( response, gpUserId, gpUserAccessToken ) );
 		
-		if( response.Code == 500 ) {			
+		if( response.Code != Response.STATUS_OK ) {			
 			Debug.LogError("Google Play  link account error: "+(string)response.Message);
 			FailedResponse();
 		} else {
@@ -182,7 +182,7 @@ public partial class GameManager : MonoBehaviour {
 	public IEnumerator IChooseGooglePlayLinkAccount( string account, System.Action FailedResponse, System.Action<bool> SuccesfulResponse ) {
 		Response response = new Response();
 		yield return StartCoroutine( m_RequestManager.ChooseGooglePlayLinkAccount( response, account ) );
-		if( response.Code == 500 ) {
+		if( response.Code != Response.STATUS_OK ) {
 			FailedResponse();
 		} else {
 			AccountManager.IsGPAuthentificated = true;
@@ -194,7 +194,7 @@ public partial class GameManager : MonoBehaviour {
     {
         Response response = new Response();
         yield return StartCoroutine(m_RequestManager.SwitchGooglePlayAccount(response));
-        if (response.Code == 500)
+        if (response.Code != Response.STATUS_OK)
         {
             FailedResponse();
         }

@@ -82,6 +82,21 @@ public class AccountTests
         Run("wait 0.2");
     }
 
+    // Runs a step while the server refuses the route with another code than 500.
+    void Refused(string route, Action step)
+    {
+        Func<Player, System.Text.Json.Nodes.JsonObject, System.Text.Json.Nodes.JsonObject> handler = m_Game.Server.Routes[route];
+        m_Game.Server.Routes[route] = (p, msg) => new System.Text.Json.Nodes.JsonObject { ["code"] = 400 };
+        try
+        {
+            step();
+        }
+        finally
+        {
+            m_Game.Server.Routes[route] = handler;
+        }
+    }
+
     void OpenMore(string view)
     {
         Run("click GameManager/uiScripts/uiMoreMenu/" + view + "Button");
@@ -260,6 +275,13 @@ public class AccountTests
         OpenMore("connectivity");
         Run("click " + More + "connectivity/facebookOptions/loggedOutState/connectButton");
         Assert.True(Until(() => Active(Fb + "/container/introView")));
+        // A link refused with another code than 500 fails.
+        Refused("city.facebookHandler.connect", () =>
+        {
+            Run("call " + Fb + " IntroButtonOnClick");
+            Assert.True(Until(() => Active(Fb + "/container/failedConnectView")));
+        });
+        Assert.False(AccountManager.IsFbAuthentificated);
         Run("call " + Fb + " IntroButtonOnClick");
         Assert.True(Until(() => Active(Fb + "/container/succesfulConnectView") && Me.FacebookId == fb));
         Run("click " + Fb + "/closeButton");
@@ -278,6 +300,14 @@ public class AccountTests
         Assert.True(Until(() => Active(Fb + "/container/selectAccountView")));
         Assert.Equal(m_Game.Server.FindPlayer(id).Name, GameFixture.Text(Fb + "/fbSelectAccountView/facebookName"));
         Run("call " + Fb + " SelectFacebookAccountOnClick");
+        Refused("city.facebookHandler.selectAccount", () =>
+        {
+            Run("call " + Fb + " ConfirmOnClick");
+            Assert.True(Until(() => Active(Fb + "/container/failedConnectView")));
+        });
+        Run("call " + Fb + " IntroButtonOnClick");
+        Assert.True(Until(() => Active(Fb + "/container/selectAccountView")));
+        Run("call " + Fb + " SelectFacebookAccountOnClick");
         inits = Inits();
         Run("call " + Fb + " ConfirmOnClick");
         Assert.True(Relogged(inits, () => Game.Instance.User.Id == id));
@@ -289,6 +319,15 @@ public class AccountTests
     {
         int id = Game.Instance.User.Id;
         GooglePlayGames.PlayGamesPlatform.TestUserId = "gp" + id;
+        OpenMore("connectivity");
+        Run("click " + More + "connectivity/googlePlayOptions/loggedOutState/connectButton");
+        Assert.True(Until(() => Active("GameManager/uiModals/GooglePlayModal/container/introView")));
+        Refused("city.googlePlayHandler.connect", () =>
+        {
+            Run("click GameManager/uiModals/GooglePlayModal/container/introView/signInButton");
+            Assert.True(Until(() => GameFixture.Text("UINotification/titleLabel") == I2.Loc.ScriptLocalization.FailedConnectedGooglePlay));
+        });
+        Assert.True(Me.GooglePlayId == null && !AccountManager.IsGPAuthentificated);
         OpenMore("connectivity");
         Run("click " + More + "connectivity/googlePlayOptions/loggedOutState/connectButton");
         Assert.True(Until(() => Active("GameManager/uiModals/GooglePlayModal/container/introView")));

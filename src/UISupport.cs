@@ -45,9 +45,9 @@ public class UISupport : MonoBehaviour {
 	MailShareComposer mailComposer = new MailShareComposer();
 
 	void OnEnable() {
-		GameManager.Instance.GetFrequentlyAskedQuestions();
-
 		GameManager.UpdateFrequentlyAskedQuestions += OnUpdateFrequentlyAskedQuestions;
+
+		GameManager.Instance.GetFrequentlyAskedQuestions();
 	}
 
 	void OnDisable() {
